@@ -1,0 +1,15 @@
+public class DiyChangeHeadVO
+{
+	public bool isSelect;
+	
+	public string fileId = string.Empty;
+	
+	/// <summary>
+	/// Wraps an uploaded picture file id. Starts unselected.
+	/// </summary>
+	public static DiyChangeHeadVO Parse(string fileId)
+	{
+		DiyChangeHeadVO vo = new DiyChangeHeadVO{fileId = fileId};
+		return vo;
+	}
+}

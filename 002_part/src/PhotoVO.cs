@@ -1,0 +1,16 @@
+public class PhotoVO
+{
+	public string diyPhotoId = string.Empty;
+	
+	public int state;
+	public bool isSelect;
+	
+	/// <summary>
+	/// Copies the file id and review state of one photo wall entry.
+	/// </summary>
+	public static PhotoVO Parse(StPhotoWall st)
+	{
+		PhotoVO vo = new PhotoVO{diyPhotoId = st.fileId, state = st.state};
+		return vo;
+	}
+}
