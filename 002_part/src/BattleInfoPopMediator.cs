@@ -30,8 +30,8 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder {
 
 	private InfoModel mInfoModel;
 	private IList<string> _noticeList = new List<string>{
-		MsgConst.MV_GET_OTHER_ROLE_SUCC,
-		MsgConst.MV_GET_SEASON_INFO_SUCC
+		InfoNote.MV_GET_OTHER_ROLE_SUCC,
+		InfoNote.MV_GET_SEASON_INFO_SUCC
 	};
 	
 	void Awake(){
@@ -46,10 +46,10 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder {
 	public void NotifyHandler (INotification note)
 	{
 		switch(note.Type){
-		case MsgConst.MV_GET_OTHER_ROLE_SUCC:
+		case InfoNote.MV_GET_OTHER_ROLE_SUCC:
 			updateInfo();
 			break;
-		case MsgConst.MV_GET_SEASON_INFO_SUCC:
+		case InfoNote.MV_GET_SEASON_INFO_SUCC:
 			updateList();
 			break;
 		}

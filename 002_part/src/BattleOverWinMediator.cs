@@ -18,8 +18,8 @@ public class BattleOverWinMediator : GWindow, INoticeResponder
 
     private readonly IList<string> _noticeList = new string[]
         { 
-            Config.mv_begin_play_succ,
-            Config.mv_get_share_coin_succ
+            BattleNote.MV_BEGIN_PLAY_SUCC,
+            InfoNote.MV_GET_SHARE_COIN_SUCC
         };
 
     private BattleModel mBattleModel;
@@ -34,10 +34,10 @@ public class BattleOverWinMediator : GWindow, INoticeResponder
 
     void Awake()
     {
-        mBattleModel = Common.facade.RetrieveModel(Config.BattleModel) as BattleModel;
+        mBattleModel = Common.facade.RetrieveModel(BattleModel.NAME) as BattleModel;
 
         mFriendModel = Common.facade.RetrieveModel("FriendModel") as FriendModel;
-        mInfoModel = Common.facade.RetrieveModel(Config.InfoModel) as InfoModel;
+        mInfoModel = Common.facade.RetrieveModel(InfoModel.NAME) as InfoModel;
 
         UIEventListener.Get(m_btn_share).onClick = onShareClick;
         UIEventListener.Get(m_btn_start).onClick = onStartClick;
@@ -79,10 +79,10 @@ public class BattleOverWinMediator : GWindow, INoticeResponder
     {
         switch (note.Type)
         {
-            case Config.mv_begin_play_succ:
+            case BattleNote.MV_BEGIN_PLAY_SUCC:
                 onJoinBattleSucc();
                 break;
-            case Config.mv_get_share_coin_succ:
+            case InfoNote.MV_GET_SHARE_COIN_SUCC:
                 onShareCoinSucc();
                 break;
         }

@@ -23,15 +23,15 @@ public class ChoosePayWay : GWindow , INoticeResponder
 	#endregion
 
 	private IList<string> _noticeList = new string[] {
-		NoticeEnum.ios_iap_fail
+		PayMentNote.IOS_IAP_FAIL
 	};
 
 	private ProductionVO payvo = new ProductionVO();
 
 	public ChoosePayWay() {}
 	private void Awake(){
-		mPaymentModel = Common.facade.RetrieveModel(MVC.PaymentModel) as PaymentModel;
-		mInfoModel = Common.facade.RetrieveModel(MVC.InfoModel) as InfoModel;
+		mPaymentModel = Common.facade.RetrieveModel(PaymentModel.NAME) as PaymentModel;
+		mInfoModel = Common.facade.RetrieveModel(InfoModel.NAME) as InfoModel;
 
 		UIEventListener.Get(m_btn_ali).onClick = onAliClick;
 		UIEventListener.Get(m_btn_iap).onClick = onIapClick;
@@ -75,7 +75,7 @@ public class ChoosePayWay : GWindow , INoticeResponder
 	public void NotifyHandler (INotification note)
 	{
 		switch (note.Type) {
-		case NoticeEnum.ios_iap_fail:
+		case PayMentNote.IOS_IAP_FAIL:
 			Common.ui.HideNetWorkModal();
 			break;
 		}

@@ -12,9 +12,9 @@ public class GameOverPop : GWindow, INoticeResponder
 {
     private readonly IList<string> _noticeList = new string[]
         { 
-            Config.mv_quit_game_succ,
-            Config.mv_begin_play_succ,
-            Config.mv_get_share_coin_succ
+            BattleNote.MV_QUIT_GAME_SUCC,
+            BattleNote.MV_BEGIN_PLAY_SUCC,
+            InfoNote.MV_GET_SHARE_COIN_SUCC
         };
 
     public GameObject m_btn_start;
@@ -46,8 +46,8 @@ public class GameOverPop : GWindow, INoticeResponder
 
     void Awake()
     {
-        mBattleModel = Common.facade.RetrieveModel(Config.BattleModel) as BattleModel;
-        mInfoModel = Common.facade.RetrieveModel(Config.InfoModel) as InfoModel;
+        mBattleModel = Common.facade.RetrieveModel(BattleModel.NAME) as BattleModel;
+        mInfoModel = Common.facade.RetrieveModel(InfoModel.NAME) as InfoModel;
         UIEventListener.Get(m_btn_start).onClick = onStartClick;
         UIEventListener.Get(m_btn_share).onClick = onShareClick;
         UIEventListener.Get(m_btn_back).onClick = onBackClick;
@@ -113,13 +113,13 @@ public class GameOverPop : GWindow, INoticeResponder
     {
         switch (note.Type)
         {
-            case Config.mv_quit_game_succ:
+            case BattleNote.MV_QUIT_GAME_SUCC:
                 onQuitGameSucc();
                 break;
-            case Config.mv_begin_play_succ:
+            case BattleNote.MV_BEGIN_PLAY_SUCC:
                 onJoinBattleSucc();
                 break;
-            case Config.mv_get_share_coin_succ:
+            case InfoNote.MV_GET_SHARE_COIN_SUCC:
                 onShareCoinSucc();
                 break;
         }
@@ -147,7 +147,7 @@ public class GameOverPop : GWindow, INoticeResponder
     {
         // Restart is broadcast before closing so the battle view resets while this popup is still
         // known.
-        Common.facade.SendNotification(Config.vv_restart_battle);
+        Common.facade.SendNotification(BattleNote.VV_RESTART_BATTLE);
         Common.ui.ClosePopUpWinByName(winName);
     }
 

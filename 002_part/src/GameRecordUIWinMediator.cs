@@ -13,7 +13,7 @@ public class GameRecordUIWinMediator : GWindow,INoticeResponder {
 
 	private InfoModel mInfoModel;
 	private IList<string> _noticeList = new List<string>{
-		MsgConst.MV_GET_GAME_RECORD_SUCC
+		InfoNote.MV_GET_GAME_RECORD_SUCC
 	};
 	
 	void Awake(){
@@ -28,7 +28,7 @@ public class GameRecordUIWinMediator : GWindow,INoticeResponder {
 	public void NotifyHandler (INotification note)
 	{
 		switch(note.Type){
-		case MsgConst.MV_GET_GAME_RECORD_SUCC:
+		case InfoNote.MV_GET_GAME_RECORD_SUCC:
 			onGetGameRecordSucc();
 			break;
 

@@ -94,30 +94,30 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	private Queue<TeamDireItem> teamDireItemPool = new Queue<TeamDireItem>();
 	
 	private IList<string> _noticeList = new string[] {
-			ApplicationFacade.mv_frame_info_push_succ,
-			ApplicationFacade.mv_split_succ,
-			ApplicationFacade.mv_player_dead_succ,
-			ApplicationFacade.mv_shot_succ,
-			ApplicationFacade.mv_game_end_succ,
+			BattleNote.MV_FRAME_INFO_PUSH_SUCC,
+			BattleNote.MV_SPLIT_SUCC,
+			BattleNote.MV_PLAYER_DEAD_SUCC,
+			BattleNote.MV_SHOT_SUCC,
+			BattleNote.MV_GAME_END_SUCC,
 			
-			ApplicationFacade.mv_cast_skill_succ,
-			ApplicationFacade.mv_quit_game_succ,
-			ApplicationFacade.mv_team_info_succ,
-			ApplicationFacade.mv_update_skill_btn_state,
-			ApplicationFacade.mv_begin_play_succ,
-			ApplicationFacade.game_no_conention,
-			ApplicationFacade.mv_vh_mode_life_info_succ,
-			ApplicationFacade.mv_vh_mode_reward_succ,
-			ApplicationFacade.mv_room_has_end,
-			ApplicationFacade.mv_kill_info_broad_cast,
-			ApplicationFacade.mv_session_expire,
-			ApplicationFacade.vv_restart_battle,
-			ApplicationFacade.mv_player_kill_num,
-			ApplicationFacade.mv_kill_num_broad_cast,
-			ApplicationFacade.vv_share_succ,
-			ApplicationFacade.mv_get_share_coin_succ,
-			ApplicationFacade.mv_watch_num_succ,
-			ApplicationFacade.vv_circle_change_succ
+			BattleNote.MV_CAST_SKILL_SUCC,
+			BattleNote.MV_QUIT_GAME_SUCC,
+			BattleNote.MV_TEAM_INFO_SUCC,
+			BattleNote.MV_UPDATE_SKILL_BTN_STATE,
+			BattleNote.MV_BEGIN_PLAY_SUCC,
+			GameNote.GAME_NO_CONENTION,
+			BattleNote.MV_VH_MODE_LIFE_INFO_SUCC,
+			BattleNote.MV_VH_MODE_REWARD_SUCC,
+			BattleNote.MV_ROOM_HAS_END,
+			BattleNote.MV_KILL_INFO_BROAD_CAST,
+			InfoNote.MV_SESSION_EXPIRE,
+			BattleNote.VV_RESTART_BATTLE,
+			BattleNote.MV_PLAYER_KILL_NUM,
+			BattleNote.MV_KILL_NUM_BROAD_CAST,
+			InfoNote.VV_SHARE_SUCC,
+			InfoNote.MV_GET_SHARE_COIN_SUCC,
+			BattleNote.MV_WATCH_NUM_SUCC,
+			BattleNote.VV_CIRCLE_CHANGE_SUCC
 	};
 
 	private bool isFirstSetKill = true;	
@@ -399,79 +399,79 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	{
 		switch (note.Type)
 		{
-		case ApplicationFacade.mv_frame_info_push_succ :
+		case BattleNote.MV_FRAME_INFO_PUSH_SUCC :
 			// Time of the last server frame; Update compares it with c2gstick, the time of the
 			// last request sent, to detect a lost connection.
 			gs2ctick = Time.realtimeSinceStartup;
 			onFrameInfoPushSucc();
 			break;
-		case ApplicationFacade.mv_split_succ :
+		case BattleNote.MV_SPLIT_SUCC :
 			onSplitSucc(note.Body);
 			break;
-		case ApplicationFacade.mv_player_dead_succ :
+		case BattleNote.MV_PLAYER_DEAD_SUCC :
 			onPlayerDeadSucc(note.Body);
 			break;
-		case ApplicationFacade.mv_shot_succ:
+		case BattleNote.MV_SHOT_SUCC:
 			onShotSucc(note.Body);
 			break;
-		case ApplicationFacade.mv_game_end_succ :
+		case BattleNote.MV_GAME_END_SUCC :
 			onGameEnd();
 			break;
 		
-		case ApplicationFacade.mv_cast_skill_succ :
+		case BattleNote.MV_CAST_SKILL_SUCC :
 			onCastSkillSucc();
 			break;
-		case ApplicationFacade.mv_quit_game_succ :
+		case BattleNote.MV_QUIT_GAME_SUCC :
 			onQuitGameSucc();
 			break;
-		case ApplicationFacade.mv_team_info_succ :
+		case BattleNote.MV_TEAM_INFO_SUCC :
 			onTeamInfoSucc(note.Body as  Dictionary<int,TeamGameRankVO>);
 			break;
-		case ApplicationFacade.mv_update_skill_btn_state :
+		case BattleNote.MV_UPDATE_SKILL_BTN_STATE :
 			onUpdateSkillBtnState();
 			break;
-		case ApplicationFacade.mv_begin_play_succ :
+		case BattleNote.MV_BEGIN_PLAY_SUCC :
 			onBeginPlaySucc();
 			break;
-		case ApplicationFacade.game_no_conention :
+		case GameNote.GAME_NO_CONENTION :
 			onNoConention();
 			break;
-		case ApplicationFacade.mv_vh_mode_life_info_succ :
+		case BattleNote.MV_VH_MODE_LIFE_INFO_SUCC :
 			onVHModeLifeInfoSucc(note.Body as string);
 			break;
-		case ApplicationFacade.mv_vh_mode_reward_succ :
+		case BattleNote.MV_VH_MODE_REWARD_SUCC :
 			onVHModeRewardSucc(note.Body);
 			break;
-		case ApplicationFacade.mv_room_has_end :
+		case BattleNote.MV_ROOM_HAS_END :
 			onRoomHasEnd();
 			break;
-		case ApplicationFacade.mv_kill_info_broad_cast :
+		case BattleNote.MV_KILL_INFO_BROAD_CAST :
 			onKillInfoBroadCast(note.Body as List<KillInfoMsgVO>);
 			break;
-		case ApplicationFacade.mv_session_expire :
+		case InfoNote.MV_SESSION_EXPIRE :
 			// While set, Update pauses the watchdog, camera follow and input; onReConnect and
 			// clearBattleInfo clear it.
 			isShowConfirm = true;
 			break;
-		case ApplicationFacade.vv_restart_battle :
+		case BattleNote.VV_RESTART_BATTLE :
 			onReStartBattle();
 			break;
-		case ApplicationFacade.mv_player_kill_num :
+		case BattleNote.MV_PLAYER_KILL_NUM :
 			onPlayerKillNum(note.Body as string);
 			break;
-		case ApplicationFacade.mv_kill_num_broad_cast :
+		case BattleNote.MV_KILL_NUM_BROAD_CAST :
 			onKillNumBroadCast(note.Body as Dictionary<long,VHGameRankInfoVO>);
 			break;
-		case ApplicationFacade.vv_share_succ :
+		case InfoNote.VV_SHARE_SUCC :
 			onShareSucc();
 			break;
-		case ApplicationFacade.mv_get_share_coin_succ :
+		case InfoNote.MV_GET_SHARE_COIN_SUCC :
 			onGetShowCoinSucc((int)note.Body);
 			break;
-		case ApplicationFacade.mv_watch_num_succ:
+		case BattleNote.MV_WATCH_NUM_SUCC:
 			onWatchNumSucc(note.Body as string);
 			break;
-		case ApplicationFacade.vv_circle_change_succ :
+		case BattleNote.VV_CIRCLE_CHANGE_SUCC :
 			onCircleChangeSucc();
 			break;
 		}

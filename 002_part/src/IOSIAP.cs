@@ -59,13 +59,13 @@ public class IOSIAP : MonoBehaviour {
 			Common.ios_data_list = s.Split(',');
 
 			// Hands the split fields on for server-side order verification.
-			Common.facade.SendNotification( NoticeEnum.ios_iap_verify_order_ask,ios_data);
+			Common.facade.SendNotification( PayMentNote.IOS_IAP_VERIFY_ORDER_ASK,ios_data);
 	}
 	
 	/// <summary>
 	/// Whatever string arrives, this reports a failure so open windows drop their network modal.
 	/// </summary>
 	private void BuyFinish(string s){
-		Common.facade.SendNotification(NoticeEnum.ios_iap_fail);
+		Common.facade.SendNotification(PayMentNote.IOS_IAP_FAIL);
 	}
 }

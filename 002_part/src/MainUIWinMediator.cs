@@ -75,27 +75,27 @@ public class MainUIWinMediator : GWindow, INoticeResponder {
     private int lastSkillId = -2;
 
     private IList<string> _noticeList = new string[] { 
-        MarsNotice.mv_role_info_succ,
-        MarsNotice.mv_refresh_role_info_succ, 
-        MarsNotice.mv_change_picid_succ, 
-        MarsNotice.mv_change_equip_succ, 
-        MarsNotice.mv_begin_play_succ, 
-        MarsNotice.vv_close_sub_panel,
-        MarsNotice.mv_complete_group_push,
-        MarsNotice.mv_exit_group_succ,
-        MarsNotice.gm_player_equip_update,
-        MarsNotice.gm_player_head_update,
-        MarsNotice.gm_player_friend_update,
-        MarsNotice.gm_player_notice_update,
-        MarsNotice.gm_player_team_update,
-        MarsNotice.gm_player_achievement_update,
-        MarsNotice.gm_player_gs_reward_update,
-        MarsNotice.vv_need_hide_gameobject,
-        MarsNotice.gm_player_talk_update,
-        MarsNotice.vv_chat_panel_hide,
-        MarsNotice.gm_player_mail_update,
-        MarsNotice.mv_get_chat_list_succ,
-        MarsNotice.gm_player_chest_update,
+        InfoNote.MV_ROLE_INFO_SUCC,
+        InfoNote.MV_REFRESH_ROLE_INFO_SUCC, 
+        InfoNote.MV_CHANGE_PICID_SUCC, 
+        InfoNote.MV_CHANGE_EQUIP_SUCC, 
+        BattleNote.MV_BEGIN_PLAY_SUCC, 
+        BattleNote.VV_CLOSE_SUB_PANEL,
+        BattleNote.MV_COMPLETE_GROUP_PUSH,
+        BattleNote.MV_EXIT_GROUP_SUCC,
+        GameNote.GM_PLAYER_EQUIP_UPDATE,
+        GameNote.GM_PLAYER_HEAD_UPDATE,
+        GameNote.GM_PLAYER_FRIEND_UPDATE,
+        GameNote.GM_PLAYER_NOTICE_UPDATE,
+        GameNote.GM_PLAYER_TEAM_UPDATE,
+        GameNote.GM_PLAYER_ACHIEVEMENT_UPDATE,
+        GameNote.GM_PLAYER_GS_REWARD_UPDATE,
+        GameNote.VV_NEED_HIDE_GAMEOBJECT,
+        GameNote.GM_PLAYER_TALK_UPDATE,
+        ChatNote.VV_CHAT_PANEL_HIDE,
+        GameNote.GM_PLAYER_MAIL_UPDATE,
+        ChatNote.MV_GET_CHAT_LIST_SUCC,
+        GameNote.GM_PLAYER_CHEST_UPDATE,
     };
 
     private static Dictionary<string, int> hi;
@@ -316,7 +316,7 @@ public class MainUIWinMediator : GWindow, INoticeResponder {
     {
         switch (note.Type)
         {
-            case MarsNotice.mv_role_info_succ:
+            case InfoNote.MV_ROLE_INFO_SUCC:
                 // After an automatic reconnect, returns to the window that was open before. The
                 // battle view is excluded, so a reconnect never reopens a match view here.
                 if (Common.IsAutoReconnect)
@@ -353,7 +353,7 @@ public class MainUIWinMediator : GWindow, INoticeResponder {
                 }
                 onRoleInfoSucc(); 
                 break;
-            case MarsNotice.mv_refresh_role_info_succ:
+            case InfoNote.MV_REFRESH_ROLE_INFO_SUCC:
                 // isOpening is true from OnShow until the first role info arrives. Refresh notices
                 // in that gap are dropped, because onRoleInfoSucc calls refInfo anyway.
                 if (!isOpening)
@@ -361,60 +361,60 @@ public class MainUIWinMediator : GWindow, INoticeResponder {
                     refInfo();
                 }
                 break;
-            case MarsNotice.mv_change_picid_succ:
+            case InfoNote.MV_CHANGE_PICID_SUCC:
                 // The body is a ball id, not a picture id; onPicChangeSucc maps it.
                 onPicChangeSucc((int)note.Body);
                 break;
-            case MarsNotice.mv_change_equip_succ:
+            case InfoNote.MV_CHANGE_EQUIP_SUCC:
                 onChangeEquipSucc((int)note.Body);
                 break;
-            case MarsNotice.vv_close_sub_panel:
+            case BattleNote.VV_CLOSE_SUB_PANEL:
                 closeSubPanel();
                 break;
-            case MarsNotice.mv_begin_play_succ:
+            case BattleNote.MV_BEGIN_PLAY_SUCC:
                 onBeginPlaySucc();
                 break;
-            case MarsNotice.mv_complete_group_push:
-            case MarsNotice.mv_exit_group_succ:
+            case BattleNote.MV_COMPLETE_GROUP_PUSH:
+            case BattleNote.MV_EXIT_GROUP_SUCC:
                 onGroupChange();
                 break;
-            case MarsNotice.gm_player_equip_update:
+            case GameNote.GM_PLAYER_EQUIP_UPDATE:
                 onEquipUpdate();
                 break;
-            case MarsNotice.gm_player_head_update:
+            case GameNote.GM_PLAYER_HEAD_UPDATE:
                 onHeadUpdate();
                 break;
-            case MarsNotice.gm_player_friend_update:
+            case GameNote.GM_PLAYER_FRIEND_UPDATE:
                 onFriendUpdate();
                 break;
-            case MarsNotice.gm_player_notice_update:
+            case GameNote.GM_PLAYER_NOTICE_UPDATE:
                 onNoticeUpdate();
                 break;
-            case MarsNotice.gm_player_team_update:
+            case GameNote.GM_PLAYER_TEAM_UPDATE:
                 onTeamUpdate();
                 break;
-            case MarsNotice.gm_player_achievement_update:
+            case GameNote.GM_PLAYER_ACHIEVEMENT_UPDATE:
                 onInfoUpdate();
                 break;
-            case MarsNotice.gm_player_gs_reward_update:
+            case GameNote.GM_PLAYER_GS_REWARD_UPDATE:
                 onGsRewardUpdate();
                 break;
-            case MarsNotice.vv_need_hide_gameobject:
+            case GameNote.VV_NEED_HIDE_GAMEOBJECT:
                 onNeedHide();
                 break;
-            case MarsNotice.gm_player_talk_update:
+            case GameNote.GM_PLAYER_TALK_UPDATE:
                 onTalkUpdate();
                 break;
-            case MarsNotice.vv_chat_panel_hide:
+            case ChatNote.VV_CHAT_PANEL_HIDE:
                 onChatPanelChange((bool)note.Body);
                 break;
-            case MarsNotice.gm_player_mail_update:
+            case GameNote.GM_PLAYER_MAIL_UPDATE:
                 onMailUpdate();
                 break;
-            case MarsNotice.gm_player_chest_update:
+            case GameNote.GM_PLAYER_CHEST_UPDATE:
                 onChestUpdate();
                 break;
-            case MarsNotice.mv_get_chat_list_succ:
+            case ChatNote.MV_GET_CHAT_LIST_SUCC:
                 onTalkUpdate();
                 break;
         }
@@ -809,7 +809,7 @@ public class MainUIWinMediator : GWindow, INoticeResponder {
         // the next show.
         if (WelteVex.WPTool.isWchatShareSucc)
         {
-            Common.facade.SendNotification(Notice.vv_share_succ);
+            Common.facade.SendNotification(InfoNote.VV_SHARE_SUCC);
             WelteVex.WPTool.isWchatShareSucc = false;
         }
 

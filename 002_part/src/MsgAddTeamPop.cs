@@ -41,16 +41,16 @@ public class MsgAddTeamPop : GWindow , INoticeResponder
 	/// Only these notices reach NotifyHandler; a new case there also needs an entry here.
 	/// </summary>
 	private IList<string> _noticeList = new string[] {
-		NoticeEnum.mv_invite_result_succ,
-		NoticeEnum.mv_get_other_role_succ
+		TeamNote.MV_INVITE_RESULT_SUCC,
+		InfoNote.MV_GET_OTHER_ROLE_SUCC
 	};
 
 	private MsgVO vo;
 
 	public MsgAddTeamPop() {}
 	private void Awake(){
-		mTeamModel = Common.facade.RetrieveModel(MVC.TeamModel) as TeamModel;
-		mInfoModel = Common.facade.RetrieveModel(MVC.InfoModel) as InfoModel;
+		mTeamModel = Common.facade.RetrieveModel(TeamModel.NAME) as TeamModel;
+		mInfoModel = Common.facade.RetrieveModel(InfoModel.NAME) as InfoModel;
 
 		UIEventListener.Get(m_btn_cancel).onClick = onCancelClick;
 		UIEventListener.Get(m_btn_ok).onClick = onOkClick;
@@ -80,10 +80,10 @@ public class MsgAddTeamPop : GWindow , INoticeResponder
 	public void NotifyHandler (INotification note)
 	{
 		switch (note.Type) {
-			case NoticeEnum.mv_invite_result_succ:
+			case TeamNote.MV_INVITE_RESULT_SUCC:
 				onResultSucc();
 				break;
-			case NoticeEnum.mv_get_other_role_succ:
+			case InfoNote.MV_GET_OTHER_ROLE_SUCC:
 				onGetOtherRoleSucc();
 				break;
 		}

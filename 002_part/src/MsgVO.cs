@@ -10,6 +10,7 @@ public class MsgVO
 	
 	public long roleId;
 
+	public const int TYPE_NONE = 0;
 	public int type;
 	
 	public static MsgVO Parse(StMessageInfo st)

@@ -23,17 +23,17 @@ public class MsgWinMediator : GWindow , INoticeResponder
 	#endregion
 
 	private IList<string> _noticeList = new string[] {
-		NoticeEnum.mv_get_message_list_succ,
-		NoticeEnum.mv_invite_result_succ,
-		NoticeEnum.mv_delete_message_succ
+		MsgNote.MV_GET_MESSAGE_LIST_SUCC,
+		TeamNote.MV_INVITE_RESULT_SUCC,
+		MsgNote.MV_DELETE_MESSAGE_SUCC
 	};
 
 	public MsgWinMediator() {}
 
 	private void Awake(){
-		mMsgModel = Common.facade.RetrieveModel(MVC.MsgModel) as MsgModel;
-		mTeamModel = Common.facade.RetrieveModel(MVC.TeamModel) as TeamModel;
-		mInfoModel = Common.facade.RetrieveModel(MVC.InfoModel) as InfoModel;
+		mMsgModel = Common.facade.RetrieveModel(MsgModel.NAME) as MsgModel;
+		mTeamModel = Common.facade.RetrieveModel(TeamModel.NAME) as TeamModel;
+		mInfoModel = Common.facade.RetrieveModel(InfoModel.NAME) as InfoModel;
 
 		UIEventListener.Get(m_btn_back).onClick = onBackClick;
 	}
@@ -56,13 +56,13 @@ public class MsgWinMediator : GWindow , INoticeResponder
 	public void NotifyHandler (INotification note)
 	{
 		switch (note.Type) {
-		case NoticeEnum.mv_get_message_list_succ:
+		case MsgNote.MV_GET_MESSAGE_LIST_SUCC:
 			onMsgListSucc();
 			break;
-		case NoticeEnum.mv_invite_result_succ:
+		case TeamNote.MV_INVITE_RESULT_SUCC:
 			onInviteResultSucc();
 			break;
-		case NoticeEnum.mv_delete_message_succ:
+		case MsgNote.MV_DELETE_MESSAGE_SUCC:
 			onDelMsgSucc();
 			break;
 		}

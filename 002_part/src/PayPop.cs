@@ -75,7 +75,7 @@ public class PayPop : GWindow , INoticeResponder
 		}
 		// A connection lost during payment is reported only after the page closes.
 		if (!Common.gServer.isConnected) {
-			Common.facade.SendNotification(NoticeEnum.game_no_conention);
+			Common.facade.SendNotification(GameNote.GAME_NO_CONENTION);
 		}
 	}
 	private void OnDestroy()
@@ -100,7 +100,7 @@ public class PayPop : GWindow , INoticeResponder
 	public void NotifyHandler (INotification note)
 	{
 		switch (note.Type) {
-		case NoticeEnum.mv_pay_succ:
+		case PayMentNote.MV_PAY_SUCC:
 			isSucc = true;
 			break;
 		}
@@ -108,6 +108,6 @@ public class PayPop : GWindow , INoticeResponder
 	#endregion
 	
 	private System.Collections.Generic.IList<string> _noticeList = new string[] {
-		NoticeEnum.mv_pay_succ
+		PayMentNote.MV_PAY_SUCC
 	};
 }

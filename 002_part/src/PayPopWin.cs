@@ -22,16 +22,16 @@ public class PayPopWin : GWindow , INoticeResponder
 	#endregion
 
 	private IList<string> _noticeList = new string[] {
-		NoticeEnum.mv_prodution_list_succ,
-		NoticeEnum.ios_iap_fail
+		PayMentNote.MV_PRODUTION_LIST_SUCC,
+		PayMentNote.IOS_IAP_FAIL
 	};
 	
 
 	public PayPopWin () {}
 	private void Awake(){
 
-		mPaymentModel = Common.facade.RetrieveModel( MVC.PaymentModel ) as PaymentModel;
-		mInfoModel = Common.facade.RetrieveModel( MVC.InfoModel ) as InfoModel;
+		mPaymentModel = Common.facade.RetrieveModel( PaymentModel.NAME ) as PaymentModel;
+		mInfoModel = Common.facade.RetrieveModel( InfoModel.NAME ) as InfoModel;
 
 		UIEventListener.Get(m_btn_close).onClick = onCloseClick;
 	}
@@ -49,10 +49,10 @@ public class PayPopWin : GWindow , INoticeResponder
 	public void NotifyHandler (INotification note)
 	{
 		switch (note.Type) {
-		case NoticeEnum.mv_prodution_list_succ:
+		case PayMentNote.MV_PRODUTION_LIST_SUCC:
 			onProListSucc();
 			break;
-		case NoticeEnum.ios_iap_fail:
+		case PayMentNote.IOS_IAP_FAIL:
 			Common.ui.HideNetWorkModal();
 			break;
 		}
@@ -75,7 +75,7 @@ public class PayPopWin : GWindow , INoticeResponder
 
 		// With no payment channel enabled, buying is refused with a tip.
 		if( !Common.isOpenALiPay && !Common.isOpenIOSIAP && !Common.isOpenWPIAP ){
-			Common.ui.ShowTips(Lang.Get("not_open"));
+			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get("not_open"));
 			return;
 		}
 		

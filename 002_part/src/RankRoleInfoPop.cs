@@ -82,14 +82,14 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 	/// OnHide.
 	/// </summary>
 	private IList<string> _noticeList = new List<string>{
-		MsgConst.MV_GET_OTHER_ROLE_SUCC,
-		MsgConst.MV_FOLLOW_CHANGE_SUCC,
-		MsgConst.MV_BEGIN_PLAY_SUCC,
-		MsgConst.MV_INVITE_TEAM_SUCC,
-		MsgConst.MV_DIAN_ZAN_SUCC,
-		MsgConst.MV_DIAN_ZAN_FAIL,
-		MsgConst.MV_PINGBI_LIST_OPTION_FAIL,
-		MsgConst.MV_PINGBI_LIST_OPTION_SUCC
+		InfoNote.MV_GET_OTHER_ROLE_SUCC,
+		FriendNote.MV_FOLLOW_CHANGE_SUCC,
+		BattleNote.MV_BEGIN_PLAY_SUCC,
+		TeamNote.MV_INVITE_TEAM_SUCC,
+		InfoNote.MV_DIAN_ZAN_SUCC,
+		InfoNote.MV_DIAN_ZAN_FAIL,
+		FriendNote.MV_PINGBI_LIST_OPTION_FAIL,
+		FriendNote.MV_PINGBI_LIST_OPTION_SUCC
 		
 	};
 	
@@ -226,28 +226,28 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 	public void NotifyHandler (INotification note)
 	{
 		switch(note.Type){
-		case MsgConst.MV_GET_OTHER_ROLE_SUCC:
+		case InfoNote.MV_GET_OTHER_ROLE_SUCC:
 			onGetOtherRoleSucc();
 			break;
-		case MsgConst.MV_FOLLOW_CHANGE_SUCC:
+		case FriendNote.MV_FOLLOW_CHANGE_SUCC:
 			onFollowSucc();
 			break;
-		case MsgConst.MV_BEGIN_PLAY_SUCC:
+		case BattleNote.MV_BEGIN_PLAY_SUCC:
 			onJoinBattleSucc();
 			break;
-		case MsgConst.MV_INVITE_TEAM_SUCC:
+		case TeamNote.MV_INVITE_TEAM_SUCC:
 			onInviteTeamSucc();
 			break;
-		case MsgConst.MV_DIAN_ZAN_FAIL:
+		case InfoNote.MV_DIAN_ZAN_FAIL:
 			isZaning = false;
 			break;
-		case MsgConst.MV_DIAN_ZAN_SUCC:
+		case InfoNote.MV_DIAN_ZAN_SUCC:
 			onZanSucc();
 			break;
-		case MsgConst.MV_PINGBI_LIST_OPTION_FAIL:
+		case FriendNote.MV_PINGBI_LIST_OPTION_FAIL:
 			isPingbiing = false;
 			break;
-		case MsgConst.MV_PINGBI_LIST_OPTION_SUCC:
+		case FriendNote.MV_PINGBI_LIST_OPTION_SUCC:
 			// The notice body carries the new block state as an int.
 			onPingbiListOptSucc((int)note.Body);
 			break;
@@ -442,7 +442,7 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 		Hashtable data = new Hashtable();
 		data["roleId"] = mvo.roleId;
 		data["type"] = ESocialType.photo;
-		Common.facade.SendNotification(MsgConst.VV_SOCIAL_TAB_CHANGE, data);
+		Common.facade.SendNotification(InfoNote.VV_SOCIAL_TAB_CHANGE, data);
 	}
 
 	/// <summary>

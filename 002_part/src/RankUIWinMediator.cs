@@ -17,7 +17,7 @@ public class RankUIWinMediator : GWindow,INoticeResponder {
 	private BattleModel mBattleModel;
 	private rankType selectTabDef;
 	private IList<string> _noticeList = new List<string>{
-		MsgConst.MV_GET_RANK_SUCC,MsgConst.MV_BEGIN_PLAY_SUCC
+		RankNote.MV_GET_RANK_SUCC,BattleNote.MV_BEGIN_PLAY_SUCC
 	};
 	
 	void Awake(){
@@ -39,10 +39,10 @@ public class RankUIWinMediator : GWindow,INoticeResponder {
 	public void NotifyHandler (INotification note)
 	{
 		switch(note.Type){
-		case MsgConst.MV_GET_RANK_SUCC:
+		case RankNote.MV_GET_RANK_SUCC:
 			onGetRankSucc();
 			break;
-		case MsgConst.MV_BEGIN_PLAY_SUCC:
+		case BattleNote.MV_BEGIN_PLAY_SUCC:
 			onJoinBattleSucc();
 			break;
 		}

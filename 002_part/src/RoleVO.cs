@@ -45,6 +45,7 @@ public class RoleVO
 
     public long teamId;
 
+    public const int TEAM_UNINCLUDED = -1;
     public int teamState = -1;
 
     public string teamName = string.Empty;

@@ -13,6 +13,8 @@ using Game.FrameWork.Interfaces;
 public class TeamModel : Model, INoticeResponder
 {
     public const string NAME = "TeamModel";
+    public const int INVITE_AGREE = 1;
+    public const int INVITE_DEIN = 0;
 
     /// <summary>
     /// Every type here needs a case in NotifyHandler, or the registered notice is dropped without

@@ -67,10 +67,11 @@ namespace PokeSockets
 			try
 			{
 				mSocket = new PokeSocket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                mSocket.Connect(host, port);
+				mSocket.connectedEvent.Completed += new EventHandler<SocketAsyncEventArgs>(onConnected);
             
 				
-				mSocket.connectedEvent.Completed += new EventHandler<SocketAsyncEventArgs>(onConnected);
+				if (!mSocket.Connect(host, port))
+					onConnected(mSocket, mSocket.connectedEvent);
 
 				gameEventHanlder(GameServerEvent.AddModal , null);
 				
@@ -85,8 +86,8 @@ namespace PokeSockets
 
         private void onConnected(object sender, SocketAsyncEventArgs e)
         {
-            isGameServerConnect = true;
             ce = e;
+            isGameServerConnect = true;
 
             hasEverConnected = true;
           

@@ -14,7 +14,7 @@ public class PokeSocket : System.Net.Sockets.Socket
 	/// </summary>
 	private ManualResetEvent mClientDone;
 
-	public SocketAsyncEventArgs connectedEvent;
+	public SocketAsyncEventArgs connectedEvent = new SocketAsyncEventArgs();
 
 	private SocketAsyncEventArgs mReceivedEvent;
 	private SocketAsyncEventArgs mSendedEvent;
@@ -32,10 +32,10 @@ public class PokeSocket : System.Net.Sockets.Socket
 		
 	}
    
+	// Returns false when the connect finished at once: connectedEvent.Completed is then not raised.
 	public bool Connect(string host , int port)
 	{
 
-		connectedEvent = new SocketAsyncEventArgs();
 		
 		mReceivedEvent = new SocketAsyncEventArgs();
 
@@ -45,15 +45,19 @@ public class PokeSocket : System.Net.Sockets.Socket
         IPEndPoint remoteEP = new IPEndPoint(IPAddress.Parse(host) , port);
 
 		connectedEvent.RemoteEndPoint = remoteEP;
-			ConnectAsync(connectedEvent);
-
-		return Connected;
+		return ConnectAsync(connectedEvent);
 	}
 
 
 
 	private void onReceived(object sender, SocketAsyncEventArgs e)
 	{
+		// 0 bytes: the peer closed or the receive failed; closing lets OnUpdate raise NoConnection.
+		if (e.BytesTransferred == 0)
+		{
+			Close();
+			return;
+		}
 		mBytsReceived = e.BytesTransferred + mTempLen;
 
 	}
@@ -68,7 +72,8 @@ public class PokeSocket : System.Net.Sockets.Socket
 		mReceivedEvent.SetBuffer(buffer,offset,length);
 		mReceivedEvent.UserToken = this;
          
-		ReceiveAsync(mReceivedEvent);
+		if (!ReceiveAsync(mReceivedEvent))
+			onReceived(this, mReceivedEvent);
 
 	}
 

@@ -1,0 +1,4 @@
+public enum EMailType
+{
+	E_MY_MAIL
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Team store tabs; ItemTypeRole is 0, the tab a store opened without data shows.
+/// </summary>
+public enum ETeamStoreIype
+{
+	ItemTypeRole
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Pushes the own kill count.
+/// </summary>
+public class GS2CPlayerKillNum : IRemoteStruct {
+	private object[] fieldList;
+	public void InitializeStruct() {
+		fieldList = new object[1];
+		fieldList[0]="int";
+	}
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) InitializeStruct();
+			return fieldList;
+		}
+	}
+	public IRemoteStruct CreateListValueST(int propIdx){
+		return null;
+	}
+	public int killNum {
+		get { return (int)fieldList[0]; }
+		set { getFieldList[0] = value; }
+	}
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Pushes one-time system broadcasts with pictures.
+/// </summary>
+public class GS2CSendPicRadioInfo : IRemoteStruct {
+	private object[] fieldList;
+	public void InitializeStruct() {
+		fieldList = new object[2];
+		fieldList[0] = new List<StChat>();
+		fieldList[1] = new List<string>();
+	}
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) InitializeStruct();
+			return fieldList;
+		}
+	}
+	public IRemoteStruct CreateListValueST(int propIdx){
+		if (propIdx == 0) return new StChat();
+		return null;
+	}
+	public List<StChat> radioInfo {
+		get { return (List<StChat>)getFieldList[0]; }
+		set { getFieldList[0] = value; }
+	}
+	public List<string> cosDiyPicList {
+		get { return (List<string>)getFieldList[1]; }
+		set { getFieldList[1] = value; }
+	}
+}

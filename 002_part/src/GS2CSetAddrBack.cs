@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Address update result; no fields.
+/// </summary>
+public class GS2CSetAddrBack : IRemoteStruct {
+	private object[] fieldList;
+	public void InitializeStruct() {
+		fieldList = new object[0];
+	}
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) InitializeStruct();
+			return fieldList;
+		}
+	}
+	public IRemoteStruct CreateListValueST(int propIdx){
+		return null;
+	}
+}

@@ -1,0 +1,8 @@
+public class RDBuyPowerBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.BuyPowerBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CBuyPowerBack();
+	}
+}

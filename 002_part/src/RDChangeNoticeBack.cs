@@ -1,0 +1,8 @@
+public class RDChangeNoticeBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.ChangeNoticeBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CChangeNoticeBack();
+	}
+}

@@ -1,0 +1,8 @@
+public class RDChatListBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.ChatListBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CChatListBack();
+	}
+}

@@ -1,0 +1,8 @@
+public class RDComposeSkin : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.ComposeSkin; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CComposeSkin();
+	}
+}

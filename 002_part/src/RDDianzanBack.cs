@@ -1,0 +1,8 @@
+public class RDDianzanBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.DianzanBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CDianzanBack();
+	}
+}

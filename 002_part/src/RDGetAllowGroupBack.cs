@@ -1,0 +1,8 @@
+public class RDGetAllowGroupBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.GetAllowGroupBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CGetAllowGroupBack();
+	}
+}

@@ -1,0 +1,8 @@
+public class RDGetMessageBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.GetMessageBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CGetMessageBack();
+	}
+}

@@ -1,0 +1,8 @@
+public class RDGetSeasonInfoBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.GetSeasonInfoBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CGetSeasonInfoBack();
+	}
+}

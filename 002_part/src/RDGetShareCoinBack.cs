@@ -1,0 +1,8 @@
+public class RDGetShareCoinBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.GetShareCoinBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CGetShareCoinBack();
+	}
+}

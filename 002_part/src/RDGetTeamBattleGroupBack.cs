@@ -1,0 +1,8 @@
+public class RDGetTeamBattleGroupBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.GetTeamBattleGroupBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CGetTeamBattleGroupBack();
+	}
+}

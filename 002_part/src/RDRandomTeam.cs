@@ -1,0 +1,8 @@
+public class RDRandomTeam : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.RandomTeam; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CRandomTeam();
+	}
+}

@@ -1,0 +1,8 @@
+public class RDSendPrivateChatBack : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.SendPrivateChatBack; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CSendPrivateChatBack();
+	}
+}

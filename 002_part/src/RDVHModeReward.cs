@@ -1,0 +1,8 @@
+public class RDVHModeReward : IRemoteMessage {
+	public string NotificationType {
+		get { return RemoteNotification.VHModeReward; }
+	}
+	public IRemoteStruct CreateMsgData(){
+		return new GS2CVHModeReward();
+	}
+}

@@ -1,0 +1,6 @@
+namespace Game.FrameWork.Interfaces
+{
+	public interface IModel
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+namespace Game.FrameWork.Interfaces
+{
+	public interface INoticeResponder
+	{
+		IList<string> NotificationList();
+		void NotifyHandler(INotification note);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game.FrameWork.Interfaces
+{
+	public interface ISender
+	{
+		void NotifyObserver(INotification notification);
+	}
+}

@@ -1,0 +1,19 @@
+// Stands in for the namespaces that the game names only in unused using lines; a namespace reaches another assembly only through a type, so each holds one.
+namespace Wdj { internal enum Ns { } }
+namespace Ppx { internal enum Ns { } }
+namespace Net { internal enum Ns { } }
+namespace Logic { internal enum Ns { } }
+namespace AppDto { internal enum Ns { } }
+namespace apcfg { internal enum Ns { } }
+namespace apdu { internal enum Ns { } }
+namespace aplogic { internal enum Ns { } }
+namespace messages { internal enum Ns { } }
+namespace message_help { internal enum Ns { } }
+namespace Game.FrameWork.Bases { internal enum Ns { } }
+namespace Game.UI { internal enum Ns { } }
+namespace Game.Utility { internal enum Ns { } }
+namespace Assets.Script.Common { internal enum Ns { } }
+namespace Assets.scripts.GameSystem.UI.Pane { internal enum Ns { } }
+namespace DG.Tweening { internal enum Ns { } }
+namespace Holoville.HOTween.Core { internal enum Ns { } }
+namespace Spine { internal enum Ns { } }

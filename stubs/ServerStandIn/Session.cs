@@ -1,0 +1,78 @@
+// Stand-in for the game server: one client connection, framed as the client's GameServerBase reads it.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+
+namespace ServerStandIn
+{
+	public class Session
+	{
+		readonly StandInServer server;
+		readonly TcpClient client;
+		readonly NetworkStream stream;
+		public readonly string ip;
+		/// <summary>The account logged in on this connection, if any.</summary>
+		public Account account;
+
+		public Session(StandInServer server, TcpClient client)
+		{
+			this.server = server;
+			this.client = client;
+			stream = client.GetStream();
+			ip = ((IPEndPoint)client.Client.RemoteEndPoint).Address.ToString();
+		}
+
+		public void Run()
+		{
+			try
+			{
+				var head = new byte[8];
+				while (ReadFull(head))
+				{
+					int msgId = BigEndian(head, 0), len = BigEndian(head, 4);
+					var body = new byte[len];
+					if (!ReadFull(body)) break;
+					IRemoteSender req = Requests.Create(msgId);
+					if (req == null) { Console.WriteLine("[server] unknown request " + msgId); continue; }
+					BinaryProtocol.ReadStruct(new GBinaryReader(body), req);
+					lock (server.world) server.world.Handle(this, req);
+				}
+			}
+			catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is SocketException) { }
+			Close();
+			server.Closed(this);
+		}
+
+		bool ReadFull(byte[] b)
+		{
+			int got = 0;
+			while (got < b.Length)
+			{
+				int n = stream.Read(b, got, b.Length - got);
+				if (n <= 0) return false;
+				got += n;
+			}
+			return true;
+		}
+
+		static int BigEndian(byte[] b, int i)
+		{
+			return b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3];
+		}
+
+		/// <summary>Sends a reply or push with the player's state int (none after MsgId 29).</summary>
+		public void Send(int msgId, int errorCode, IRemoteStruct data)
+		{
+			int state = account == null ? 0 : account.state;
+			byte[] frame = BinaryProtocol.EncodeReply(msgId, errorCode, data, state);
+			try { lock (stream) stream.Write(frame, 0, frame.Length); }
+			catch (Exception) { Close(); }
+		}
+
+		public void Close()
+		{
+			try { client.Close(); } catch (Exception) { }
+		}
+	}
+}

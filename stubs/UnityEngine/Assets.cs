@@ -1,0 +1,47 @@
+// Stands in for Unity's asset types (textures, materials, shaders, text, audio, sprites): blank placeholders with their names and sizes.
+using System.Text;
+
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+		public virtual int width { get; set; } = 2;
+		public virtual int height { get; set; } = 2;
+	}
+
+	public class Texture2D : Texture
+	{
+		public Texture2D() { }
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name) { return new Shader { name = name }; }
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+		public Texture mainTexture;
+		public void SetTextureScale(string propertyName, Vector2 scale) { }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { }
+	}
+
+	public class TextAsset : Object
+	{
+		public TextAsset() { bytes = new byte[0]; }
+		internal TextAsset(byte[] data) { bytes = data; }
+		public byte[] bytes { get; private set; }
+		public string text { get { return Encoding.UTF8.GetString(bytes); } }
+	}
+
+	public class AudioClip : Object { }
+
+	public class Sprite : Object
+	{
+		public Texture2D texture { get; private set; }
+		public Rect rect { get; private set; }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return new Sprite { texture = texture, rect = rect, name = texture?.name }; }
+	}
+}

@@ -1,0 +1,50 @@
+// Stands in for UnityEngine.WWW: HTTP through HttpClient on a background task; WEB_HOST sends outside hosts to a loopback stand-in.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public sealed class WWW : IDisposable
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
+		volatile bool finished;
+		public string url { get; private set; }
+		public string error { get; private set; }
+		public byte[] bytes { get; private set; } = new byte[0];
+		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+		public bool isDone { get { return finished; } }
+
+		public WWW(string url)
+		{
+			this.url = url;
+			Uri target = Redirect(url);
+			Task.Run(async () =>
+			{
+				try
+				{
+					using (HttpResponseMessage r = await client.GetAsync(target))
+					{
+						bytes = await r.Content.ReadAsByteArrayAsync();
+						if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
+					}
+				}
+				catch (Exception ex) { error = ex is TaskCanceledException ? "Request timeout" : ex.InnerException?.Message ?? ex.Message; }
+				finished = true;
+			});
+		}
+
+		static Uri Redirect(string url)
+		{
+			Uri u = new Uri(url);
+			string host = Environment.GetEnvironmentVariable("WEB_HOST");
+			if (string.IsNullOrEmpty(host) || u.IsLoopback) return u;
+			return new Uri("http://" + host + u.PathAndQuery);
+		}
+
+		public Texture2D texture { get { return new Texture2D(2, 2) { name = url }; } }
+		public void Dispose() { }
+	}
+
+	public sealed class WWWForm { }
+}
