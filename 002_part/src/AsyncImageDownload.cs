@@ -36,7 +36,7 @@ public class AsyncImageDownload : MonoBehaviour
 	{
 		string file = cacheFile(fileId, size);
 		if (!File.Exists(file)) {
-			WWW www = new WWW("http://" + Common.AccessBucket + "-" + Common.AccessAppId + ".img.game-host.example/" + fileId + "?w=" + size);
+			WWW www = new WWW("http://img.game-host.example/" + Common.AccessAppId + "/" + Common.AccessBucket + "/" + fileId + "?w=" + size);
 			yield return www;
 			if (www.error != null) {
 				Debug.Log("image download fail: " + fileId + " " + www.error);

@@ -58,6 +58,7 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder {
 	//初始化界面
 	public override void OnShow (object data = null)
 	{
+		Common.facade.RegisterResponder(this);
 		// Skips drawing when no valid role is selected; the notices fill it in later.
 		if(mInfoModel.roleInfoVOSelect!=null && mInfoModel.roleInfoVOSelect.roleId > 0){
 			updateInfo();
@@ -68,6 +69,7 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder {
 	//界面关闭
 	public override void OnHide ()
 	{
+		Common.facade.RemoveResponder(this);
 		m_scroll_view.ResetPos();
 		MyTools.DestroyChildren(m_grid_list.gameObject);
 	}

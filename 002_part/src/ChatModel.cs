@@ -264,10 +264,9 @@ public class ChatModel : Model, INoticeResponder
 				string aaa = string.Empty;
 				if (cva.tunnel == 4)
 				{
-					// When full this drops the last entry, not the oldest at index 0.
 					if (mHornChatList.Count >= magHornNumMax)
 					{
-						mHornChatList.RemoveAt(magHornNumMax - 1);
+						mHornChatList.RemoveAt(0);
 					}
 					mHornChatList.Add(cva);
 					mHornNum++;
@@ -363,7 +362,7 @@ public class ChatModel : Model, INoticeResponder
 				switch (vo.tunnel)
 				{
 					case 1:
-						// World, guild and private lists drop the oldest entry at index 0 to stay
+						// World, guild, horn and private lists drop the oldest entry at index 0 to stay
 						// at magNumMax.
 						if (mWorldChatList.Count >= magNumMax)
 						{
@@ -383,7 +382,7 @@ public class ChatModel : Model, INoticeResponder
 					case 4:
 						if (mHornChatList.Count >= magHornNumMax)
 						{
-							mHornChatList.RemoveAt(magHornNumMax - 1);
+							mHornChatList.RemoveAt(0);
 						}
 						mHornChatList.Add(vo);
 						mHornNum++;

@@ -181,7 +181,7 @@ public class PhotoAlbumUIWinMediator : GWindow, INoticeResponder
     void onUploadSucc()
     {
         Hashtable data =new Hashtable();
-        data["role"] = mInfoModel.roleInfoVOSelect.roleId;
+        data["roleId"] = mInfoModel.roleInfoVOSelect.roleId;
         data["type"] = ESocialType.photo;
         Common.facade.SendNotification("vv_social_tab_change", data);
     }

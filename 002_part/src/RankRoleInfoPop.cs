@@ -65,7 +65,7 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 	private ChatModel mChatModel;
 
 	/// <summary>
-	/// Set to block repeat block requests while one is in flight; cleared on failure and on hide.
+	/// Set to block repeat block requests while one is in flight; cleared on the reply and on hide.
 	/// </summary>
 	private bool isPingbiing;
 	
@@ -124,6 +124,7 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 			yon = 0;
 		}
 		mFriendModel.DoPingbiListOptionAsk(mvo.roleId, yon);
+		isPingbiing = true;
 	}
 
 	/// <summary>
@@ -261,6 +262,7 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 	private void onPingbiListOptSucc(int ispingbi){
 		mInfoModel.roleInfoVOSelect.isPingbi = ispingbi;
 		mvo.isPingbi = ispingbi;
+		isPingbiing = false;
 		string showstr = Lang.Get("m_pingbi_opt_"+ispingbi);
 		Common.ui.ShowTips("UI/Common/ShowInfoTip", showstr);
 		setPingbi();

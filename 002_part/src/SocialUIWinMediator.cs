@@ -12,7 +12,7 @@ using messages;
 using message_help;
 
 /// <summary>
-/// Social window that hosts the info, photo and season sub-windows as tabs. It handles
+/// Social window that hosts the info, photo, season and record sub-windows as tabs. It handles
 /// "vv_social_tab_change" to rebuild the tabs for a role.
 /// </summary>
 public class SocialUIWinMediator : GWindow, INoticeResponder
@@ -115,8 +115,7 @@ public class SocialUIWinMediator : GWindow, INoticeResponder
         clearSubWin();
         MyTools.DestroyChildren(m_tab_grid.gameObject);
         MyTools.DestroyChildren(m_win_panel);
-        // Only three tabs are built. The record type has no content window here.
-        ESocialType[] arr = new ESocialType[] { ESocialType.info, ESocialType.photo, ESocialType.season };
+        ESocialType[] arr = new ESocialType[] { ESocialType.info, ESocialType.photo, ESocialType.season, ESocialType.record };
         listContentWin.Clear();
         for (int i = 0; i < arr.Length; i++)
         {
@@ -134,6 +133,9 @@ public class SocialUIWinMediator : GWindow, INoticeResponder
                     break;
                 case ESocialType.season:
                     contentGo = Common.res.popWinAddChildLocal(m_win_panel, "UI/Social/BattleInfoPop");
+                    break;
+                case ESocialType.record:
+                    contentGo = Common.res.popWinAddChildLocal(m_win_panel, "UI/Social/GameRecordUIWin");
                     break;
             }
             // Every prefab must carry a GWindow, otherwise later OnHide calls fail.

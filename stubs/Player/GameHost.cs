@@ -142,13 +142,21 @@ namespace Player
 			return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject);
 		}
 
-		/// <summary>A click as NGUI delivers it: the object's UIEventListener.onClick, else its OnClick methods.</summary>
+		/// <summary>A click as NGUI delivers it: the object's UIEventListener.onClick and the OnClick message of its other components.</summary>
 		public void Click(string path)
 		{
 			GameObject go = Find(path);
 			UIEventListener l = go.GetComponent<UIEventListener>();
-			if (l != null && l.onClick != null) { l.onClick(go); return; }
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			if (l != null && l.onClick != null) l.onClick(go);
+			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+			{
+				if (mb is UIEventListener) continue;
+				for (System.Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					MethodInfo m = t.GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
+					if (m != null) { m.Invoke(mb, null); break; }
+				}
+			}
 		}
 
 		public void Type(string path, string text)

@@ -1,18 +1,19 @@
-// Stands in for Unity's asset types (textures, materials, shaders, text, audio, sprites): blank placeholders with their names and sizes.
+// Stands in for Unity's asset types (textures, materials, shaders, text, sprites): blank placeholders with their names and sizes.
 using System.Text;
 
 namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public virtual int width { get; set; } = 2;
-		public virtual int height { get; set; } = 2;
+		public int width { get; protected set; } = 2;
+		public int height { get; protected set; } = 2;
 	}
 
 	public class Texture2D : Texture
 	{
 		public Texture2D() { }
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
 	}
 
 	public class Shader : Object
@@ -23,7 +24,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Shader shader;
-		public Texture mainTexture;
+		public int renderQueue;
 		public void SetTextureScale(string propertyName, Vector2 scale) { }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { }
 	}
@@ -36,12 +37,8 @@ namespace UnityEngine
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 	}
 
-	public class AudioClip : Object { }
-
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return new Sprite { texture = texture, rect = rect, name = texture?.name }; }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return new Sprite { name = texture?.name }; }
 	}
 }

@@ -14,21 +14,17 @@ namespace UnityEngine
 		/// <summary>Presses a key for the next frame.</summary>
 		public static void SimulateKey(KeyCode key) { down.Add(key); }
 		/// <summary>Adds a touch (screen pixels, origin bottom-left) for the next frame; send Began, Moved..., Ended on successive frames.</summary>
-		public static void SimulateTouch(float x, float y, TouchPhase phase) { touchList.Add(new Touch { fingerId = 0, position = new Vector2(x, y), phase = phase }); }
+		public static void SimulateTouch(float x, float y, TouchPhase phase) { touchList.Add(new Touch { position = new Vector2(x, y), phase = phase }); }
 		internal static void EndFrame() { down.Clear(); touchList.Clear(); }
 	}
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
-	public enum KeyCode
-	{
-		None = 0, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
-	}
+	public enum KeyCode { E = 101, Q = 113, R = 114, W = 119 }
 }

@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.Object: engine objects with Unity's null test for destroyed ones, Destroy and Instantiate.
+// Stands in for UnityEngine.Object: engine objects with Unity's null test for destroyed ones, Destroy, Instantiate and lookups.
 using System;
 using System.Collections.Generic;
 
@@ -11,8 +11,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		string objName;
 		public virtual string name { get { return objName ?? ""; } set { objName = value; } }
-		public int GetInstanceID() { return id; }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override int GetHashCode() { return id; }
 		public override bool Equals(object o) { return o is Object ob ? this == ob : o == null && !this; }
 		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
@@ -20,30 +18,17 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
 		public static void Destroy(Object o) { if (o) PlayerLoop.QueueDestroy(o); }
-		public static void Destroy(Object o, float t) { if (o) PlayerLoop.QueueDestroy(o, t); }
-		public static void DestroyImmediate(Object o) { if (o) PlayerLoop.DestroyNow(o); }
-		public static void DontDestroyOnLoad(Object o) { }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static Object Instantiate(Object original)
 		{
-			if (original is GameObject go) return Prefab.Instantiate(go);
-			if (original is Component c) return Prefab.Instantiate(c.gameObject).GetComponent(c.GetType());
-			Object copy = (Object)original.MemberwiseClone();
-			copy.objName = original.name + "(Clone)";
-			return copy;
+			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
+			return Prefab.Instantiate((GameObject)original);
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T FindObjectOfType<T>() where T : Object { T[] all = FindObjectsOfType<T>(); return all.Length > 0 ? all[0] : null; }
+		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			Object o = Instantiate(original);
-			Transform t = o is GameObject g ? g.transform : (o as Component)?.transform;
-			if (t != null) { t.position = position; t.rotation = rotation; }
-			return o;
-		}
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (GameObject go in GameObject.live) if (go.activeInHierarchy) { Component c = go.GetComponent(type); if (c) return c; }
-			return null;
+			List<T> found = new List<T>();
+			foreach (GameObject go in GameObject.live) if (go.activeInHierarchy) foreach (Component c in go.components) if (c is T t && c) found.Add(t);
+			return found.ToArray();
 		}
 	}
 

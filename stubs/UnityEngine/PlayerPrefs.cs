@@ -9,12 +9,21 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> prefs;
-		static string File_ { get { string f = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE"); return string.IsNullOrEmpty(f) ? "playerprefs.prefs" : f; } }
+		static string loadedFrom;
+		static string FileName { get { string f = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE"); return string.IsNullOrEmpty(f) ? "playerprefs.prefs" : f; } }
 		static Dictionary<string, string> Prefs
 		{
-			get { return prefs ?? (prefs = File.Exists(File_) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(File_)) : new Dictionary<string, string>()); }
+			get
+			{
+				if (prefs == null || loadedFrom != FileName)
+				{
+					loadedFrom = FileName;
+					prefs = File.Exists(loadedFrom) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(loadedFrom)) : new Dictionary<string, string>();
+				}
+				return prefs;
+			}
 		}
-		static void Write() { File.WriteAllText(File_, JsonSerializer.Serialize(prefs)); }
+		static void Write() { File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs)); }
 
 		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 		public static string GetString(string key) { return Prefs.TryGetValue(key, out string v) ? v : ""; }

@@ -46,7 +46,7 @@ namespace UnityEngine
 			if (types.TryGetValue(name, out Type found)) return found;
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 				foreach (Type t in a.GetTypes())
-					if ((t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t)) found = t;
+					if (found == null && (t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t)) found = t;
 			return types[name] = found ?? throw new InvalidOperationException("Prefab component type not found: " + name);
 		}
 
@@ -59,7 +59,6 @@ namespace UnityEngine
 				if (f.DeclaringType.Assembly == typeof(Object).Assembly || f.GetValue(c) != null) continue;
 				Type ft = f.FieldType;
 				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0])) { f.SetValue(c, Activator.CreateInstance(ft)); continue; }
-				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType())) { f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0)); continue; }
 				if (ft != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && ft != typeof(Component) && ft != typeof(Behaviour) && ft != typeof(MonoBehaviour))) continue;
 				GameObject child = FindDeep(c.transform, f.Name)?.gameObject;
 				if (child == null) { child = new GameObject(f.Name, true); child.transform.SetParent(c.transform, false); }
@@ -92,7 +91,6 @@ namespace UnityEngine
 			GameObject to = new GameObject(from.name);
 			if (parent == null) to.SetActive(false);
 			else { to.transform.SetParent(parent, false); to.SetActive(from.activeSelf); }
-			to.layer = from.layer; to.tag = from.tag;
 			map[from] = to;
 			foreach (Component c in from.components) map[c] = c is Transform ? to.transform : to.AddNew(c.GetType());
 			foreach (Transform ch in from.transform.children) Copy(ch.gameObject, to.transform, map);
@@ -101,7 +99,7 @@ namespace UnityEngine
 
 		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
-			if (from is Transform ft) { Transform tt = (Transform)to; tt.localPosition = ft.localPosition; tt.localRotation = ft.localRotation; tt.localScale = ft.localScale; return; }
+			if (from is Transform ft) { Transform tt = (Transform)to; tt.localPosition = ft.localPosition; tt.localScale = ft.localScale; return; }
 			if (from is Behaviour fb) ((Behaviour)to).enabled = fb.enabled;
 			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
@@ -122,12 +120,6 @@ namespace UnityEngine
 			{
 				IList copy = (IList)Activator.CreateInstance(v.GetType());
 				foreach (object e in list) copy.Add(Remap(e, map));
-				return copy;
-			}
-			if (v is Array arr && typeof(Object).IsAssignableFrom(v.GetType().GetElementType()))
-			{
-				Array copy = Array.CreateInstance(v.GetType().GetElementType(), arr.Length);
-				for (int i = 0; i < arr.Length; i++) copy.SetValue(Remap(arr.GetValue(i), map), i);
 				return copy;
 			}
 			return v;

@@ -3,36 +3,22 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public int sortingOrder;
 		Material own;
-		public Material material { get { return own ?? (own = new Material { name = name }); } set { own = value; } }
+		public Material material { get { return own ?? (own = new Material { name = name }); } }
 	}
 	public class MeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer { public Sprite sprite; }
 
-	public class Collider : Component { public bool enabled = true; }
-	public class BoxCollider : Collider { public Vector3 center, size; }
+	public class BoxCollider : Component { public Vector3 center; }
 
-	public class Animation : Behaviour
-	{
-		public bool isPlaying { get; private set; }
-		public bool Play() { isPlaying = true; return true; }
-	}
+	public class Animation : Behaviour { public bool Play() { return true; } }
 
-	public class ParticleSystem : Component
-	{
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-	}
+	public class ParticleSystem : Component { public void Play() { } }
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 1f;
-		public Vector3 ScreenToWorldPoint(Vector3 p)
-		{
-			float unit = orthographicSize / (Screen.height / 2f);
-			return transform.position + new Vector3((p.x - Screen.width / 2f) * unit, (p.y - Screen.height / 2f) * unit, p.z);
-		}
+		// One world unit per screen pixel, centred on the camera: the UI root keeps scale 1, so UI local units are pixels as in NGUI.
+		public Vector3 ScreenToWorldPoint(Vector3 p) { return transform.position + new Vector3(p.x - Screen.width / 2f, p.y - Screen.height / 2f, p.z); }
 	}
 }

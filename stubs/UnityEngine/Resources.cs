@@ -8,7 +8,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
-		static readonly string[] textKinds = { ".txt", ".csv", ".json", ".bytes", ".xml" };
+		static readonly string[] textKinds = { ".txt", ".csv", ".json", ".bytes" };
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }

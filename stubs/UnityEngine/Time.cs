@@ -9,8 +9,7 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
 		public static int frameCount { get; private set; }
-		public static float timeScale = 1f;
 		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
-		internal static void Advance(float dt) { deltaTime = dt * timeScale; time += deltaTime; frameCount++; }
+		internal static void Advance(float dt) { deltaTime = dt; time += dt; frameCount++; }
 	}
 }

@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.WWW: HTTP through HttpClient on a background task; WEB_HOST sends outside hosts to a loopback stand-in.
+// Stands in for UnityEngine.WWW: HTTP through HttpClient; outside hosts go to WEB_HOST (host:port on loopback) or fail as unreachable.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -18,11 +18,11 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			Uri target = Redirect(url);
 			Task.Run(async () =>
 			{
 				try
 				{
+					Uri target = Redirect(url);
 					using (HttpResponseMessage r = await client.GetAsync(target))
 					{
 						bytes = await r.Content.ReadAsByteArrayAsync();
@@ -38,11 +38,11 @@ namespace UnityEngine
 		{
 			Uri u = new Uri(url);
 			string host = Environment.GetEnvironmentVariable("WEB_HOST");
-			if (string.IsNullOrEmpty(host) || u.IsLoopback) return u;
+			if (u.IsLoopback) return u;
+			if (string.IsNullOrEmpty(host)) throw new HttpRequestException("Cannot resolve destination host");
 			return new Uri("http://" + host + u.PathAndQuery);
 		}
 
-		public Texture2D texture { get { return new Texture2D(2, 2) { name = url }; } }
 		public void Dispose() { }
 	}
 

@@ -61,6 +61,16 @@ namespace Game.Tests
 			throw new Exception("'" + text + "' not shown in " + target + ":\n" + shown);
 		}
 
+		/// <summary>A new device's first start: waits for LoginWin, creates the role and waits for MainUIWin.</summary>
+		public void LogIn(string nick)
+		{
+			WaitFor("LoginWin", "m_input_nick", 30);
+			Do("wait 1.2");
+			Do("type LoginWin/m_input_nick " + nick);
+			Do("click LoginWin/m_btn_login");
+			WaitFor("MainUIWin", nick, 30);
+		}
+
 		public void Dispose()
 		{
 			try { process.StandardInput.WriteLine("quit"); process.StandardInput.Close(); } catch (IOException) { }
