@@ -1202,7 +1202,7 @@ public class BattleModel : Model,INoticeResponder {
 	public void DoPingAsk(){
 		_clientTime =  Time.realtimeSinceStartup * 1000;
 		Debug.Log(_clientTime);
-		C2GSPingAsk vo = new C2GSPingAsk(clientTime);
+		C2GSPingAsk vo = new C2GSPingAsk((long)_clientTime);
 		Common.gServer.SendMsg(vo);
 	}
 	#endregion

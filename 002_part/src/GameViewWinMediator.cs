@@ -488,7 +488,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	private void onWatchNumSucc(string num)
 	{
 		m_txt_watch_count.text = Lang.Get("m_watch_num_tip",num);
-		m_txt_watch_count.gameObject.SetActive(false);
+		m_txt_watch_count.gameObject.SetActive(true);
 	}
 
 	private void onShareSucc()
@@ -582,7 +582,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	
 	private void onVHModeRewardSucc(object data)
 	{
-		StartCoroutine(waitQuitVH(data));
+		StartCoroutine("waitQuitVH", data);
 	}
 
 	IEnumerator waitQuitVH(object data)

@@ -47,7 +47,7 @@ public class RewardPopWin : GWindow {
 
     public override void OnHide()
     {
-        itemreward = null;
+        itemreward.vo = null;
     }
 
     private void showRewardItem()

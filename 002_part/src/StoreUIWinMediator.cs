@@ -517,7 +517,7 @@ public class StoreUIWinMediator : GWindow , INoticeResponder{
 	/// <summary>
 	/// Chooses the equip.
 	/// </summary>
-	/// <returns>如果没有就返回空的，也就是这个装备是没有拥有。</returns>
+	/// <returns>The owned equip, or else an unowned one (EquipVO.Parse).</returns>
 	/// <param name="id">Identifier.</param>
 	EquipVO chooseEquip(int id)
 	{
@@ -531,7 +531,7 @@ public class StoreUIWinMediator : GWindow , INoticeResponder{
 			}
 		}
 		eVO = EquipVO.Parse(id);
-		return null;
+		return eVO;
 	}
 
 	StoreEquipVO storeEquipVO;

@@ -96,12 +96,6 @@ public class TeamStoreUIWinMediator : GWindow, INoticeResponder {
 				// Timed avatars add their days, e.g. lastDay 3 plus time 7 gives 10.
 				refershVO.avatar.lastDay+=refershVO.local.time;
 			}
-			// If lastDay now equals the offer length, e.g. 0 + 7 = 7, one day is taken off, giving
-			// 6.
-			if(refershVO.avatar.lastDay==refershVO.local.time)
-			{
-				refershVO.avatar.lastDay--;
-			}
 			refershVO.avatar.isGet=true;
 			// Assigning vo again re-runs the setter, which redraws the row.
 			teamStoreDic[id].vo=refershVO;

@@ -146,6 +146,8 @@ namespace Player
 		public void Click(string path)
 		{
 			GameObject go = Find(path);
+			UIButton button = go.GetComponent<UIButton>();
+			if (button != null && !button.isEnabled) throw new ArgumentException(path + " is disabled");
 			UIEventListener l = go.GetComponent<UIEventListener>();
 			if (l != null && l.onClick != null) l.onClick(go);
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())

@@ -9,7 +9,7 @@ namespace ServerStandIn
 	public partial class World
 	{
 		const int RoundSeconds = 60, RoomSize = 2400, FoodCount = 400, StartMass = 100, MaxBalls = 16;
-		const int SkillCd = 10, SkillSeconds = 3, RebornCost = 10, Reborns = 2, VHLives = 2, GsRoom = 1, GsRewardBit = 1 << 10;
+		const int SkillCd = 10, SkillSeconds = 3, RebornCost = 10, Reborns = 2, VHLives = 2, GsRoom = 1, GsRewardBit = 10;
 		static readonly Stopwatch clock = Stopwatch.StartNew();
 		readonly List<Room> rooms = new List<Room>();
 		readonly Random rnd = new Random(7);
@@ -88,7 +88,7 @@ namespace ServerStandIn
 			Room r = NewRoom(0);
 			r.lobby = true;
 			int i = 0;
-			foreach (Account a in accounts.Where(a => a.role != null).Take(3))
+			foreach (Account a in seeded.Take(3))
 				AddBot(r, a.role.roleid, a.role.nickname, a.role.picId, -400 + 400 * i++, 600, StartMass).acc = a;
 			return r;
 		}
@@ -149,8 +149,7 @@ namespace ServerStandIn
 			if (s.account == null || s.account.role == null) { Reply(s, req, ErrorCode.NOT_LOGIN, null); return; }
 			if (req.roomtype == GsRoom)
 			{
-				if (s.account.role.power <= 0) { Reply(s, req, ErrorCode.POWER_VALUE_ERROR, null); return; }
-				s.account.role.power -= 1;
+				if (!UsePower(s.account)) { Reply(s, req, ErrorCode.POWER_VALUE_ERROR, null); return; }
 			}
 			Room r = NewRoom(req.roomtype);
 			AddPlayer(r, s.account);
@@ -319,7 +318,12 @@ namespace ServerStandIn
 		/// <summary>A player leaves the room: its balls go; in challenge mode the reward waits to be fetched (state bit 10).</summary>
 		void Leave(Room r, Member m)
 		{
-			if (r.type == GsRoom && m.entered && m.lives > 0) { m.acc.pendingVH = VHReward(r, m); m.acc.state |= GsRewardBit; }
+			if (r.type == GsRoom && m.entered && m.lives > 0)
+			{
+				m.acc.pendingVH = VHReward(r, m);
+				AddBattleResult(m.acc, r.type, m.acc.pendingVH.rank, (int)m.maxMass, m.kills);
+				SetStateBit(m.acc, GsRewardBit, true);
+			}
 			foreach (Ball b in m.balls) { r.balls.Remove(b); r.goneBalls.Add(b.id); }
 			m.balls.Clear();
 			m.left = true;
@@ -347,14 +351,14 @@ namespace ServerStandIn
 			Account a = s.account;
 			GS2CVHModeReward w = a == null ? null : a.pendingVH;
 			if (w != null) Grant(a, w.coin, w.exp);
-			if (a != null) { a.pendingVH = null; a.state &= ~GsRewardBit; }
+			if (a != null) { a.pendingVH = null; SetStateBit(a, GsRewardBit, false); }
 			Reply(s, req, 0, w);
 		}
 
-		static void Grant(Account a, long coin, long exp)
+		void Grant(Account a, long coin, long exp)
 		{
 			a.role.coin += coin;
-			a.role.exp += exp;
+			AddExp(a, exp);
 		}
 
 		static long Coin(Member m) { return 10 + m.kills * 5 + (long)m.maxMass / 50; }
@@ -461,6 +465,7 @@ namespace ServerStandIn
 		void Died(Room r, Member victim, Member hunter, float mass)
 		{
 			hunter.kills++;
+			if (victim.acc != null && hunter.acc != null && !victim.bot) AddEnemy(victim.acc, hunter.acc);
 			victim.deadMass = Math.Max(mass, StartMass);
 			var k = new GS2CKillInfoBroadCast();
 			k.killInfos.Add(new StKillInfo(victim.kills >= 2 ? 3 : hunter.kills > 1 ? 2 : 1, hunter.roleId, victim.roleId));
@@ -489,6 +494,7 @@ namespace ServerStandIn
 		{
 			GS2CVHModeReward w = VHReward(r, m);
 			Grant(m.acc, w.coin, w.exp);
+			AddBattleResult(m.acc, r.type, w.rank, (int)m.maxMass, m.kills);
 			if (m.view != null) m.view.s.Send(1200, 0, w);
 			m.lives = 0;
 			Leave(r, m);
@@ -509,10 +515,7 @@ namespace ServerStandIn
 			{
 				if (r.type == GsRoom) { EndVH(r, m); continue; }
 				Grant(m.acc, Coin(m), Exp(m));
-				m.acc.role.battleNum += 1;
-				m.acc.role.maxWeight = Math.Max(m.acc.role.maxWeight, (int)m.maxMass);
-				m.acc.role.killNum += m.kills;
-				if (ranked.IndexOf(m) == 0) m.acc.role.winCount += 1;
+				AddBattleResult(m.acc, r.type, ranked.IndexOf(m) + 1, (int)m.maxMass, m.kills);
 				if (m.view == null) continue;
 				var mine = new GS2CGameEnd { roleRank = EndInfo(ranked, m), my = m.acc.role.sex, myteamname = "", cosDiyPicId = m.acc.role.cosDiyPicId, ranks = end.ranks, sex = end.sex, cosDiyPicList = end.cosDiyPicList };
 				m.view.s.Send(107, 0, mine);

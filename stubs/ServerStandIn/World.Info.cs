@@ -57,7 +57,7 @@ namespace ServerStandIn
 					int rank = rand.Next(1, 11);
 					AddBattleResult(a, rand.Next(3), rank, rand.Next(50, 500), rand.Next(12));
 					AddExp(a, 80);
-					AddJifen(a, 12 - rank);
+					AddJifen(a, (12 - rank) * (1 + i));
 				}
 				a.state = 0;
 				seeded.Add(a);
@@ -239,9 +239,15 @@ namespace ServerStandIn
 			return ball == -1 ? -1 : Cell(balls, Row(balls, "id", ball), "picId");
 		}
 
+		/// <summary>The type of the room the role plays in (World.Battle), -1 none.</summary>
+		int RoomType(Account a)
+		{
+			return RoomTypeOf(a.role.roleid);
+		}
+
 		int Online(Account a)
 		{
-			return a.session != null || RoomTypeOf(a.role.roleid) != -1 ? 1 : 0;
+			return a.session != null || RoomType(a) != -1 ? 1 : 0;
 		}
 
 		/// <summary>World.Social: whether viewer follows other, other's fan and follow counts, whether viewer blocked other.</summary>
@@ -615,10 +621,10 @@ namespace ServerStandIn
 			Reply(s, req, 0, new GS2CGetOtherRoleBack
 			{
 				roleId = r.roleid, nickname = r.nickname, picId = r.picId, diyPicId = r.cosDiyPicId, lv = r.lv, battleSum = r.battleNum, championSum = r.winCount,
-				devourMax = r.killMax, weightMax = r.maxWeight, devourSum = r.killNum, guanzhuState = followed, online = Online(a), roomType = RoomTypeOf(a.role.roleid),
+				devourMax = r.killMax, weightMax = r.maxWeight, devourSum = r.killNum, guanzhuState = followed, online = Online(a), roomType = RoomType(a),
 				fanNum = fans, followNum = follows, teamId = r.teamId, teamName = r.teamName, sex = r.sex, city = hide ? "" : a.city, country = hide ? "" : a.country,
 				dianzanCount = a.likers.Count, dianzanState = s.account != null && a.likers.Contains(s.account.role.roleid) ? 1 : 0, isBlackList = blocked,
-				diyPics = new List<StPhotoWall>(a.photos)
+				diyPics = a.photos
 			});
 		}
 
@@ -688,7 +694,7 @@ namespace ServerStandIn
 		StSeasonRank SeasonRank(Account a, int rank)
 		{
 			StRole r = a.role;
-			return new StSeasonRank(r.roleid, rank, r.nickname, r.battleNum, RoomTypeOf(a.role.roleid), Online(a), HeadIcon(r.diyPicId), r.cosDiyPicId, r.jifen, r.duanwei, r.sex);
+			return new StSeasonRank(r.roleid, rank, r.nickname, r.battleNum, RoomType(a), Online(a), HeadIcon(r.diyPicId), r.cosDiyPicId, r.jifen, r.duanwei, r.sex);
 		}
 
 		void On(Session s, C2GSGetSeasonInfoAsk req)

@@ -51,6 +51,7 @@ namespace UnityEngine
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && c) return c;
 			return null;
 		}
+		public T[] GetComponents<T>() { List<T> l = new List<T>(); foreach (Component c in components) if (c is T t && c) l.Add(t); return l.ToArray(); }
 		public T GetComponentInChildren<T>() { List<T> l = new List<T>(); Collect(l, false); return l.Count > 0 ? l[0] : default(T); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { List<T> l = new List<T>(); Collect(l, includeInactive); return l.ToArray(); }
 		void Collect<T>(List<T> into, bool includeInactive)

@@ -14,7 +14,7 @@ namespace UnityEngine
 		public Transform parent { get { return up; } set { SetParent(value, true); } }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
-			if (p == up) return;
+			if (ReferenceEquals(p, up)) return;
 			bool was = go.activeInHierarchy;
 			Vector3 pos = position;
 			up?.children.Remove(this);
