@@ -14,6 +14,8 @@ namespace ServerStandIn
 		public readonly string ip;
 		/// <summary>The account logged in on this connection, if any.</summary>
 		public Account account;
+		/// <summary>The address the client reported (it may come before the role exists).</summary>
+		public string country = "", city = "";
 
 		public Session(StandInServer server, TcpClient client)
 		{

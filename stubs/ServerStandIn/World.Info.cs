@@ -306,6 +306,8 @@ namespace ServerStandIn
 			}
 			codes.Remove(req.accountId);
 			Account a = req.type == 0 ? NewAccount(req.deviceId, "", "", req.nickname, false) : NewAccount("", req.accountId, req.password, req.nickname, true);
+			a.country = s.country;
+			a.city = s.city;
 			LogIn(s, a);
 			Reply(s, req, 0, new GS2CCreateRoleBack { accountId = a.accountId });
 		}
@@ -340,9 +342,13 @@ namespace ServerStandIn
 
 		void On(Session s, C2GSSetAddrAsk req)
 		{
-			if (NotLoggedIn(s, req)) return;
-			s.account.country = req.country;
-			s.account.city = req.city;
+			s.country = req.country;
+			s.city = req.city;
+			if (s.account != null)
+			{
+				s.account.country = req.country;
+				s.account.city = req.city;
+			}
 			Reply(s, req, 0, null);
 		}
 

@@ -44,8 +44,8 @@ namespace ServerStandIn
 			AddEnemy(a, seeded[2]);
 			AddEnemy(a, seeded[4]);
 			AddMessage(a, seeded[3].role.roleid, seeded[3].role.nickname + " invites you to join the team.");
-			AddMail(a, "Welcome", "A gift for your first rounds.", new StMagicBoxInfo(2, 0, 100), new StMagicBoxInfo(1, 201, 2));
 			AddMail(a, "Season", "Win rounds to gain season points.");
+			AddMail(a, "Welcome", "A gift for your first rounds.", new StMagicBoxInfo(2, 0, 100), new StMagicBoxInfo(1, 201, 2));
 			return a;
 		}
 

@@ -181,15 +181,21 @@ namespace ServerStandIn
 
 		// ---- invites and answers ----
 
+		/// <summary>A captain invites a role to its team: the role gets a message to answer.</summary>
+		public int InviteTeam(Account a, long roleId)
+		{
+			Team t = TeamOf(a);
+			Account to = ByRole(roleId);
+			int err = t == null ? ErrorCode.TEAM_NULL : t.members[0] != a.role.roleid ? ErrorCode.NOT_INVITE_TEAMLEADER : to == null ? ErrorCode.NO_ROLE
+				: to.role.teamId != -1 ? ErrorCode.HAVE_TEAM : t.members.Count >= TeamMax ? ErrorCode.TEAM_PEOPLE_FULL : 0;
+			if (err == 0) AddMessage(to, a.role.roleid, a.role.nickname + " invites you to join the team.");
+			return err;
+		}
+
 		void On(Session s, C2GSInviteTeamAsk req)
 		{
-			Team t = MyTeam(s, req);
-			if (t == null) return;
-			Account to = ByRole(req.roleId);
-			int err = t.members[0] != s.account.role.roleid ? ErrorCode.NOT_INVITE_TEAMLEADER : to == null ? ErrorCode.NO_ROLE
-				: to.role.teamId != -1 ? ErrorCode.HAVE_TEAM : t.members.Count >= TeamMax ? ErrorCode.TEAM_PEOPLE_FULL : 0;
-			if (err == 0) AddMessage(to, s.account.role.roleid, s.account.role.nickname + " invites you to join the team.");
-			Reply(s, req, err, null);
+			if (NotLoggedIn(s, req)) return;
+			Reply(s, req, InviteTeam(s.account, req.roleId), null);
 		}
 
 		/// <summary>
@@ -364,11 +370,12 @@ namespace ServerStandIn
 			return null;
 		}
 
-		/// <summary>The roles a player may invite: those it follows and its teammates, not in a group.</summary>
+		/// <summary>The roles a player may invite: its follows, fans and teammates that are not in a group.</summary>
 		List<Account> Allowed(Account a)
 		{
-			Team t = TeamOf(a);
-			return accounts.Where(x => x != a && x.group == null && x.role != null && (a.follows.Contains(x.role.roleid) || t != null && t.members.Contains(x.role.roleid))).ToList();
+			Team t = TeamOf(Social(a));
+			long me = a.role.roleid;
+			return accounts.Where(x => x != a && x.role != null && x.group == null && (a.follows.Contains(x.role.roleid) || x.follows.Contains(me) || t != null && t.members.Contains(x.role.roleid))).ToList();
 		}
 
 		void On(Session s, C2GSGetAllowGroupAsk req)
@@ -423,9 +430,16 @@ namespace ServerStandIn
 			Reply(s, req, err, null);
 			if (err != 0) return;
 			Push(g.members[0], 208, new GS2CSendCaptain { state = req.state == 1 ? 1 : 0, nickname = a.role.nickname });
-			if (req.state != 1) return;
-			g.members.Add(a);
-			PushGroup(g);
+			if (req.state == 1)
+			{
+				g.members.Add(a);
+				PushGroup(g);
+			}
+			else if (g.members.Count == 1 && g.invited.Count == 0)
+			{
+				groups.Remove(g);
+				g.members[0].group = null;
+			}
 		}
 
 		/// <summary>Fills the player's group with seeded roles not in a group.</summary>

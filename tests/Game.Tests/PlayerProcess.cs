@@ -16,8 +16,10 @@ namespace Game.Tests
 		readonly BlockingCollection<string> lines = new BlockingCollection<string>();
 		public readonly string prefsFile;
 
-		public PlayerProcess(string prefsFile = null, string args = "")
+		/// <summary>Starts the player; with a server, the player uses it (--host/--port) instead of its own stand-in.</summary>
+		public PlayerProcess(string prefsFile = null, ServerStandIn.StandInServer server = null)
 		{
+			string args = server == null ? "" : "--host 127.0.0.1 --port " + server.Port;
 			this.prefsFile = prefsFile ?? Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".prefs");
 			var psi = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Player.dll") + "\" " + args)
 			{
@@ -27,6 +29,7 @@ namespace Game.Tests
 				WorkingDirectory = AppContext.BaseDirectory,
 			};
 			psi.Environment["PLAYERPREFS_FILE"] = this.prefsFile;
+			if (server != null) psi.Environment["WEB_HOST"] = "127.0.0.1:" + server.HttpPort;
 			process = Process.Start(psi);
 			new Thread(() => { string l; while ((l = process.StandardOutput.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
 		}

@@ -1,0 +1,249 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using GameServerEvent = PokeSockets.GameServerEvent;
+
+namespace Game.Tests
+{
+	/// <summary>The wire format both ways and the framing of PokeSockets over loopback.</summary>
+	public class ProtocolTests
+	{
+		class Client : PokeSockets.Socket
+		{
+			public readonly List<GameServerEvent> events = new List<GameServerEvent>();
+			public readonly List<byte[]> bodies = new List<byte[]>();
+			public override void RegisterDecoder() { gameEventHanlder = (e, d) => { lock (events) { events.Add(e); if (d != null) bodies.Add((byte[])d); } }; }
+			public void Put(byte[] b) { Send(b); }
+		}
+
+		static string Flat(object v)
+		{
+			if (v is IRemoteStruct st) return "{" + string.Join(",", st.getFieldList.Select(Flat)) + "}";
+			if (v is IList l) return "[" + string.Join(",", l.Cast<object>().Select(Flat)) + "]";
+			return v.GetType().Name + ":" + v;
+		}
+
+		static int BE(byte[] b, int i) { return PokeSockets.GameServerBase.ReadInt32(b, i); }
+
+		// Reads a reply body (frame minus its 8-byte head) in GameServer's order; state is -1 when absent.
+		static RemoteMessageVO Decode(byte[] body, out int state)
+		{
+			var r = new GBinaryReader(body);
+			Assert.Equal(0, r.ReadInt32());
+			int sizeCode = r.ReadInt32();
+			RemoteMessageVO vo = BinaryProtocol.DecodeRemoteMessage(r, sizeCode, false);
+			state = vo.MsgId == 29 ? -1 : r.ReadInt32();
+			Assert.Equal(body.Length, r.position);
+			return vo;
+		}
+
+		static byte[] Body(byte[] frame)
+		{
+			Assert.Equal(frame.Length - 8, BE(frame, 4));
+			return frame.Skip(8).ToArray();
+		}
+
+		static T RoundTrip<T>(T st) where T : IRemoteStruct, new()
+		{
+			var ms = new MemoryStream();
+			BinaryProtocol.WriteStruct(ms, st);
+			var r = new GBinaryReader(ms.ToArray());
+			var got = new T();
+			BinaryProtocol.ReadStruct(r, got);
+			Assert.Equal(r.buff.Length, r.position);
+			Assert.Equal(Flat(st), Flat(got));
+			return got;
+		}
+
+		[Fact]
+		public void EveryTagSurvivesARoundTripBigEndian()
+		{
+			var end = new GS2CGameEnd
+			{
+				roleRank = new StBattleEndInfo(1, 1L << 40, "球球大作战ü", 300, 7, 5000000000L, -2, 9),
+				my = -123456, myteamname = "", cosDiyPicId = "pic/1",
+				ranks = new List<StBattleEndInfo> { new StBattleEndInfo(2, 3, "", 4, 5, 6, 7, 8), new StBattleEndInfo(3, -1, "b", 0, 0, 0, 0, 0) },
+				teamname = new List<string> { "红队", "", "B" }, sex = new List<int> { 0, 1, int.MinValue }, cosDiyPicList = new List<string>()
+			};
+			GS2CGameEnd e = RoundTrip(end);
+			Assert.Equal(5000000000L, e.roleRank.exp);
+			Assert.Equal("球球大作战ü", e.roleRank.nickname);
+			var frame = new GS2CFrameInfoPush { food = new List<StFood> { new StFood(1, -2, 32767) }, ranks = new List<long> { long.MaxValue, -5 }, disappearBalls = new List<int> { 4 }, weight = 77 };
+			GS2CFrameInfoPush f = RoundTrip(frame);
+			Assert.Equal((short)-2, f.food[0].x);
+			var ms = new MemoryStream();
+			BinaryProtocol.WriteStruct(ms, new StFood(0x01020304, -2, 0x0506));
+			Assert.Equal(new byte[] { 1, 2, 3, 4, 0xFF, 0xFE, 5, 6 }, ms.ToArray());
+			ms.SetLength(0);
+			BinaryProtocol.WriteStruct(ms, new GS2CLoginBack { accountId = "é", ip = "" });
+			Assert.Equal(new byte[] { 0, 0, 0, 2, 0xC3, 0xA9, 0, 0, 0, 0 }, ms.ToArray());
+		}
+
+		[Fact]
+		public void RequestReachesTheStandInAndItsReplyDecodesWithErrorCodeAndState()
+		{
+			byte[] frame = BinaryProtocol.EncodeRemoteMessage(new C2GSLoginAsk("设备-1", "", 1));
+			Assert.Equal(1, BE(frame, 0));
+			IRemoteSender req = ServerStandIn.Requests.Create(BE(frame, 0));
+			var r = new GBinaryReader(Body(frame));
+			BinaryProtocol.ReadStruct(r, req);
+			Assert.Equal(r.buff.Length, r.position);
+			var login = Assert.IsType<C2GSLoginAsk>(req);
+			Assert.Equal(("设备-1", "", 1), (login.accountId, login.password, login.type));
+
+			byte[] reply = BinaryProtocol.EncodeReply(req.msgId, ErrorCode.DEVID_NULL, new GS2CLoginBack { accountId = "a1", ip = "127.0.0.1" }, 0x15);
+			Assert.Equal(1, BE(reply, 0));
+			RemoteMessageVO vo = Decode(Body(reply), out int state);
+			Assert.Equal((1, ErrorCode.DEVID_NULL, 0x15), (vo.MsgId, vo.ErrorCode, state));
+			Assert.Equal("127.0.0.1", Assert.IsType<GS2CLoginBack>(vo.MsgData).ip);
+
+			vo = Decode(Body(BinaryProtocol.EncodeReply(29, 0, new GS2CRefreshRoleInfoBack(), 7)), out state);
+			Assert.IsType<GS2CRefreshRoleInfoBack>(vo.MsgData);
+			Assert.Equal(-1, state);
+		}
+
+		static void Pump(Func<bool> until)
+		{
+			var sw = Stopwatch.StartNew();
+			while (!until())
+			{
+				Assert.True(sw.ElapsedMilliseconds < 4000, "timed out");
+				PlayerLoop.RunFrame(0.02f);
+				Thread.Sleep(5);
+			}
+		}
+
+		static byte[] Frame(string text)
+		{
+			byte[] b = Encoding.UTF8.GetBytes(text);
+			return new byte[] { 0, 0, 0, 9, 0, 0, (byte)(b.Length >> 8), (byte)b.Length }.Concat(b).ToArray();
+		}
+
+		// A Client on a GameObject connected to a plain listener, whose accepted end (peer) the test writes to.
+		sealed class Link : IDisposable
+		{
+			readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			readonly GameObject go = new GameObject("net");
+			public readonly Client client;
+			public readonly System.Net.Sockets.Socket peer;
+
+			public Link()
+			{
+				listener.Start();
+				client = go.AddComponent<Client>();
+				Assert.True(client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, true));
+				peer = listener.AcceptSocket();
+				Pump(() => Has(GameServerEvent.GSConnected));
+			}
+
+			public bool Has(GameServerEvent e) { lock (client.events) return client.events.Contains(e); }
+			public string[] Texts() { lock (client.events) return client.bodies.Select(b => Encoding.UTF8.GetString(b)).ToArray(); }
+			public void Put(byte[] b, int from, int len) { peer.Send(b, from, len, SocketFlags.None); Thread.Sleep(60); PlayerLoop.RunFrame(0.02f); }
+
+			public void Dispose()
+			{
+				client.Close();
+				peer.Dispose();
+				listener.Stop();
+				UnityEngine.Object.Destroy(go);
+				PlayerLoop.RunFrame(0);
+			}
+		}
+
+		[Fact]
+		public void BodySplitAcrossReadsIsJoined()
+		{
+			using (var l = new Link())
+			{
+				byte[] f = Frame("split über three reads");
+				l.Put(f, 0, 3);
+				l.Put(f, 3, 10);
+				Assert.Empty(l.Texts());
+				l.Put(f, 13, f.Length - 13);
+				Pump(() => l.Texts().Length == 1);
+				Assert.Equal("split über three reads", l.Texts()[0]);
+			}
+		}
+
+		[Fact]
+		public void PacketsInOneReadAreAllDelivered()
+		{
+			using (var l = new Link())
+			{
+				byte[] third = Frame("third");
+				byte[] all = Frame("first").Concat(Frame("second")).Concat(third.Take(5)).ToArray();
+				l.Put(all, 0, all.Length);
+				l.Put(third, 5, third.Length - 5);
+				Pump(() => l.Texts().Length == 3);
+				Assert.Equal(new[] { "first", "second", "third" }, l.Texts());
+			}
+		}
+
+		[Fact]
+		public void PushRightAfterAReplyIsReceived()
+		{
+			using (var l = new Link())
+			{
+				byte[] reply = BinaryProtocol.EncodeReply(1, 0, new GS2CLoginBack { accountId = "a", ip = "b" }, 3);
+				byte[] push = BinaryProtocol.EncodeReply(29, 0, new GS2CRefreshRoleInfoBack(), 0);
+				// The reply fills the pending receive; the push is already waiting when the client asks for more.
+				l.peer.Send(reply);
+				Thread.Sleep(100);
+				l.peer.Send(push);
+				Thread.Sleep(100);
+				Pump(() => l.client.bodies.Count == 2);
+				Assert.Equal(new[] { 1, 29 }, l.client.bodies.Select(b => Decode(b, out _).MsgId));
+			}
+		}
+
+		[Fact]
+		public void RemoteCloseRaisesNoConnection()
+		{
+			using (var l = new Link())
+			{
+				l.peer.Send(Frame("bye"));
+				l.peer.Shutdown(SocketShutdown.Both);
+				l.peer.Close();
+				Pump(() => l.Has(GameServerEvent.NoConnection));
+				Assert.Equal(new[] { "bye" }, l.Texts());
+				Assert.False(l.client.isConnected);
+			}
+		}
+
+		[Fact]
+		public void StandInRepliesAndPushesThroughGameServerBase()
+		{
+			var server = new ServerStandIn.StandInServer();
+			int port = server.Start();
+			var go = new GameObject("net");
+			try
+			{
+				Client c = go.AddComponent<Client>();
+				Assert.True(c.Connect("127.0.0.1", port, true));
+				Pump(() => c.events.Contains(GameServerEvent.GSConnected));
+				c.Put(BinaryProtocol.EncodeRemoteMessage(new C2GSCreateRoleAsk("", "", "Proto", 0, "proto-dev-" + Guid.NewGuid().ToString("N"), "pkg", "")));
+				c.Put(BinaryProtocol.EncodeRemoteMessage(new C2GSGetSignRewardAsk()));
+				Pump(() => c.bodies.Count == 3);
+				int state = 0;
+				var got = c.bodies.Select(b => Decode(b, out state)).ToList();
+				Assert.Equal(new[] { (2, 0), (1502, 0), (29, 0) }, got.Select(v => (v.MsgId, v.ErrorCode)));
+				Assert.Equal("Proto", Assert.IsType<GS2CRefreshRoleInfoBack>(got[2].MsgData).roleInfo.nickname);
+			}
+			finally
+			{
+				UnityEngine.Object.Destroy(go);
+				PlayerLoop.RunFrame(0);
+				server.Stop();
+			}
+		}
+	}
+}
