@@ -393,10 +393,13 @@ public class RoleVO
             {
                 return -1;
             }
-            // A larger lastCount falls through to the lastDay checks instead of returning 1.
             if (a.lastCount < b.lastCount)
             {
                 return -1;
+            }
+            if (a.lastCount > b.lastCount)
+            {
+                return 1;
             }
             if (a.lastDay == -1 && b.lastDay == -1)
             {
@@ -414,9 +417,7 @@ public class RoleVO
             {
                 return -1;
             }
-            // Also returned when both lastDay values are equal, so a pair never compares equal
-            // here and the order is not symmetric.
-            return 1;
+            return a.lastDay > b.lastDay ? 1 : sortIdDESC(a, b);
         }
         else if (a.isGet && !b.isGet)
         {

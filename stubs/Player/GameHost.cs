@@ -40,6 +40,8 @@ namespace Player
 			main.AddComponent<AudioManager>();
 			main.AddComponent<GetIPInfo>();
 			main.AddComponent<ShareTools>();
+			main.AddComponent<IOSIAP>();
+			main.AddComponent<MsgToUnity>();
 			main.AddComponent<GameInit>();
 			main.SetActive(true);
 		}
@@ -78,6 +80,7 @@ namespace Player
 					case "click": Click(Need(w, 1)); Frame(); return "clicked " + w[1];
 					case "type": Type(Need(w, 1), w.Length > 2 ? w[2] : ""); Frame(); return "typed " + w[1];
 					case "key": Input.SimulateKey((KeyCode)Enum.Parse(typeof(KeyCode), Need(w, 1), true)); Frame(); return "key " + w[1];
+					case "send": { string[] a = (w.Length > 2 ? w[2] : "").Split(new[] { ' ' }, 2); int n = Send(Need(w, 1), a[0], a.Length > 1 ? a[1] : null); Frame(); return "sent to " + n; }
 					case "touch": Touch(float.Parse(Need(w, 1)), float.Parse(w.Length > 2 ? w[2] : "0")); return "touched";
 					case "wait": Wait(float.Parse(Need(w, 1), System.Globalization.CultureInfo.InvariantCulture)); return "waited " + w[1];
 					default: return "unknown command: " + w[0];
@@ -150,15 +153,25 @@ namespace Player
 			if (button != null && !button.isEnabled) throw new ArgumentException(path + " is disabled");
 			UIEventListener l = go.GetComponent<UIEventListener>();
 			if (l != null && l.onClick != null) l.onClick(go);
-			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) if (!(mb is UIEventListener)) Call(mb, "OnClick", new object[0]);
+		}
+
+		/// <summary>A message from the device's native side (UnitySendMessage): the method of that name on the object's components.</summary>
+		public int Send(string path, string method, string arg)
+		{
+			int n = 0;
+			foreach (MonoBehaviour mb in Find(path).GetComponents<MonoBehaviour>()) if (Call(mb, method, arg == null ? new object[0] : new object[] { arg })) n++;
+			return n;
+		}
+
+		static bool Call(MonoBehaviour mb, string name, object[] args)
+		{
+			for (System.Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 			{
-				if (mb is UIEventListener) continue;
-				for (System.Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-				{
-					MethodInfo m = t.GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
-					if (m != null) { m.Invoke(mb, null); break; }
-				}
+				MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+				if (m != null) { m.Invoke(mb, args); return true; }
 			}
+			return false;
 		}
 
 		public void Type(string path, string text)
@@ -199,6 +212,8 @@ namespace Player
 			if (sprite != null) vals.Add("sprite " + sprite.spriteName);
 			UITexture tex = go.GetComponent<UITexture>();
 			if (tex != null && tex.mainTexture != null) vals.Add("texture " + tex.mainTexture.name);
+			WebViewObject web = go.GetComponent<WebViewObject>();
+			if (web != null) vals.Add("web " + web.url);
 			UISlider slider = go.GetComponent<UISlider>();
 			if (slider != null) vals.Add("slider " + slider.value);
 			sb.Append(path).Append(vals.Count > 0 ? "  " + string.Join("  ", vals) : "").Append('\n');

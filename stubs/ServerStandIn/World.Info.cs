@@ -26,7 +26,7 @@ namespace ServerStandIn
 		public const string Bucket = "standin";
 		/// <summary>Roles other areas use as friends, rivals and rank entries (no session, no login).</summary>
 		public readonly List<Account> seeded = new List<Account>();
-		readonly Dictionary<string, string> codes = new Dictionary<string, string>();
+		public readonly Dictionary<string, string> codes = new Dictionary<string, string>();
 		readonly Dictionary<string, DateTime> codeTimes = new Dictionary<string, DateTime>();
 		static readonly Regex phone = new Regex(@"^1\d{10}$");
 		static readonly string[] syl = { "ba", "ko", "mi", "ru", "ze", "lo", "ta", "ni", "po", "su" };

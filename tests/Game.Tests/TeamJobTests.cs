@@ -284,8 +284,9 @@ namespace Game.Tests
 					lock (W) Assert.Equal(0, W.ApplyTeam(Seeded("Tobo"), id));
 					var msgs = (MsgModel)Common.facade.RetrieveModel("MsgModel");
 					msgs.DoGetMessageAsk();
-					Until(() => msgs.msgList.Exists(m => m.info.Contains("Tobo")));
-					Teams.DoAuditTeamAsk(msgs.msgList.Find(m => m.info.Contains("Tobo")).id, 1);
+					Predicate<MsgVO> applied = m => m.type == MsgVO.TYPE_NONE && m.info.Contains("Tobo");
+					Until(() => msgs.msgList.Exists(applied));
+					Teams.DoAuditTeamAsk(msgs.msgList.Find(applied).id, 1);
 					Until(() => l.heard.Contains("mv_invite_result_succ"));
 					long tobo;
 					lock (W) tobo = Seeded("Tobo").role.roleid;
