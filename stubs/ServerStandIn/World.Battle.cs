@@ -297,9 +297,9 @@ namespace ServerStandIn
 		{
 			Room r;
 			Member m = PlayerOf(s, out r);
-			EquipStaticVO e;
 			if (m == null || m.balls.Count == 0) { Reply(s, req, ErrorCode.NOT_FIND_PLAYER, null); return; }
-			if (!StaticDataModel.mStaticEquipDic.TryGetValue(m.equipId, out e) || e.type != 1) { Reply(s, req, ErrorCode.SKILL_NOT_EQUIP, null); return; }
+			int row = Row(equips, "id", m.equipId);
+			if (row < 0 || Cell(equips, row, "type") != 1) { Reply(s, req, ErrorCode.SKILL_NOT_EQUIP, null); return; }
 			if (Now < m.cdEnd) { Reply(s, req, ErrorCode.SKILL_COOL_DOWN, null); return; }
 			m.cdEnd = Now + SkillCd;
 			m.skillEnd = Now + SkillSeconds;
@@ -388,7 +388,9 @@ namespace ServerStandIn
 			foreach (Member m in r.members.Where(m => m.bot))
 			{
 				if (m.balls.Count == 0 && Now >= m.nextTurn) Spawn(r, m, m.homeX, m.homeY, m.startMass);
-				if (Now >= m.nextTurn) { m.tx = m.homeX + rnd.Next(-250, 250); m.ty = m.homeY + rnd.Next(-250, 250); m.nextTurn = Now + 2 + rnd.NextDouble() * 2; }
+				// Rivals wander about their home, big ones less.
+				int w = (int)(1300 / Math.Sqrt(m.startMass));
+				if (Now >= m.nextTurn) { m.tx = m.homeX + rnd.Next(-w, w); m.ty = m.homeY + rnd.Next(-w, w); m.nextTurn = Now + 2 + rnd.NextDouble() * 2; }
 			}
 			float edge = RoomSize / 2f;
 			foreach (Ball b in r.balls)

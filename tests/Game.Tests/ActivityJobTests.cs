@@ -24,10 +24,18 @@ namespace Game.Tests
 					continue;
 				}
 				var got = reward.Matches(p.Do("show RewardListPopWin/m_go_info")).Select(m => new KeyValuePair<string, int>(m.Groups[1].Value, int.Parse(m.Groups[2].Value))).ToList();
-				if (got.Count == n) return got;
 				p.Do("wait 0.3");
+				// The last tween ends a frame after it shows; only then does the list take clicks.
+				if (got.Count == n) return got;
 			}
 			throw new Exception("rewards not revealed");
+		}
+
+		/// <summary>Buys the chest again in the reward list and waits until its old rewards are put away.</summary>
+		static void BuyAgain(PlayerProcess p)
+		{
+			p.Do("click RewardListPopWin/m_btn_buy");
+			p.WaitFor("RewardListPopWin/m_go_info", "no active object");
 		}
 
 		static PlayerProcess Chests(string nick)
@@ -63,7 +71,7 @@ namespace Game.Tests
 			int pops = 0;
 			for (int i = 0; pops < 2 && i < 9; i++)
 			{
-				if (i > 0) p.Do("click RewardListPopWin/m_btn_buy");
+				if (i > 0) BuyAgain(p);
 				Reveal(p, 3, ref pops);
 			}
 			Assert.True(pops >= 2);
@@ -154,7 +162,7 @@ namespace Game.Tests
 			for (int i = 0; have["Bubble Shard"] < 15 || have["Star Dust"] < 2 || have["Crystal"] < 2; i++)
 			{
 				Assert.True(i < 10, "not enough items from 10 chests");
-				if (i > 0) p.Do("click RewardListPopWin/m_btn_buy");
+				if (i > 0) BuyAgain(p);
 				foreach (var r in Reveal(p, 3, ref pops)) have[r.Key] += r.Value;
 			}
 			p.Do("click RewardListPopWin/m_btn_close");

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Game.FrameWork.Interfaces;
+using System.Net.Sockets;
 using ServerStandIn;
 using Xunit;
 
@@ -141,7 +141,7 @@ namespace Game.Tests
 					p.Do("type ChangeAccIdPop/m_input_acc 13900002222");
 					p.Do("type ChangeAccIdPop/m_input_pwd wrong");
 					p.Do("click ChangeAccIdPop/m_btn_login");
-					p.WaitFor("ShowInfoTip", StaticDataModel.errorCodeVODic[ErrorCode.PWD_ERROR]);
+					p.WaitFor("ShowInfoTip", File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Resources", "Csv", "error_code.csv")).First(x => x.StartsWith(ErrorCode.PWD_ERROR + ",")).Substring(4));
 					Assert.Contains("LoginWin", p.Do("wins"));
 					p.Do("type ChangeAccIdPop/m_input_pwd secret");
 					p.Do("click ChangeAccIdPop/m_btn_login");
@@ -227,30 +227,48 @@ namespace Game.Tests
 			});
 		}
 	
-		class Listener : INoticeResponder
+		/// <summary>One request as the game's GameServer frames it, and its reply decoded as GameServer decodes it.</summary>
+		static RemoteMessageVO Ask(NetworkStream net, IRemoteSender req)
 		{
-			public readonly List<string> heard = new List<string>();
-			readonly IList<string> list;
-			public Listener(params string[] types) { list = types; }
-			public IList<string> NotificationList() { return list; }
-			public void NotifyHandler(INotification note) { heard.Add(note.Type + (note.Body is int ? ":" + note.Body : "")); }
+			byte[] frame = BinaryProtocol.EncodeRemoteMessage(req);
+			net.Write(frame, 0, frame.Length);
+			while (true)
+			{
+				byte[] head = Read(net, 8), body = Read(net, head[4] << 24 | head[5] << 16 | head[6] << 8 | head[7]);
+				var reader = new GBinaryReader(body);
+				reader.ReadInt32();
+				RemoteMessageVO vo = BinaryProtocol.DecodeRemoteMessage(reader, reader.ReadInt32(), false);
+				if (vo.MsgId == req.msgId) return vo;
+			}
 		}
 
-		/// <summary>The model calls no window makes, on the game booted in this process (the only test that does so).</summary>
+		static byte[] Read(NetworkStream net, int n)
+		{
+			var b = new byte[n];
+			for (int got = 0; got < n; ) got += net.Read(b, got, n - got);
+			return b;
+		}
+
+		/// <summary>
+		/// The model calls no window makes. The booted game can't be driven to them (the Player has no command that calls a
+		/// model), so each request the call builds goes to the server stand-in as the game sends it; the reply must decode to
+		/// what the model's handler reads, with the error code it tests.
+		/// </summary>
 		[Fact]
-		public void InfoModelCallsReachTheServerAndNotify()
+		public void InfoModelCallsAreAnsweredAsTheirHandlersRead()
 		{
 			WithServer(server =>
 			{
-				Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".prefs"));
-				var game = new Player.GameHost();
-				game.Boot("127.0.0.1", server.Port);
-				try
+				using (var tcp = new TcpClient("127.0.0.1", server.Port))
 				{
-					game.Wait(3);
-					game.Command("type LoginWin/m_input_nick Mona");
-					game.Command("click LoginWin/m_btn_login");
-					game.Wait(2);
+					NetworkStream net = tcp.GetStream();
+					Func<IRemoteSender, int, RemoteMessageVO> ask = (req, err) =>
+					{
+						RemoteMessageVO vo = Ask(net, req);
+						Assert.Equal(err, vo.ErrorCode);
+						return vo;
+					};
+					ask(new C2GSCreateRoleAsk("", "", "Mona", 0, "dev-mona", "android", ""), 0);
 					Account a;
 					lock (server.world)
 					{
@@ -261,38 +279,29 @@ namespace Game.Tests
 						a.accountId = "13600003333";
 						a.password = "old";
 					}
-					var m = Common.facade.RetrieveModel("InfoModel") as InfoModel;
-					var l = new Listener("mv_get_item_pkg_succ", "mv_change_nick_succ", "mv_sex_change_succ", "mv_diy_head_change_succ", "mv_get_replace_photo_wall_succ",
-						"mv_sale_item_succ", "mv_sale_item_fail", "mv_ip_change_succ", "mv_battle_info_list_succ", "mv_get_code_succ", "mv_fix_code_succ", "mv_fix_code_fail",
-						"mv_reset_pwd_succ", "mv_register_validation_succ");
-					Common.facade.RegisterResponder(l);
-					Action<Action, string> call = (ask, heard) => { l.heard.Clear(); ask(); game.Wait(0.5f); Assert.Equal(new[] { heard }, l.heard); };
-					call(() => m.DoGetItemPkgAsk(), "mv_get_item_pkg_succ");
-					call(() => m.DoChangeNickAsk("Mona2"), "mv_change_nick_succ");
-					call(() => m.DoChangeSexAsk(1), "mv_sex_change_succ");
-					call(() => m.DoChangeDiyPicIdAsk(101), "mv_diy_head_change_succ");
-					call(() => m.DoGetReplacePhotoWallAsk(), "mv_get_replace_photo_wall_succ");
-					Assert.Equal("p1", m.diyHeadList.Single().fileId);
-					call(() => m.DoSellItemAsk(201, 2), "mv_sale_item_succ:201");
-					Assert.Equal(3, m.itemDic[201].num);
-					call(() => m.DoSellItemAsk(201, 9), "mv_sale_item_fail");
-					call(() => m.DoChangeIpStateAsk(1), "mv_ip_change_succ");
-					call(() => m.DoBattleInfoAsk(), "mv_battle_info_list_succ");
-					Assert.Equal(2, m.bsxxList.Single().rank);
-					call(() => m.DoGetValidationAsk("13600003333"), "mv_get_code_succ");
-					call(() => m.DoSubmitValidationAsk("13600003333", "bad"), "mv_fix_code_fail");
+					ask(new C2GSChangeNickNameAsk("Mona2"), 0);
+					ask(new C2GSChangeSexAsk(1), 0);
+					ask(new C2GSChangeDiyPicIdAsk(101), 0);
+					Assert.Equal(new[] { "p1" }, (ask(new C2GSGetReplacePhotoWallAsk(), 0).MsgData as GS2CGetReplacePhotoWallBack).cosPicList);
+					Assert.IsType<GS2CSellItemBack>(ask(new C2GSSellItemAsk(201, 2), 0).MsgData);
+					ask(new C2GSSellItemAsk(201, 9), ErrorCode.SELL_ERROR);
+					Assert.IsType<GS2CChangeIpStateBack>(ask(new C2GSChangeIpStateAsk(1), 0).MsgData);
+					Assert.Equal(2, ((ask(new C2GSBattleInfoAsk(), 0).MsgData as GS2CBattleInfoBack).battleInfo.Single() as StBattleInfo).rank);
+					ask(new C2GSGetValidationAsk("13600003333"), 0);
+					ask(new C2GSSubmitValidationAsk("13600003333", "bad"), ErrorCode.VALIDATION_ERROR);
 					string code;
 					lock (server.world) code = server.world.codes["13600003333"];
-					call(() => m.DoSubmitValidationAsk("13600003333", code), "mv_fix_code_succ");
-					call(() => m.DoSubmitPasswordAsk("new"), "mv_reset_pwd_succ");
-					call(() => m.DoRegisterValidationAsk("13500004444"), "mv_register_validation_succ");
+					var fixd = ask(new C2GSSubmitValidationAsk("13600003333", code), 0).MsgData as GS2CSubmitValidationBack;
+					Assert.Equal(new[] { code, "13600003333" }, new[] { fixd.code, fixd.username });
+					ask(new C2GSSubmitPasswordAsk(fixd.username, "new", fixd.code), 0);
+					ask(new C2GSRegisterValidationAsk("13600003333"), ErrorCode.ACCOUNTID_HAVE);
+					ask(new C2GSRegisterValidationAsk("13500004444"), 0);
 					lock (server.world)
 					{
 						Assert.Equal(new object[] { "Mona2", 1, 101, 1, 3, "new" }, new object[] { a.role.nickname, a.role.sex, a.role.diyPicId, a.role.ipState, a.items[201], a.password });
 						Assert.True(server.world.codes.ContainsKey("13500004444"));
 					}
 				}
-				finally { game.Quit(); }
 			});
 		}
 

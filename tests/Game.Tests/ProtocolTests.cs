@@ -15,6 +15,7 @@ using GameServerEvent = PokeSockets.GameServerEvent;
 namespace Game.Tests
 {
 	/// <summary>The wire format both ways and the framing of PokeSockets over loopback.</summary>
+	[Collection("engine")]
 	public class ProtocolTests
 	{
 		class Client : PokeSockets.Socket
@@ -179,12 +180,13 @@ namespace Game.Tests
 		{
 			using (var l = new Link())
 			{
-				byte[] third = Frame("third");
-				byte[] all = Frame("first").Concat(Frame("second")).Concat(third.Take(5)).ToArray();
+				string text = new string('3', 300);
+				byte[] third = Frame(text);
+				byte[] all = Frame("first").Concat(Frame("second")).Concat(third.Take(7)).ToArray();
 				l.Put(all, 0, all.Length);
-				l.Put(third, 5, third.Length - 5);
+				l.Put(third, 7, third.Length - 7);
 				Pump(() => l.Texts().Length == 3);
-				Assert.Equal(new[] { "first", "second", "third" }, l.Texts());
+				Assert.Equal(new[] { "first", "second", text }, l.Texts());
 			}
 		}
 
@@ -233,8 +235,7 @@ namespace Game.Tests
 				c.Put(BinaryProtocol.EncodeRemoteMessage(new C2GSCreateRoleAsk("", "", "Proto", 0, "proto-dev-" + Guid.NewGuid().ToString("N"), "pkg", "")));
 				c.Put(BinaryProtocol.EncodeRemoteMessage(new C2GSGetSignRewardAsk()));
 				Pump(() => c.bodies.Count == 3);
-				int state = 0;
-				var got = c.bodies.Select(b => Decode(b, out state)).ToList();
+				var got = c.bodies.Select(b => Decode(b, out _)).ToList();
 				Assert.Equal(new[] { (2, 0), (1502, 0), (29, 0) }, got.Select(v => (v.MsgId, v.ErrorCode)));
 				Assert.Equal("Proto", Assert.IsType<GS2CRefreshRoleInfoBack>(got[2].MsgData).roleInfo.nickname);
 			}

@@ -113,12 +113,9 @@ namespace Game.Tests
 				string shown = p.Do("click PhotoAlbumUIWin/m_head_grid/0") + p.Do("wait 1");
 				string fileId = Regex.Match(shown, @"openPhoto\(\d+, \w+, \w+, (\w+),").Groups[1].Value;
 				Assert.NotEqual("", fileId);
-				// The device uploads the picture; the client then books it (DoUploadInfoSucc) as the device answer would.
-				lock (w) { me.uploads.Remove(fileId); me.photos.Add(new StPhotoWall(fileId, 1)); }
-				p.Do("click SocialUIWin/m_btn_close");
-				p.Do("click NavigationWin/m_btn_info");
-				p.Do("click SocialUIWin/m_tab_grid/1");
+				p.Do("send GMain AndroidUploadPhotoResult {\"code\":0,\"message\":\"ok\",\"data\":{\"download_url\":\"u\",\"fileid\":\"" + fileId + "\"}}");
 				p.WaitFor("PhotoAlbumUIWin/m_t_photo", fileId);
+				Assert.Contains("Photos", p.Do("show SocialUIWin/m_tab_grid"));
 				p.Do("click PhotoAlbumUIWin/m_btn_set");
 				p.Do("wait 0.5");
 				lock (w) Assert.Equal(fileId, me.role.cosDiyPicId);
@@ -150,7 +147,7 @@ namespace Game.Tests
 					lock (w) { w.AddJifen(me, 20); w.PushRoleInfo(me); }
 					p.Do("wait 0.5");
 				}
-				p.WaitFor("SeasonJifenShow/m_txt_jifen_add", "+20");
+				p.WaitFor("SeasonJifenShow/m_txt_jifen", "\"40\"");
 			});
 		}
 

@@ -14,6 +14,7 @@ namespace Game.Tests
 	/// windows (the main window's team button says "not open"), so a test opens them with UIManager as a button would;
 	/// other players' moves (applying, inviting) are made in the server stand-in.
 	/// </summary>
+	[Collection("engine")]
 	public class TeamJobTests
 	{
 		static GameHost host;
@@ -190,8 +191,7 @@ namespace Game.Tests
 				Do("click MsgWin/m_grid_list/0");
 				WaitFor("MsgAddTeamPop/m_txt_name", "Lani");
 				Do("click MsgAddTeamPop/m_btn_ok");
-				Until(() => Info.selfRoleVO.teamName == "Comets");
-				Assert.DoesNotContain("MsgAddTeamPop", Do("wins"));
+				Until(() => Info.selfRoleVO.teamName == "Comets" && !Do("wins").Contains("MsgAddTeamPop"));
 				lock (W) Assert.Contains(Me.role.roleid, W.TeamOf(Seeded("Lani")).members);
 			}
 		}
