@@ -81,8 +81,8 @@ namespace Game.Tests
 			Assert.Contains("BulletItem", Stage(p));
 			Assert.True(Weight(p) < 100);
 			p.Do("key E");
-			p.WaitFor("GameViewWin/m_txt_skillcd", "Cooldown");
-			Assert.Contains("m_s_skill  sprite skill_301", Stage(p));
+			p.WaitFor("GameViewWin", "m_s_skill  sprite skill_301");
+			Assert.Contains("Cooldown", p.Do("show GameViewWin/m_txt_skillcd"));
 			p.Do("key E");
 			p.WaitFor("ShowInfoTip", "The skill is cooling down.");
 		}
@@ -227,6 +227,7 @@ namespace Game.Tests
 				p.Do("click GameViewWin/m_btn_quit");
 				p.Do("click Alert/m_btn_ok");
 				p.WaitFor("MainUIWin", "m_txt_nick  label \"Leaver\"");
+				p.Do("wait 1");
 				long coin = Role(server, "Leaver").role.coin;
 				p.Do("click MainUIWin/m_btn_gsf");
 				p.WaitFor("VHModeRewardPop", "m_txt_rank  label \"No.");

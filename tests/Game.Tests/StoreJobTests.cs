@@ -33,7 +33,7 @@ namespace Game.Tests
 				p.Do("click MainUIWin/" + w[0]);
 				p.Do("wait 0.3");
 				Assert.Contains(w[1], p.Do("wins"));
-				if (w[0] != "m_btn_info") p.Do("click " + w[1].Substring(w[1].LastIndexOf('/') + 1) + "/m_btn_back");
+				p.Do("click " + w[1].Substring(w[1].LastIndexOf('/') + 1) + "/m_btn_back");
 				p.WaitFor("MainUIWin", "m_btn_sc");
 			}
 		}
