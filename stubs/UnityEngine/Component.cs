@@ -32,6 +32,12 @@ namespace UnityEngine
 			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			return Begin((IEnumerator)m.Invoke(this, null), methodName);
 		}
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			var m = GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(object) }, null);
+			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
+			return Begin((IEnumerator)m.Invoke(this, new[] { value }), methodName);
+		}
 		Coroutine Begin(IEnumerator routine, string byName)
 		{
 			if (!go.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!"); return null; }
