@@ -78,12 +78,15 @@ namespace ServerStandIn
 						int n = st.Read(buf, 0, buf.Length);
 						string req = Encoding.ASCII.GetString(buf, 0, n);
 						string line = req.Split('\n')[0];
-						int q = line.IndexOf("ip=", StringComparison.Ordinal);
-						string ip = q < 0 ? "" : line.Substring(q + 3).Split(' ', '&')[0];
-						string[] place = IpTable.Lookup(ip);
-						string body = "{\"code\":0,\"data\":{\"ip\":\"" + ip + "\",\"country_id\":\"" + place[0] + "\",\"city\":\"" + place[1] + "\"}}";
-						byte[] b = Encoding.UTF8.GetBytes(body);
-						string head = "HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + b.Length + "\r\nConnection: close\r\n\r\n";
+						int q = line.IndexOf("getIpInfo.php?ip=", StringComparison.Ordinal);
+						byte[] b = new byte[0];
+						if (q >= 0)
+						{
+							string ip = line.Substring(q + 17).Split(' ', '&')[0];
+							string[] place = IpTable.Lookup(ip);
+							b = Encoding.UTF8.GetBytes("{\"code\":0,\"data\":{\"ip\":\"" + ip + "\",\"country_id\":\"" + place[0] + "\",\"city\":\"" + place[1] + "\"}}");
+						}
+						string head = (q >= 0 ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\nContent-Type: application/json\r\nContent-Length: " + b.Length + "\r\nConnection: close\r\n\r\n";
 						st.Write(Encoding.ASCII.GetBytes(head));
 						st.Write(b);
 					}

@@ -1,4 +1,4 @@
-// Stand-in for the game server: the battle rooms (the arena round, watching, joining a friend, challenge mode).
+// Stand-in for the game server: the battle rooms (the arena round, watching, joining a friend, challenge mode, team battle).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -9,11 +9,12 @@ namespace ServerStandIn
 	public partial class World
 	{
 		const int RoundSeconds = 60, RoomSize = 2400, FoodCount = 400, StartMass = 100, MaxBalls = 16;
-		const int SkillCd = 10, SkillSeconds = 3, RebornCost = 10, Reborns = 2, VHLives = 2, GsRoom = 1, GsRewardBit = 10;
+		const int SkillCd = 10, SkillSeconds = 3, RebornCost = 10, Reborns = 2, VHLives = 2, GsRoom = 1, TzRoom = 2, GsRewardBit = 10;
 		static readonly Stopwatch clock = Stopwatch.StartNew();
 		readonly List<Room> rooms = new List<Room>();
 		readonly Random rnd = new Random(7);
 		int nextObjId = 1;
+		string[] teamNames;
 		long nextRoomId = 1, nextBotId = 900001;
 
 		static double Now { get { return clock.Elapsed.TotalSeconds; } }
@@ -35,7 +36,7 @@ namespace ServerStandIn
 		{
 			public long roleId;
 			public string nick;
-			public int picId, equipId = -1, kills, lives = VHLives, reborns = Reborns;
+			public int picId, equipId = -1, kills, lives = VHLives, reborns = Reborns, team = -1;
 			public Account acc;
 			public View view;
 			public bool bot, entered, left;
@@ -79,6 +80,7 @@ namespace ServerStandIn
 
 		partial void SeedBattle()
 		{
+			teamNames = Csv("team_name").GetTableValue(1, "teamname").Split('|');
 			NewLobby();
 		}
 
@@ -152,8 +154,48 @@ namespace ServerStandIn
 				if (!UsePower(s.account)) { Reply(s, req, ErrorCode.POWER_VALUE_ERROR, null); return; }
 			}
 			Room r = NewRoom(req.roomtype);
-			AddPlayer(r, s.account);
+			Member me = AddPlayer(r, s.account);
+			if (req.roomtype == TzRoom) AddTeams(r, me);
 			SendRoomInfo(s, r);
+		}
+
+		/// <summary>Team battle: the player's group is team 0 (members offline play as bots near it), the rivals make teams 1 and 2.</summary>
+		void AddTeams(Room r, Member me)
+		{
+			int i = 0;
+			foreach (Member b in r.members.Where(m => m.bot)) b.team = 1 + i++ % 2;
+			me.team = 0;
+			if (me.acc.group != null)
+				foreach (Account a in me.acc.group.members.Where(a => a != me.acc))
+				{
+					if (a.session != null) { AddPlayer(r, a).team = 0; SendRoomInfo(a.session, r); continue; }
+					Member m = AddBot(r, a.role.roleid, a.role.nickname, a.role.picId, i++ % 2 == 0 ? -300 : 300, -300, StartMass);
+					m.acc = a;
+					m.team = 0;
+				}
+		}
+
+		/// <summary>The team ids of a room, heaviest first (none outside team battle).</summary>
+		static List<int> Teams(Room r)
+		{
+			return r.members.Where(m => m.team >= 0).GroupBy(m => m.team).OrderByDescending(g => g.Sum(m => m.Mass)).Select(g => g.Key).ToList();
+		}
+
+		static int TeamMass(Room r, int team)
+		{
+			return (int)r.members.Where(m => m.team == team).Sum(m => m.Mass);
+		}
+
+		string TeamName(Member m)
+		{
+			return m.team < 0 ? "" : teamNames[m.team];
+		}
+
+		/// <summary>Degrees from a member's biggest ball toward another's (the teammate arrow).</summary>
+		static short Angle(Member from, Member to)
+		{
+			Ball a = from.balls.OrderByDescending(x => x.mass).First(), b = to.balls.OrderByDescending(x => x.mass).First();
+			return (short)((Math.Atan2(b.y - a.y, b.x - a.x) * 180 / Math.PI + 360) % 360);
 		}
 
 		void On(Session s, C2GSJoinBattleAsk req)
@@ -366,7 +408,8 @@ namespace ServerStandIn
 
 		List<Member> Ranked(Room r)
 		{
-			return r.members.Where(m => m.entered).OrderByDescending(m => m.Mass).ThenByDescending(m => m.maxMass).ToList();
+			List<int> teams = Teams(r);
+			return r.members.Where(m => m.entered).OrderBy(m => teams.IndexOf(m.team)).ThenByDescending(m => m.Mass).ThenByDescending(m => m.maxMass).ToList();
 		}
 
 		GS2CVHModeReward VHReward(Room r, Member m)
@@ -428,7 +471,7 @@ namespace ServerStandIn
 			foreach (Ball a in r.balls.OrderByDescending(b => b.mass).ToList())
 			{
 				if (!r.balls.Contains(a)) continue;
-				foreach (Ball b in r.balls.Where(b => b.owner != a.owner && a.R > b.R * 1.15f && Near(a.x, a.y, b.x, b.y, a.R - b.R * 0.5f)
+				foreach (Ball b in r.balls.Where(b => b.owner != a.owner && (a.owner.team < 0 || b.owner.team != a.owner.team) && a.R > b.R * 1.15f && Near(a.x, a.y, b.x, b.y, a.R - b.R * 0.5f)
 					&& !(Now < b.owner.skillEnd && b.owner.equipId == 302)).ToList())
 				{
 					r.balls.Remove(b);
@@ -509,7 +552,8 @@ namespace ServerStandIn
 			var end = new GS2CGameEnd();
 			foreach (Member m in ranked)
 			{
-				end.ranks.Add(EndInfo(ranked, m));
+				end.ranks.Add(EndInfo(r, ranked, m));
+				end.teamname.Add(TeamName(m));
 				end.sex.Add(m.acc == null ? 0 : m.acc.role.sex);
 				end.cosDiyPicList.Add(m.acc == null ? "" : m.acc.role.cosDiyPicId);
 			}
@@ -517,19 +561,25 @@ namespace ServerStandIn
 			{
 				if (r.type == GsRoom) { EndVH(r, m); continue; }
 				Grant(m.acc, Coin(m), Exp(m));
-				AddBattleResult(m.acc, r.type, ranked.IndexOf(m) + 1, (int)m.maxMass, m.kills);
+				AddBattleResult(m.acc, r.type, Place(r, ranked, m), (int)m.maxMass, m.kills);
 				if (m.view == null) continue;
-				var mine = new GS2CGameEnd { roleRank = EndInfo(ranked, m), my = m.acc.role.sex, myteamname = "", cosDiyPicId = m.acc.role.cosDiyPicId, ranks = end.ranks, sex = end.sex, cosDiyPicList = end.cosDiyPicList };
+				var mine = new GS2CGameEnd { roleRank = EndInfo(r, ranked, m), my = m.acc.role.sex, myteamname = TeamName(m), cosDiyPicId = m.acc.role.cosDiyPicId, ranks = end.ranks, sex = end.sex, teamname = end.teamname, cosDiyPicList = end.cosDiyPicList };
 				m.view.s.Send(107, 0, mine);
 			}
-			foreach (View v in r.watchers) v.s.Send(107, 0, new GS2CGameEnd { roleRank = EndInfo(ranked, v.self), ranks = end.ranks, sex = end.sex, cosDiyPicList = end.cosDiyPicList });
+			foreach (View v in r.watchers) v.s.Send(107, 0, new GS2CGameEnd { roleRank = EndInfo(r, ranked, v.self), myteamname = TeamName(v.self), ranks = end.ranks, sex = end.sex, teamname = end.teamname, cosDiyPicList = end.cosDiyPicList });
 			rooms.Remove(r);
 			if (r.lobby) NewLobby();
 		}
 
-		static StBattleEndInfo EndInfo(List<Member> ranked, Member m)
+		/// <summary>The place in the results; in team battle the team's place.</summary>
+		static int Place(Room r, List<Member> ranked, Member m)
 		{
-			return new StBattleEndInfo(ranked.IndexOf(m) + 1, m.roleId, m.nick, (int)m.maxMass, m.kills, Exp(m), Coin(m), m.picId);
+			return m.team < 0 ? ranked.IndexOf(m) + 1 : Teams(r).IndexOf(m.team) + 1;
+		}
+
+		static StBattleEndInfo EndInfo(Room r, List<Member> ranked, Member m)
+		{
+			return new StBattleEndInfo(Place(r, ranked, m), m.roleId, m.nick, (int)m.maxMass, m.kills, Exp(m), Coin(m), m.picId);
 		}
 
 		/// <summary>One frame for one view: everything in the (small) room is in view; ids the client has are only changed.</summary>
@@ -564,7 +614,17 @@ namespace ServerStandIn
 			foreach (var e in r.fedBalls) f.feedBalls.Add(new StHuntPlayer(e.Key, e.Value));
 			foreach (Member m in r.members.Where(m => Now < m.skillEnd))
 				foreach (Ball b in m.balls) f.skillInfos.Add(new StSkillInfo(b.id, m.equipId, 1));
-			foreach (Member m in r.members.Where(m => m.balls.Count > 0).OrderByDescending(m => m.Mass).Take(10)) f.ranks.Add(m.roleId);
+			if (r.type == TzRoom)
+			{
+				// The team sizes come first: the client names the rank rows from them.
+				var t = new GS2CTeamInfoList();
+				foreach (int id in Teams(r)) t.teamInfo.Add(new StGameRankInfo(id, TeamMass(r, id)));
+				v.s.Send(109, 0, t);
+				f.ranks.AddRange(t.teamInfo.Where(x => x.size > 0).Select(x => (long)x.id));
+				if (v.self.balls.Count > 0)
+					foreach (Member m in r.members.Where(m => m != v.self && m.team >= 0 && m.team == v.self.team && m.balls.Count > 0)) f.teamPos.Add(new StAngle(m.roleId, Angle(v.self, m)));
+			}
+			else foreach (Member m in r.members.Where(m => m.balls.Count > 0).OrderByDescending(m => m.Mass).Take(10)) f.ranks.Add(m.roleId);
 			f.weight = (int)v.self.Mass;
 			v.s.Send(102, 0, f);
 		}

@@ -30,12 +30,13 @@ namespace ServerStandIn
 		{
 			if (handlers == null)
 			{
-				handlers = new Dictionary<Type, MethodInfo>();
+				var map = new Dictionary<Type, MethodInfo>();
 				foreach (MethodInfo m in typeof(World).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				{
 					ParameterInfo[] p = m.GetParameters();
-					if (m.Name == "On" && p.Length == 2 && p[0].ParameterType == typeof(Session)) handlers[p[1].ParameterType] = m;
+					if (m.Name == "On" && p.Length == 2 && p[0].ParameterType == typeof(Session)) map[p[1].ParameterType] = m;
 				}
+				handlers = map;
 			}
 			MethodInfo h;
 			if (handlers.TryGetValue(req.GetType(), out h)) h.Invoke(this, new object[] { s, req });

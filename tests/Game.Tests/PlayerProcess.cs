@@ -2,11 +2,22 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 
 namespace Game.Tests
 {
+	static class TestAssembly
+	{
+		/// <summary>The game's strings are read once, before tests on several threads look them up.</summary>
+		[ModuleInitializer]
+		internal static void LoadStrings()
+		{
+			Lang.Get("");
+		}
+	}
+
 	/// <summary>
 	/// Runs the start (stubs/Player) as a user does: one process, typed commands on stdin, their output read back.
 	/// </summary>

@@ -122,6 +122,12 @@ namespace Game.Tests
 			Assert.Contains("\"50\"", p.Do("show NavigationWin/m_txt_rmb"));
 		}
 
+	}
+
+	/// <summary>The store's rules, on the engine stand-in of this process.</summary>
+	[Collection("engine")]
+	public class StoreRuleTests
+	{
 		/// <summary>An equip the player lacks still gets a row: chooseEquip gives an unowned EquipVO, never null (§5.1).</summary>
 		[Fact]
 		public void StoreGivesAnUnownedEquipForOneNotInTheList()
