@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>The battle jobs: a round in the arena, its end, challenge mode and watching, run through the booted program.</summary>
+	/// <summary>The battle jobs: a round in the arena, its end, challenge mode, watching and the group battle, run through the booted program.</summary>
 	public class BattleJobTests
 	{
 		static void WithServer(Action<StandInServer> body)
@@ -149,6 +149,25 @@ namespace Game.Tests
 				p.Do("click BattleOverWin/m_btn_back");
 				p.WaitFor("MainUIWin", "m_txt_nick  label \"Ender\"");
 			});
+		}
+
+		[Fact]
+		public void GroupBattleRanksTheTeamsPointsToTeammatesAndEndsWithTeamNames()
+		{
+			using var p = new PlayerProcess();
+			p.LogIn("Grouper");
+			p.Do("click MainUIWin/m_btn_tzf");
+			p.Do("click TeamBattleWin/m_btn_random");
+			p.WaitFor("TeamBattleWin/m_grid_group", "Captain");
+			p.Do("click TeamBattleWin/m_btn_close");
+			p.Do("click MainUIWin/m_btn_tzf");
+			string rank = p.WaitFor("GameViewWin/m_list_rank", "m_txt_nick  label \"Red\"");
+			Assert.Contains("m_txt_nick  label \"Blue\"", rank);
+			Assert.Contains("m_txt_nick  label \"Green\"", rank);
+			Assert.Equal(2, p.Do("show GameViewWin/m_team_layer").Split('\n').Count(l => l.EndsWith("TeamDireItem")));
+			string over = p.WaitFor("BattleOverWin", "m_self_rank", 75);
+			Assert.Contains("selfItem/m_txt_nick  label \"[00FF00][Red][-]Grouper\"", over);
+			Assert.Contains("BattleOverItem/m_txt_nick  label \"[00FF00][Blue][-]Big Bob\"", over);
 		}
 
 		[Fact]

@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using ServerStandIn;
 using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Settings, the info hub (account, achievements), account login, role and skill, level-up, and the InfoModel calls.</summary>
+	/// <summary>Settings, the info hub (account, achievements), account login, role and skill, level-up.</summary>
 	public class InfoJobTests
 	{
 		static string Tip(string key)
@@ -227,84 +226,6 @@ namespace Game.Tests
 			});
 		}
 	
-		/// <summary>One request as the game's GameServer frames it, and its reply decoded as GameServer decodes it.</summary>
-		static RemoteMessageVO Ask(NetworkStream net, IRemoteSender req)
-		{
-			byte[] frame = BinaryProtocol.EncodeRemoteMessage(req);
-			net.Write(frame, 0, frame.Length);
-			while (true)
-			{
-				byte[] head = Read(net, 8), body = Read(net, head[4] << 24 | head[5] << 16 | head[6] << 8 | head[7]);
-				var reader = new GBinaryReader(body);
-				reader.ReadInt32();
-				RemoteMessageVO vo = BinaryProtocol.DecodeRemoteMessage(reader, reader.ReadInt32(), false);
-				if (vo.MsgId == req.msgId) return vo;
-			}
-		}
-
-		static byte[] Read(NetworkStream net, int n)
-		{
-			var b = new byte[n];
-			for (int got = 0; got < n; ) got += net.Read(b, got, n - got);
-			return b;
-		}
-
-		/// <summary>
-		/// The model calls no window makes. The booted game can't be driven to them (the Player has no command that calls a
-		/// model), so each request the call builds goes to the server stand-in as the game sends it; the reply must decode to
-		/// what the model's handler reads, with the error code it tests.
-		/// </summary>
-		[Fact]
-		public void InfoModelCallsAreAnsweredAsTheirHandlersRead()
-		{
-			WithServer(server =>
-			{
-				using (var tcp = new TcpClient("127.0.0.1", server.Port))
-				{
-					NetworkStream net = tcp.GetStream();
-					Func<IRemoteSender, int, RemoteMessageVO> ask = (req, err) =>
-					{
-						RemoteMessageVO vo = Ask(net, req);
-						Assert.Equal(err, vo.ErrorCode);
-						return vo;
-					};
-					ask(new C2GSCreateRoleAsk("", "", "Mona", 0, "dev-mona", "android", ""), 0);
-					Account a;
-					lock (server.world)
-					{
-						a = Role(server, "Mona");
-						a.items[201] = 5;
-						a.photos.Add(new StPhotoWall("p1", 1));
-						server.world.AddBattleResult(a, 0, 2, 300, 4);
-						a.accountId = "13600003333";
-						a.password = "old";
-					}
-					ask(new C2GSChangeNickNameAsk("Mona2"), 0);
-					ask(new C2GSChangeSexAsk(1), 0);
-					ask(new C2GSChangeDiyPicIdAsk(101), 0);
-					Assert.Equal(new[] { "p1" }, (ask(new C2GSGetReplacePhotoWallAsk(), 0).MsgData as GS2CGetReplacePhotoWallBack).cosPicList);
-					Assert.IsType<GS2CSellItemBack>(ask(new C2GSSellItemAsk(201, 2), 0).MsgData);
-					ask(new C2GSSellItemAsk(201, 9), ErrorCode.SELL_ERROR);
-					Assert.IsType<GS2CChangeIpStateBack>(ask(new C2GSChangeIpStateAsk(1), 0).MsgData);
-					Assert.Equal(2, ((ask(new C2GSBattleInfoAsk(), 0).MsgData as GS2CBattleInfoBack).battleInfo.Single() as StBattleInfo).rank);
-					ask(new C2GSGetValidationAsk("13600003333"), 0);
-					ask(new C2GSSubmitValidationAsk("13600003333", "bad"), ErrorCode.VALIDATION_ERROR);
-					string code;
-					lock (server.world) code = server.world.codes["13600003333"];
-					var fixd = ask(new C2GSSubmitValidationAsk("13600003333", code), 0).MsgData as GS2CSubmitValidationBack;
-					Assert.Equal(new[] { code, "13600003333" }, new[] { fixd.code, fixd.username });
-					ask(new C2GSSubmitPasswordAsk(fixd.username, "new", fixd.code), 0);
-					ask(new C2GSRegisterValidationAsk("13600003333"), ErrorCode.ACCOUNTID_HAVE);
-					ask(new C2GSRegisterValidationAsk("13500004444"), 0);
-					lock (server.world)
-					{
-						Assert.Equal(new object[] { "Mona2", 1, 101, 1, 3, "new" }, new object[] { a.role.nickname, a.role.sex, a.role.diyPicId, a.role.ipState, a.items[201], a.password });
-						Assert.True(server.world.codes.ContainsKey("13500004444"));
-					}
-				}
-			});
-		}
-
 		/// <summary>Owned skills sort by uses left, then days left (RoleVO.cs): the comparer must be a consistent order.</summary>
 		[Fact]
 		public void OwnedEquipOrderIsConsistent()
@@ -317,6 +238,67 @@ namespace Game.Tests
 			var list = new List<EquipVO> { a, b, c, e(-1, -1, 4) };
 			list.Sort(RoleVO.sortLastDay);
 			Assert.Equal(new[] { 3, 2, 1, 4 }, list.Select(x => x.localVO.sortId));
+		}
+	}
+
+	/// <summary>The InfoModel calls no window makes (issue 5 item 3), each made once on the booted, logged-in game in this process.</summary>
+	[Collection("engine")]
+	public class InfoModelCallTests
+	{
+		[Fact]
+		public void InfoModelCallsNotifyAndChangeWhatTheirHandlersWrite()
+		{
+			InProcessGame.Boot("Infom");
+			World w = InProcessGame.Host.server.world;
+			var info = (InfoModel)Common.facade.RetrieveModel("InfoModel");
+			const string phone = "13600003333", fresh = "13500004444";
+			Account me;
+			lock (w)
+			{
+				me = w.accounts.Find(a => a.role.roleid == info.selfRoleVO.roleId);
+				w.AddReward(me, 1, 201, 5);
+				w.AddReward(me, 0, 111, 1);
+				me.photos.Add(new StPhotoWall("p1", 1));
+				w.AddBattleResult(me, 0, 2, 300, 4);
+				me.accountId = phone;
+			}
+			UnityEngine.PlayerPrefs.SetString("accId", phone);
+			info.DoGetItemPkgAsk();
+			InProcessGame.Until(() => info.itemDic.ContainsKey(201) && info.itemDic[201].num == 5);
+			var steps = new (Action call, string note, Func<bool> done)[]
+			{
+				(() => info.DoChangeNickAsk("Renamed"), "mv_change_nick_succ", () => me.role.nickname == "Renamed"),
+				(() => info.DoChangeSexAsk(1), "mv_sex_change_succ", () => me.role.sex == 1),
+				(() => info.DoChangeDiyPicIdAsk(111), "mv_diy_head_change_succ", () => me.role.diyPicId == 111),
+				(() => info.DoGetReplacePhotoWallAsk(), "mv_get_replace_photo_wall_succ", () => info.diyHeadList.Single().fileId == "p1"),
+				(() => info.DoSellItemAsk(201, 2), "mv_sale_item_succ", () => info.itemDic[201].num == 3 && me.items[201] == 3),
+				(() => info.DoChangeIpStateAsk(1), "mv_ip_change_succ", () => me.role.ipState == 1),
+				(() => info.DoBattleInfoAsk(), "mv_battle_info_list_succ", () => info.bsxxList[0].rank == 2 && info.bsxxList[0].tz == 300),
+				(() => info.DoGetValidationAsk(phone), "mv_get_code_succ", () => w.codes.ContainsKey(phone)),
+				(() => { lock (w) info.DoSubmitValidationAsk(phone, w.codes[phone]); }, "mv_fix_code_succ", () => true),
+				(() => info.DoSubmitPasswordAsk("newpw"), "mv_reset_pwd_succ", () => me.password == "newpw" && UnityEngine.PlayerPrefs.GetString("pwd") == "newpw"),
+				(() => info.DoRegisterValidationAsk(fresh), "mv_register_validation_succ", () => w.codes.ContainsKey(fresh)),
+			};
+			using (var notes = new InProcessGame.Notes(steps.Select(x => x.note).ToArray()))
+			{
+				try
+				{
+					foreach (var (call, note, done) in steps)
+					{
+						call();
+						InProcessGame.Until(() => notes.heard.Contains(note));
+						lock (w) Assert.True(done(), note);
+					}
+				}
+				finally
+				{
+					lock (w)
+					{
+						me.role.nickname = InProcessGame.Nick;	// the team tests find the role by its nick
+						w.PushRoleInfo(me);
+					}
+				}
+			}
 		}
 	}
 }

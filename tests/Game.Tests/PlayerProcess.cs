@@ -10,11 +10,12 @@ namespace Game.Tests
 {
 	static class TestAssembly
 	{
-		/// <summary>The game's strings are read once, before tests on several threads look them up.</summary>
+		/// <summary>The game's strings and decoder table are built once, before tests on several threads use them.</summary>
 		[ModuleInitializer]
-		internal static void LoadStrings()
+		internal static void LoadTables()
 		{
 			Lang.Get("");
+			RemoteDecoders.registerDecoder();
 		}
 	}
 

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using Game.FrameWork.Interfaces;
-using Player;
 using ServerStandIn;
 using Xunit;
+using static Game.Tests.InProcessGame;
 
 namespace Game.Tests
 {
@@ -17,40 +15,14 @@ namespace Game.Tests
 	[Collection("engine")]
 	public class TeamJobTests
 	{
-		static GameHost host;
 		static readonly object gate = new object();
-		const string Nick = "Teamo";
 
-		static World W { get { return host.server.world; } }
+		static World W { get { return Host.server.world; } }
 		static Account Me { get { return W.accounts.Find(a => a.role != null && a.role.nickname == Nick); } }
 		static Account Seeded(string nick) { return W.seeded.Find(a => a.role.nickname == nick); }
 		static InfoModel Info { get { return (InfoModel)Common.facade.RetrieveModel("InfoModel"); } }
 		static TeamModel Teams { get { return (TeamModel)Common.facade.RetrieveModel("TeamModel"); } }
 		static BattleModel Battle { get { return (BattleModel)Common.facade.RetrieveModel("BattleModel"); } }
-
-		static string Do(string command)
-		{
-			string r = host.Command(command);
-			Assert.False(r.StartsWith("error:"), command + ": " + r);
-			return r;
-		}
-
-		static string WaitFor(string target, string text)
-		{
-			string shown = "";
-			for (DateTime end = DateTime.Now.AddSeconds(15); DateTime.Now < end; host.Command("wait 0.2"))
-			{
-				shown = host.Command("show " + target);
-				if (shown.Contains(text)) return shown;
-			}
-			throw new Exception("'" + text + "' not shown in " + target + ":\n" + shown);
-		}
-
-		static void Until(Func<bool> done)
-		{
-			for (DateTime end = DateTime.Now.AddSeconds(15); !done(); host.Command("wait 0.2"))
-				if (DateTime.Now > end) throw new TimeoutException();
-		}
 
 		static void Open(string win)
 		{
@@ -61,17 +33,7 @@ namespace Game.Tests
 		/// <summary>Boots once and logs in; then each test starts on the main window with no team, no group and no pop-up.</summary>
 		static void Start()
 		{
-			if (host == null)
-			{
-				Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-team-" + Guid.NewGuid().ToString("N") + ".prefs"));
-				host = new GameHost();
-				host.Boot(null, 0);
-				WaitFor("LoginWin", "m_input_nick");
-				Do("wait 1.2");
-				Do("type LoginWin/m_input_nick " + Nick);
-				Do("click LoginWin/m_btn_login");
-				WaitFor("MainUIWin", Nick);
-			}
+			Boot("Teamo");
 			Common.ui.CloseAllPopUpWin();
 			if (Info.selfRoleVO.teamId != -1)
 			{
@@ -262,13 +224,6 @@ namespace Game.Tests
 			}
 		}
 
-		class Listener : INoticeResponder
-		{
-			public readonly List<string> heard = new List<string>();
-			public IList<string> NotificationList() { return new[] { "mv_get_team_battle_group_succ", "mv_invite_result_succ" }; }
-			public void NotifyHandler(INotification note) { heard.Add(note.Type); }
-		}
-
 		/// <summary>TeamModel's two calls no window makes, offered to a caller: each gets the stand-in's answer.</summary>
 		[Fact]
 		public void CaptainAuditsAnApplicationAndGetsTheTeamBattleGroup()
@@ -276,9 +231,7 @@ namespace Game.Tests
 			lock (gate)
 			{
 				Start();
-				var l = new Listener();
-				Common.facade.RegisterResponder(l);
-				try
+				using (var l = new Notes("mv_get_team_battle_group_succ", "mv_invite_result_succ"))
 				{
 					long id = OwnTeam("Auditors");
 					lock (W) Assert.Equal(0, W.ApplyTeam(Seeded("Tobo"), id));
@@ -295,10 +248,6 @@ namespace Game.Tests
 					Until(() => l.heard.Contains("mv_get_team_battle_group_succ"));
 					Teams.DoRemoveTeamAsk(tobo);
 					Until(() => { lock (W) return Seeded("Tobo").role.teamId == -1; });
-				}
-				finally
-				{
-					Common.facade.RemoveResponder(l);
 				}
 			}
 		}
