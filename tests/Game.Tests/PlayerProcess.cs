@@ -6,6 +6,9 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 
+// Each job test runs a whole player with its server; one at a time keeps their frames and timeouts steady.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Game.Tests
 {
 	static class TestAssembly
