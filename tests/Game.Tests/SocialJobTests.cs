@@ -240,3 +240,53 @@ namespace Game.Tests
 		}
 	}
 }
+
+namespace Game.Tests
+{
+	/// <summary>The message list: only the team windows open it (the main window's team button is not open), so it runs
+	/// on the game booted in this process, opened as TeamWin's message button does.</summary>
+	[Collection("engine")]
+	public class MessageJobTests
+	{
+		static int Row(string text)
+		{
+			for (int i = 0; i < 10; i++)
+				if (InProcessGame.Do("show MsgWin/m_grid_list/" + i).Contains(text)) return i;
+			throw new Exception(text + " not listed");
+		}
+
+		[Fact]
+		public void MessagesListDeleteAndRefuseATeamInvite()
+		{
+			InProcessGame.Boot("Msgo");
+			World w = InProcessGame.Host.server.world;
+			var info = (InfoModel)Common.facade.RetrieveModel(InfoModel.NAME);
+			if (info.selfRoleVO.teamId != -1)
+			{
+				((TeamModel)Common.facade.RetrieveModel(TeamModel.NAME)).DoExitTeamAsk();
+				InProcessGame.Until(() => info.selfRoleVO.teamId == -1);
+			}
+			Account me;
+			StMessageInfo hello, invite;
+			lock (w)
+			{
+				me = w.accounts.Find(a => a.role != null && a.role.nickname == InProcessGame.Nick);
+				Account momo = w.seeded.Find(a => a.role.nickname == "Momo");
+				Assert.Equal(0, w.InviteTeam(momo, me.role.roleid));
+				invite = me.messages[0];
+				hello = w.AddMessage(me, momo.role.roleid, "Hello");
+			}
+			Common.ui.SwitchWin("UI/Msg/MsgWin");
+			InProcessGame.WaitFor("MsgWin/m_grid_list", "Hello");
+			InProcessGame.Do("click MsgWin/m_grid_list/" + Row("Hello") + "/m_btn_del");
+			InProcessGame.Until(() => !InProcessGame.Do("show MsgWin/m_grid_list").Contains("Hello"));
+			lock (w) Assert.Null(w.Message(me, hello.messageId));
+			InProcessGame.Do("click MsgWin/m_grid_list/" + Row("Momo invite"));
+			InProcessGame.WaitFor("MsgAddTeamPop/m_txt_name", "Momo");
+			InProcessGame.Do("click MsgAddTeamPop/m_btn_cancel");
+			InProcessGame.Until(() => !InProcessGame.Do("wins").Contains("MsgAddTeamPop"));
+			Assert.Equal(-1L, info.selfRoleVO.teamId);
+			lock (w) Assert.Equal(2, invite.type);
+		}
+	}
+}
