@@ -75,7 +75,7 @@ namespace Player
 			{
 				switch (w[0])
 				{
-					case "wins": return string.Join("\n", Windows().Select(g => g.winName));
+					case "wins": return string.Join("\n", Windows().Select(g => g.winName != "" ? g.winName : g.name));
 					case "show": return Show(w.Length > 1 ? w[1] : null);
 					case "click": Click(Need(w, 1)); Frame(); return "clicked " + w[1];
 					case "type": Type(Need(w, 1), w.Length > 2 ? w[2] : ""); Frame(); return "typed " + w[1];
