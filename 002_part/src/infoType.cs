@@ -1,10 +1,8 @@
 /// <summary>
-/// Info window tabs (personal, battle, account, achievement info).
+/// Info window tabs (account, achievement info).
 /// </summary>
 public enum infoType
 {
-	grxx,
-	bsxx,
 	zhxx,
 	cjxx
 }
