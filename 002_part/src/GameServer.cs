@@ -48,10 +48,11 @@ public class GameServer : PokeSockets.Socket
 	
 	private void onNoConention()
 	{
-		// Closing the socket and clearing isConnecting lets the next sendNext start a fresh
-		// connect. isSending is left as is here.
+		// Closing the socket and clearing isConnecting and isSending lets the next sendNext start
+		// a fresh connect; a request that was out gets no reply on a dropped link.
 		this.Close();
 		isConnecting = false;
+		isSending = false;
         Common.IsAutoReconnect = true;
 		Common.facade.SendNotification("game_no_conention");
 	}
