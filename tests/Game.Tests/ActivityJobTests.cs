@@ -14,6 +14,7 @@ namespace Game.Tests
 		/// <summary>Lets the open chest reveal its n rewards, closing each rare reward pop; counts the pops.</summary>
 		static List<KeyValuePair<string, int>> Reveal(PlayerProcess p, int n, ref int pops)
 		{
+			int settled = 0;
 			for (int i = 0; i < 80; i++)
 			{
 				if (p.Do("wins").Contains("UI/Activity/RewardPopWin"))
@@ -21,12 +22,14 @@ namespace Game.Tests
 					Assert.Contains("You got", p.Do("show RewardPopWin"));
 					p.Do("click RewardPopWin/m_btn_close");
 					pops++;
+					settled = 0;
 					continue;
 				}
 				var got = reward.Matches(p.Do("show RewardListPopWin/m_go_info")).Select(m => new KeyValuePair<string, int>(m.Groups[1].Value, int.Parse(m.Groups[2].Value))).ToList();
+				// The last tween ends a frame after it shows, and a rare last reward opens its pop: only when all n
+				// are still shown a moment later with no pop does the list take clicks.
+				if (got.Count == n && settled++ > 0) return got;
 				p.Do("wait 0.3");
-				// The last tween ends a frame after it shows; only then does the list take clicks.
-				if (got.Count == n) return got;
 			}
 			throw new Exception("rewards not revealed");
 		}
