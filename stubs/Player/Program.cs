@@ -18,6 +18,7 @@ namespace Player
 			}
 			var game = new GameHost();
 			game.Boot(host, port);
+			if (game.server != null) Console.WriteLine("server stand-in on 127.0.0.1:" + game.server.Port + ", web on 127.0.0.1:" + game.server.HttpPort);
 			var lines = new BlockingCollection<string>();
 			new Thread(() => { string l; while ((l = Console.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
 			while (!lines.IsCompleted)

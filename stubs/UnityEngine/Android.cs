@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.AndroidJavaClass/AndroidJavaObject: a device that prints each call and returns defaults; getDeviceId gives a stable id.
+// Stands in for UnityEngine.AndroidJavaClass/AndroidJavaObject: a device that prints each call and returns defaults; getDeviceId gives a stable id for each PlayerPrefs file (the device's storage).
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -19,7 +19,7 @@ namespace UnityEngine
 		{
 			Print(methodName, args);
 			if (methodName == "getDeviceId" && typeof(T) == typeof(string))
-				return (T)(object)Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName))).Substring(0, 16).ToLowerInvariant();
+				return (T)(object)Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + Environment.GetEnvironmentVariable("PLAYERPREFS_FILE")))).Substring(0, 16).ToLowerInvariant();
 			return default(T);
 		}
 		public void Dispose() { }
