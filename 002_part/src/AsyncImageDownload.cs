@@ -60,6 +60,9 @@ public class AsyncImageDownload : MonoBehaviour
 
 	public void clearFileImg(string fileId, int size)
 	{
-		File.Delete(cacheFile(fileId, size));
+		string file = cacheFile(fileId, size);
+		if (File.Exists(file)) {
+			File.Delete(file);
+		}
 	}
 }
