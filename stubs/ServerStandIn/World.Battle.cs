@@ -562,6 +562,8 @@ namespace ServerStandIn
 				if (r.type == GsRoom) { EndVH(r, m); continue; }
 				Grant(m.acc, Coin(m), Exp(m));
 				AddBattleResult(m.acc, r.type, Place(r, ranked, m), (int)m.maxMass, m.kills);
+				AddJifen(m.acc, 12 - Place(r, ranked, m));
+				m.acc.roundEnded = true;
 				if (m.view == null) continue;
 				var mine = new GS2CGameEnd { roleRank = EndInfo(r, ranked, m), my = m.acc.role.sex, myteamname = TeamName(m), cosDiyPicId = m.acc.role.cosDiyPicId, ranks = end.ranks, sex = end.sex, teamname = end.teamname, cosDiyPicList = end.cosDiyPicList };
 				m.view.s.Send(107, 0, mine);
@@ -634,5 +636,7 @@ namespace ServerStandIn
 	{
 		/// <summary>A challenge-mode reward not fetched yet (the player left the round).</summary>
 		public GS2CVHModeReward pendingVH;
+		/// <summary>A round's season points, pushed as a role refresh when the player is back on the login server.</summary>
+		public bool roundEnded;
 	}
 }

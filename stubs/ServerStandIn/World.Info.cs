@@ -278,6 +278,11 @@ namespace ServerStandIn
 			}
 			LogIn(s, a);
 			Reply(s, req, 0, new GS2CLoginBack { accountId = a == null ? "" : a.accountId, ip = s.ip });
+			if (a != null && a.roundEnded)
+			{
+				a.roundEnded = false;
+				PushRoleInfo(a);
+			}
 		}
 
 		void On(Session s, C2GSGetNicknameAsk req)
