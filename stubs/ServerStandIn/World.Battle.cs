@@ -561,8 +561,9 @@ namespace ServerStandIn
 			{
 				if (r.type == GsRoom) { EndVH(r, m); continue; }
 				Grant(m.acc, Coin(m), Exp(m));
-				AddBattleResult(m.acc, r.type, Place(r, ranked, m), (int)m.maxMass, m.kills);
-				AddJifen(m.acc, 12 - Place(r, ranked, m));
+				int place = Place(r, ranked, m);
+				AddBattleResult(m.acc, r.type, place, (int)m.maxMass, m.kills);
+				AddJifen(m.acc, 12 - place);
 				m.acc.roundEnded = true;
 				if (m.view == null) continue;
 				var mine = new GS2CGameEnd { roleRank = EndInfo(r, ranked, m), my = m.acc.role.sex, myteamname = TeamName(m), cosDiyPicId = m.acc.role.cosDiyPicId, ranks = end.ranks, sex = end.sex, teamname = end.teamname, cosDiyPicList = end.cosDiyPicList };

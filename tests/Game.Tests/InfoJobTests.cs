@@ -130,7 +130,6 @@ namespace Game.Tests
 					a.accountId = "13900002222";
 					a.password = "secret";
 					a.role.state = 1;
-					a.devId = "another-device";
 				}
 				string prefs;
 				using (var p = new PlayerProcess(null, server))
