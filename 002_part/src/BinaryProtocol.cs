@@ -29,24 +29,6 @@ public static class BinaryProtocol
 	}
 
 	/// <summary>
-	/// The whole frame of a server reply, as GameServer decodes it.
-	/// </summary>
-	public static byte[] EncodeReply(int msgId, int errorCode, IRemoteStruct data, int state)
-	{
-		MemoryStream msg = new MemoryStream();
-		writeInt(msg, msgId, 4);
-		writeInt(msg, errorCode, 4);
-		WriteStruct(msg, data);
-		MemoryStream body = new MemoryStream();
-		writeInt(body, 0, 4);
-		writeInt(body, msg.Length, 4);
-		msg.WriteTo(body);
-		if (msgId != 29)
-			writeInt(body, state, 4);
-		return frame(msgId, body);
-	}
-
-	/// <summary>
 	/// Fills st's slots from reader: scalars become int/short/long/string, list elements come from
 	/// CreateListValueST or else the list's element type, nested structs are read in place.
 	/// </summary>

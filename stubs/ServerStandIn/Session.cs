@@ -32,7 +32,7 @@ namespace ServerStandIn
 				var head = new byte[8];
 				while (ReadFull(head))
 				{
-					int msgId = BigEndian(head, 0), len = BigEndian(head, 4);
+					int msgId = PokeSockets.GameServerBase.ReadInt32(head, 0), len = PokeSockets.GameServerBase.ReadInt32(head, 4);
 					var body = new byte[len];
 					if (!ReadFull(body)) break;
 					IRemoteSender req = Requests.Create(msgId);
@@ -58,16 +58,31 @@ namespace ServerStandIn
 			return true;
 		}
 
-		static int BigEndian(byte[] b, int i)
+		/// <summary>
+		/// The whole frame of a reply, as GameServer decodes it: int32 msgId | int32 length | int32 bigFlag |
+		/// int32 sizeCode | int32 MsgId | int32 ErrorCode | struct | int32 state (none after MsgId 29).
+		/// </summary>
+		static byte[] EncodeReply(int msgId, int errorCode, IRemoteStruct data, int state)
 		{
-			return b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3];
+			var st = new MemoryStream();
+			BinaryProtocol.WriteStruct(st, data);
+			var frame = new MemoryStream();
+			foreach (int v in new[] { msgId, 16 + (int)st.Length + (msgId != 29 ? 4 : 0), 0, 8 + (int)st.Length, msgId, errorCode }) WriteInt(frame, v);
+			st.WriteTo(frame);
+			if (msgId != 29) WriteInt(frame, state);
+			return frame.ToArray();
+		}
+
+		static void WriteInt(Stream s, int v)
+		{
+			for (int shift = 24; shift >= 0; shift -= 8) s.WriteByte((byte)(v >> shift));
 		}
 
 		/// <summary>Sends a reply or push with the player's state int (none after MsgId 29).</summary>
 		public void Send(int msgId, int errorCode, IRemoteStruct data)
 		{
 			int state = account == null ? 0 : account.state;
-			byte[] frame = BinaryProtocol.EncodeReply(msgId, errorCode, data, state);
+			byte[] frame = EncodeReply(msgId, errorCode, data, state);
 			try { lock (stream) stream.Write(frame, 0, frame.Length); }
 			catch (Exception) { Close(); }
 		}

@@ -284,6 +284,11 @@ namespace ServerStandIn
 			return v != null && v.self.view == v ? v.self : null;
 		}
 
+		void On(Session s, C2GSPingAsk req)
+		{
+			Reply(s, req, 0, new GS2CPingBack());
+		}
+
 		void On(Session s, C2GSMoveAsk req)
 		{
 			Room r;

@@ -81,7 +81,7 @@ namespace ServerStandIn
 			return -1;
 		}
 
-		/// <summary>Sets or clears one bit of the state int sent after every reply (table in gaps/core.md 1.9).</summary>
+		/// <summary>Sets or clears one bit of the state int sent after every reply (bit n is the n-th flag GameManager reads).</summary>
 		public void SetStateBit(Account a, int bit, bool on)
 		{
 			a.state = on ? a.state | 1 << bit : a.state & ~(1 << bit);
@@ -583,11 +583,7 @@ namespace ServerStandIn
 				return;
 			}
 			a.achievementsGot.Add(req.id);
-			foreach (string reward in achievements.GetTableValue(row, "reward").Split('|', StringSplitOptions.RemoveEmptyEntries))
-			{
-				int[] p = Array.ConvertAll(reward.Split(':'), int.Parse);
-				AddReward(a, p[0], p[1], p[2]);
-			}
+			GiveAll(a, achievements.GetTableValue(row, "reward"));
 			Reply(s, req, 0, null);
 			PushRoleInfo(a);
 		}

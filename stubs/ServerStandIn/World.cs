@@ -7,7 +7,7 @@ namespace ServerStandIn
 {
 	/// <summary>
 	/// All state, guarded by locking the World. A handler is a method `void On(Session, C2GSX)` in one of the
-	/// partial files; a request without one gets an empty reply with ErrorCode 0.
+	/// partial files; a request without one gets SYSTEM_ERROR.
 	/// </summary>
 	public partial class World
 	{
@@ -40,7 +40,7 @@ namespace ServerStandIn
 			}
 			MethodInfo h;
 			if (handlers.TryGetValue(req.GetType(), out h)) h.Invoke(this, new object[] { s, req });
-			else Reply(s, req, 0, null);
+			else Reply(s, req, ErrorCode.SYSTEM_ERROR, null);
 		}
 
 		/// <summary>Answers a request with the reply its msgId names (an empty one when data is null).</summary>

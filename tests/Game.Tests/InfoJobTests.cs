@@ -240,7 +240,7 @@ namespace Game.Tests
 		}
 	}
 
-	/// <summary>The InfoModel calls no window makes (issue 5 item 3), each made once on the booted, logged-in game in this process.</summary>
+	/// <summary>The InfoModel calls no window makes, each made once on the booted, logged-in game in this process.</summary>
 	[Collection("engine")]
 	public class InfoModelCallTests
 	{
@@ -264,6 +264,7 @@ namespace Game.Tests
 			UnityEngine.PlayerPrefs.SetString("accId", phone);
 			info.DoGetItemPkgAsk();
 			InProcessGame.Until(() => info.itemDic.ContainsKey(201) && info.itemDic[201].num == 5);
+			InProcessGame.Notes notes = null;
 			var steps = new (Action call, string note, Func<bool> done)[]
 			{
 				(() => info.DoChangeNickAsk("Renamed"), "mv_change_nick_succ", () => me.role.nickname == "Renamed"),
@@ -274,11 +275,16 @@ namespace Game.Tests
 				(() => info.DoChangeIpStateAsk(1), "mv_ip_change_succ", () => me.role.ipState == 1),
 				(() => info.DoBattleInfoAsk(), "mv_battle_info_list_succ", () => info.bsxxList[0].rank == 2 && info.bsxxList[0].tz == 300),
 				(() => info.DoGetValidationAsk(phone), "mv_get_code_succ", () => w.codes.ContainsKey(phone)),
-				(() => { lock (w) info.DoSubmitValidationAsk(phone, w.codes[phone]); }, "mv_fix_code_succ", () => true),
-				(() => info.DoSubmitPasswordAsk("newpw"), "mv_reset_pwd_succ", () => me.password == "newpw" && UnityEngine.PlayerPrefs.GetString("pwd") == "newpw"),
+				// The password goes with the code and account the validation's reply gave.
+				(() =>
+				{
+					lock (w) info.DoSubmitValidationAsk(phone, w.codes[phone]);
+					InProcessGame.Until(() => notes.heard.Contains("mv_fix_code_succ"));
+					info.DoSubmitPasswordAsk("newpw");
+				}, "mv_reset_pwd_succ", () => me.password == "newpw" && UnityEngine.PlayerPrefs.GetString("pwd") == "newpw"),
 				(() => info.DoRegisterValidationAsk(fresh), "mv_register_validation_succ", () => w.codes.ContainsKey(fresh)),
 			};
-			using (var notes = new InProcessGame.Notes(steps.Select(x => x.note).ToArray()))
+			using (notes = new InProcessGame.Notes(steps.Select(x => x.note).Append("mv_fix_code_succ").ToArray()))
 			{
 				try
 				{

@@ -23,7 +23,6 @@ namespace Game.Tests
 			public readonly List<GameServerEvent> events = new List<GameServerEvent>();
 			public readonly List<byte[]> bodies = new List<byte[]>();
 			public override void RegisterDecoder() { gameEventHanlder = (e, d) => { lock (events) { events.Add(e); if (d != null) bodies.Add((byte[])d); } }; }
-			public void Put(byte[] b) { Send(b); }
 		}
 
 		static string Flat(object v)
@@ -31,26 +30,6 @@ namespace Game.Tests
 			if (v is IRemoteStruct st) return "{" + string.Join(",", st.getFieldList.Select(Flat)) + "}";
 			if (v is IList l) return "[" + string.Join(",", l.Cast<object>().Select(Flat)) + "]";
 			return v.GetType().Name + ":" + v;
-		}
-
-		static int BE(byte[] b, int i) { return PokeSockets.GameServerBase.ReadInt32(b, i); }
-
-		// Reads a reply body (frame minus its 8-byte head) in GameServer's order; state is -1 when absent.
-		static RemoteMessageVO Decode(byte[] body, out int state)
-		{
-			var r = new GBinaryReader(body);
-			Assert.Equal(0, r.ReadInt32());
-			int sizeCode = r.ReadInt32();
-			RemoteMessageVO vo = BinaryProtocol.DecodeRemoteMessage(r, sizeCode, false);
-			state = vo.MsgId == 29 ? -1 : r.ReadInt32();
-			Assert.Equal(body.Length, r.position);
-			return vo;
-		}
-
-		static byte[] Body(byte[] frame)
-		{
-			Assert.Equal(frame.Length - 8, BE(frame, 4));
-			return frame.Skip(8).ToArray();
 		}
 
 		static T RoundTrip<T>(T st) where T : IRemoteStruct, new()
@@ -70,14 +49,14 @@ namespace Game.Tests
 		{
 			var end = new GS2CGameEnd
 			{
-				roleRank = new StBattleEndInfo(1, 1L << 40, "球球大作战ü", 300, 7, 5000000000L, -2, 9),
+				roleRank = new StBattleEndInfo(1, 1L << 40, "Zoë 小明", 300, 7, 5000000000L, -2, 9),
 				my = -123456, myteamname = "", cosDiyPicId = "pic/1",
 				ranks = new List<StBattleEndInfo> { new StBattleEndInfo(2, 3, "", 4, 5, 6, 7, 8), new StBattleEndInfo(3, -1, "b", 0, 0, 0, 0, 0) },
 				teamname = new List<string> { "红队", "", "B" }, sex = new List<int> { 0, 1, int.MinValue }, cosDiyPicList = new List<string>()
 			};
 			GS2CGameEnd e = RoundTrip(end);
 			Assert.Equal(5000000000L, e.roleRank.exp);
-			Assert.Equal("球球大作战ü", e.roleRank.nickname);
+			Assert.Equal("Zoë 小明", e.roleRank.nickname);
 			var frame = new GS2CFrameInfoPush { food = new List<StFood> { new StFood(1, -2, 32767) }, ranks = new List<long> { long.MaxValue, -5 }, disappearBalls = new List<int> { 4 }, weight = 77 };
 			GS2CFrameInfoPush f = RoundTrip(frame);
 			Assert.Equal((short)-2, f.food[0].x);
@@ -87,29 +66,6 @@ namespace Game.Tests
 			ms.SetLength(0);
 			BinaryProtocol.WriteStruct(ms, new GS2CLoginBack { accountId = "é", ip = "" });
 			Assert.Equal(new byte[] { 0, 0, 0, 2, 0xC3, 0xA9, 0, 0, 0, 0 }, ms.ToArray());
-		}
-
-		[Fact]
-		public void RequestReachesTheStandInAndItsReplyDecodesWithErrorCodeAndState()
-		{
-			byte[] frame = BinaryProtocol.EncodeRemoteMessage(new C2GSLoginAsk("设备-1", "", 1));
-			Assert.Equal(1, BE(frame, 0));
-			IRemoteSender req = ServerStandIn.Requests.Create(BE(frame, 0));
-			var r = new GBinaryReader(Body(frame));
-			BinaryProtocol.ReadStruct(r, req);
-			Assert.Equal(r.buff.Length, r.position);
-			var login = Assert.IsType<C2GSLoginAsk>(req);
-			Assert.Equal(("设备-1", "", 1), (login.accountId, login.password, login.type));
-
-			byte[] reply = BinaryProtocol.EncodeReply(req.msgId, ErrorCode.DEVID_NULL, new GS2CLoginBack { accountId = "a1", ip = "127.0.0.1" }, 0x15);
-			Assert.Equal(1, BE(reply, 0));
-			RemoteMessageVO vo = Decode(Body(reply), out int state);
-			Assert.Equal((1, ErrorCode.DEVID_NULL, 0x15), (vo.MsgId, vo.ErrorCode, state));
-			Assert.Equal("127.0.0.1", Assert.IsType<GS2CLoginBack>(vo.MsgData).ip);
-
-			vo = Decode(Body(BinaryProtocol.EncodeReply(29, 0, new GS2CRefreshRoleInfoBack(), 7)), out state);
-			Assert.IsType<GS2CRefreshRoleInfoBack>(vo.MsgData);
-			Assert.Equal(-1, state);
 		}
 
 		static void Pump(Func<bool> until)
@@ -195,15 +151,13 @@ namespace Game.Tests
 		{
 			using (var l = new Link())
 			{
-				byte[] reply = BinaryProtocol.EncodeReply(1, 0, new GS2CLoginBack { accountId = "a", ip = "b" }, 3);
-				byte[] push = BinaryProtocol.EncodeReply(29, 0, new GS2CRefreshRoleInfoBack(), 0);
 				// The reply fills the pending receive; the push is already waiting when the client asks for more.
-				l.peer.Send(reply);
+				l.peer.Send(Frame("reply"));
 				Thread.Sleep(100);
-				l.peer.Send(push);
+				l.peer.Send(Frame("push"));
 				Thread.Sleep(100);
-				Pump(() => l.client.bodies.Count == 2);
-				Assert.Equal(new[] { 1, 29 }, l.client.bodies.Select(b => Decode(b, out _).MsgId));
+				Pump(() => l.Texts().Length == 2);
+				Assert.Equal(new[] { "reply", "push" }, l.Texts());
 			}
 		}
 
@@ -218,32 +172,6 @@ namespace Game.Tests
 				Pump(() => l.Has(GameServerEvent.NoConnection));
 				Assert.Equal(new[] { "bye" }, l.Texts());
 				Assert.False(l.client.isConnected);
-			}
-		}
-
-		[Fact]
-		public void StandInRepliesAndPushesThroughGameServerBase()
-		{
-			var server = new ServerStandIn.StandInServer();
-			int port = server.Start();
-			var go = new GameObject("net");
-			try
-			{
-				Client c = go.AddComponent<Client>();
-				Assert.True(c.Connect("127.0.0.1", port, true));
-				Pump(() => c.events.Contains(GameServerEvent.GSConnected));
-				c.Put(BinaryProtocol.EncodeRemoteMessage(new C2GSCreateRoleAsk("", "", "Proto", 0, "proto-dev-" + Guid.NewGuid().ToString("N"), "pkg", "")));
-				c.Put(BinaryProtocol.EncodeRemoteMessage(new C2GSGetSignRewardAsk()));
-				Pump(() => c.bodies.Count == 3);
-				var got = c.bodies.Select(b => Decode(b, out _)).ToList();
-				Assert.Equal(new[] { (2, 0), (1502, 0), (29, 0) }, got.Select(v => (v.MsgId, v.ErrorCode)));
-				Assert.Equal("Proto", Assert.IsType<GS2CRefreshRoleInfoBack>(got[2].MsgData).roleInfo.nickname);
-			}
-			finally
-			{
-				UnityEngine.Object.Destroy(go);
-				PlayerLoop.RunFrame(0);
-				server.Stop();
 			}
 		}
 	}

@@ -114,7 +114,9 @@ namespace Game.Tests
 				string fileId = Regex.Match(shown, @"openPhoto\(\d+, \w+, \w+, (\w+),").Groups[1].Value;
 				Assert.NotEqual("", fileId);
 				p.Do("send GMain AndroidUploadPhotoResult {\"code\":0,\"message\":\"ok\",\"data\":{\"download_url\":\"u\",\"fileid\":\"" + fileId + "\"}}");
-				p.WaitFor("PhotoAlbumUIWin/m_t_photo", fileId);
+				p.WaitFor("PhotoAlbumUIWin/m_head_grid/1", "m_btn_add");
+				lock (w) Assert.Equal(fileId, me.photos.Single().fileId);
+				Assert.Contains("PhotoItem/m_t_avatar", p.Do("show PhotoAlbumUIWin/m_head_grid/0"));
 				Assert.Contains("Photos", p.Do("show SocialUIWin/m_tab_grid"));
 				p.Do("click PhotoAlbumUIWin/m_btn_set");
 				p.Do("wait 0.5");
@@ -259,6 +261,8 @@ namespace Game.Tests
 		public void MessagesListDeleteAndRefuseATeamInvite()
 		{
 			InProcessGame.Boot("Msgo");
+			Common.ui.CloseAllPopUpWin();
+			Common.ui.SwitchWin("UI/Main/MainUIWin");
 			World w = InProcessGame.Host.server.world;
 			var info = (InfoModel)Common.facade.RetrieveModel(InfoModel.NAME);
 			if (info.selfRoleVO.teamId != -1)

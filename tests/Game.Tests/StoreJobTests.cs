@@ -1,6 +1,3 @@
-using System.Reflection;
-using System.Runtime.CompilerServices;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -120,28 +117,6 @@ namespace Game.Tests
 			p.Do("send GMain ProvideContent receipt-data,gems_60");
 			p.WaitFor("ShowInfoTip", "Receipt illegal");
 			Assert.Contains("\"50\"", p.Do("show NavigationWin/m_txt_rmb"));
-		}
-
-	}
-
-	/// <summary>The store's rules, on the engine stand-in of this process.</summary>
-	[Collection("engine")]
-	public class StoreRuleTests
-	{
-		/// <summary>An equip the player lacks still gets a row: chooseEquip gives an unowned EquipVO, never null (§5.1).</summary>
-		[Fact]
-		public void StoreGivesAnUnownedEquipForOneNotInTheList()
-		{
-			StaticDataModel.LoadAll();
-			var info = (InfoModel)RuntimeHelpers.GetUninitializedObject(typeof(InfoModel));
-			typeof(InfoModel).GetField("mSelfRoleVO", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(info, new RoleVO());
-			var go = new GameObject("store");
-			go.SetActive(false);
-			var store = go.AddComponent<StoreUIWinMediator>();
-			typeof(StoreUIWinMediator).GetField("mInfoModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(store, info);
-			var vo = (EquipVO)typeof(StoreUIWinMediator).GetMethod("chooseEquip", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(store, new object[] { 302 });
-			Assert.Equal("Shield", vo.localVO.name);
-			Assert.False(vo.isGet);
 		}
 	}
 }

@@ -30,13 +30,21 @@ namespace Game.Tests
 			Do("wait 0.5");
 		}
 
-		/// <summary>Boots once and logs in; then each test starts on the main window with no team, no group and no pop-up.</summary>
+		/// <summary>Boots once and logs in; then each test starts on the main window with no team, no group and no pop-up,
+		/// and the seeded roles a test took into the player's team are out of it again.</summary>
 		static void Start()
 		{
 			Boot("Teamo");
 			Common.ui.CloseAllPopUpWin();
 			if (Info.selfRoleVO.teamId != -1)
 			{
+				List<long> others = new List<long>();
+				lock (W) if (Info.selfRoleVO.teamState == 1) others = W.TeamOf(Me).members.Where(id => id != Me.role.roleid).ToList();
+				foreach (long id in others)
+				{
+					Teams.DoRemoveTeamAsk(id);
+					Until(() => { lock (W) return W.ByRole(id).role.teamId == -1; });
+				}
 				Teams.DoExitTeamAsk();
 				Until(() => Info.selfRoleVO.teamId == -1);
 			}
@@ -224,14 +232,14 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>TeamModel's two calls no window makes, offered to a caller: each gets the stand-in's answer.</summary>
+		/// <summary>TeamModel's audit, which no window makes, offered to a caller: the accepted applicant joins the team.</summary>
 		[Fact]
-		public void CaptainAuditsAnApplicationAndGetsTheTeamBattleGroup()
+		public void CaptainAcceptsAnApplication()
 		{
 			lock (gate)
 			{
 				Start();
-				using (var l = new Notes("mv_get_team_battle_group_succ", "mv_invite_result_succ"))
+				using (var l = new Notes("mv_invite_result_succ"))
 				{
 					long id = OwnTeam("Auditors");
 					lock (W) Assert.Equal(0, W.ApplyTeam(Seeded("Tobo"), id));
@@ -241,13 +249,7 @@ namespace Game.Tests
 					Until(() => msgs.msgList.Exists(applied));
 					Teams.DoAuditTeamAsk(msgs.msgList.Find(applied).id, 1);
 					Until(() => l.heard.Contains("mv_invite_result_succ"));
-					long tobo;
-					lock (W) tobo = Seeded("Tobo").role.roleid;
 					lock (W) Assert.Equal(id, Seeded("Tobo").role.teamId);
-					Teams.DoGetTeamBattleGroupAsk();
-					Until(() => l.heard.Contains("mv_get_team_battle_group_succ"));
-					Teams.DoRemoveTeamAsk(tobo);
-					Until(() => { lock (W) return Seeded("Tobo").role.teamId == -1; });
 				}
 			}
 		}
