@@ -3,8 +3,8 @@ using Game.FrameWork.Interfaces;
 
 /// <summary>
 /// Turns the player-state int that follows every reply into the ClientSocketState flags and their
-/// update notices, keeps the network modal up while a request waits, and logs in again after a
-/// role is created.
+/// update notices, keeps the network modal up while a request waits outside the battle view, and logs
+/// in again after a role is created.
 /// </summary>
 public class GameManager : INoticeResponder
 {
@@ -38,7 +38,8 @@ public class GameManager : INoticeResponder
 	{
 		switch (note.Type) {
 		case GameNote.GAME_PLAYERINFO_STATE_CHANGE: onStateChange((int)note.Body); break;
-		case GameNote.GAME_SERVER_SEND: Common.ui.ShowNetWorkModal(); break;
+		// The battle view watches the link itself (its moves get no reply), so the overlay stays out of it.
+		case GameNote.GAME_SERVER_SEND: if (!Common.isInBattleWin) Common.ui.ShowNetWorkModal(); break;
 		case GameNote.GAME_SERVER_RECIVE: Common.ui.HideNetWorkModal(); break;
 		case GameNote.GAME_SYS_ERR: Common.ui.HideNetWorkModal(); break;
 		case GameNote.GAME_SERVER_TIMEOUT: onServerTimeout(); break;

@@ -25,6 +25,8 @@ public class GameRecordItem : MonoBehaviour
             m_txt_rank.text = mvo.nickname.ToString();
 
             m_s_sex.spriteName = "sex_" + mvo.sex;
+            m_txt_count.text = mvo.weight.ToString();
+            m_txt_kill.text = mvo.kill.ToString();
             // Ranks 1 to 3 get their own badge sprite and no number; every other rank, including
             // zero or negative, falls through to "rank_" only if at most 3.
             if (mvo.rank <= 3)

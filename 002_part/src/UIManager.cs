@@ -95,8 +95,9 @@ public class UIManager : MonoBehaviour
 		}
 		mCurWin = win;
 		showWin(win, data);
-		// The top bar goes with the lobby windows, the loudspeaker line with the battle view.
-		setBar(UIWinName.NAVIGATION_WIN, winName != UIWinName.LOGIN_WIN && !winName.StartsWith("UI/Battle/"));
+		// The top bar goes with every window but the login and the battle view (the results show a level-up on it),
+		// the loudspeaker line with the battle view.
+		setBar(UIWinName.NAVIGATION_WIN, winName != UIWinName.LOGIN_WIN && winName != UIWinName.GAME_VIEW_WIN);
 		setBar(UIWinName.HORN_INFO_ITEM, winName == UIWinName.GAME_VIEW_WIN);
 	}
 

@@ -133,21 +133,35 @@ namespace Game.Tests
 			});
 		}
 
+		/// <summary>A round steered throughout (moves get no reply) ends with its results, its reward and the level it reached.</summary>
 		[Fact]
-		public void RoundEndShowsTheResultsAndBooksTheReward()
+		public void SteeredRoundEndsWithTheResultsTheRewardAndTheLevelUp()
 		{
 			WithServer(server =>
 			{
-				using var p = Begin("Ender", server);
-				string over = p.WaitFor("BattleOverWin", "m_self_rank", 75);
+				using var p = new PlayerProcess(null, server);
+				p.LogIn("Ender");
+				lock (server.world) server.world.AddExp(Role(server, "Ender"), 99);
+				p.Do("click MainUIWin/m_btn_xsf");
+				p.WaitFor("GameViewWin/m_txt_weight", "\"100\"");
+				for (DateTime end = DateTime.Now.AddSeconds(75); !p.Do("wins").Contains("BattleOverWin"); p.Do("wait 3"))
+				{
+					Assert.True(DateTime.Now < end, "no results");
+					Assert.DoesNotContain("Confirm", p.Do("wins"));
+					p.Do("touch 300 320");
+				}
+				string over = p.Do("show BattleOverWin");
 				Assert.Contains("selfItem/m_txt_nick  label \"Ender\"", over);
 				Assert.Contains("m_grid_list/BattleOverItem/m_txt_nick  label \"Big Bob\"", over);
 				Assert.Contains("m_grid_list/BattleOverItem/m_txt_rank  label \"5\"", over);
+				p.WaitFor("LVUpPop/m_txt_lv", "label \"" + Lang.Get("txt_lv_tip") + "2\"");
 				StRole r = Role(server, "Ender").role;
 				Assert.Equal(1, r.battleNum);
 				Assert.True(r.coin > World.StartCoin);
+				p.Do("click LVUpPop/m_btn_ok");
 				p.Do("click BattleOverWin/m_btn_back");
 				p.WaitFor("MainUIWin", "m_txt_nick  label \"Ender\"");
+				Assert.DoesNotContain("LVUpPop", p.Do("wins"));
 			});
 		}
 

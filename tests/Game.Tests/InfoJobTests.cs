@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Settings, the info hub (account, achievements), account login, role and skill, level-up.</summary>
+	/// <summary>Settings, the info hub (account, achievements), account login, role and skill.</summary>
 	public class InfoJobTests
 	{
 		static string Tip(string key)
@@ -179,7 +179,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void RoleAndSkillChoicesChangeTheMainWindowAndLevelUpShowsItsTip()
+		public void RoleAndSkillChoicesChangeTheMainWindow()
 		{
 			WithServer(server =>
 			{
@@ -207,20 +207,12 @@ namespace Game.Tests
 					p.Do("click RoleAndSkillWin/m_btn_close");
 					p.Do("wait 0.3");
 					Assert.DoesNotContain("RoleAndSkillWin", p.Do("wins"));
-					int lv;
 					lock (server.world)
 					{
 						Account a = Role(server, "Rosa");
 						Assert.Equal(111, a.role.picId);
 						Assert.Equal(302, a.role.currentEquipId);
-						server.world.AddExp(a, 100000);
-						server.world.PushRoleInfo(a);
-						lv = a.role.lv;
 					}
-					Assert.True(lv > 1);
-					p.WaitFor("LVUpPop/m_txt_lv", "label \"" + Lang.Get("txt_lv_tip") + lv + "\"");
-					p.Do("click LVUpPop/m_btn_ok");
-					Assert.DoesNotContain("LVUpPop", p.Do("wins"));
 				}
 			});
 		}

@@ -138,6 +138,11 @@ namespace Game.Tests
 				OpenFan(p, 1, "Kiri");
 				p.Do("click SocialUIWin/m_tab_grid/3");
 				Assert.Matches("m_s_rank_bg  sprite (rank_\\d|four)", p.WaitFor("GameRecordUIWin/m_grid_list", "GameRecordItem"));
+				int[] round;
+				lock (w) round = w.seeded.Single(a => a.role.nickname == "Kiri").results[0];
+				string row = p.Do("show GameRecordUIWin/m_grid_list/0");
+				Assert.Contains("m_txt_count  label \"" + round[2] + "\"", row);
+				Assert.Contains("m_txt_kill  label \"" + round[3] + "\"", row);
 				p.Do("click SocialUIWin/m_tab_grid/2");
 				p.WaitFor("BattleInfoPop/m_grid_list", "Season 1");
 				p.Do("click SocialUIWin/m_btn_close");
