@@ -162,6 +162,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RefusedConnectFailsOnceAndRaisesNoDisconnect()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			var go = new GameObject("refused");
+			Client client = go.AddComponent<Client>();
+			client.Connect("127.0.0.1", port, true);
+			Pump(() => { lock (client.events) return client.events.Contains(GameServerEvent.ConnectedFail); });
+			for (int i = 0; i < 5; i++) { Thread.Sleep(20); PlayerLoop.RunFrame(0.02f); }
+			lock (client.events) Assert.Equal(new[] { GameServerEvent.AddModal, GameServerEvent.ConnectedFail }, client.events);
+			client.Close();
+			UnityEngine.Object.Destroy(go);
+			PlayerLoop.RunFrame(0);
+		}
+
+		[Fact]
 		public void RemoteCloseRaisesNoConnection()
 		{
 			using (var l = new Link())

@@ -88,6 +88,8 @@ namespace PokeSockets
         {
             ce = e;
             isGameServerConnect = true;
+            if (e.SocketError != SocketError.Success)
+                return;
 
             hasEverConnected = true;
           
@@ -267,6 +269,7 @@ namespace PokeSockets
 			{
 				if(hasEverConnected == true)
 				{
+					mSocket.Close();
 					mSocket = null;
                     gameEventHanlder(GameServerEvent.NoConnection, null);
 				}

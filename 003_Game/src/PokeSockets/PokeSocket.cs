@@ -52,8 +52,8 @@ public class PokeSocket : System.Net.Sockets.Socket
 
 	private void onReceived(object sender, SocketAsyncEventArgs e)
 	{
-		// 0 bytes: the peer closed or the receive failed; closing lets OnUpdate raise NoConnection.
-		if (e.BytesTransferred == 0)
+		// A failed receive or 0 bytes (the peer closed): closing lets OnUpdate raise NoConnection.
+		if (e.SocketError != SocketError.Success || e.BytesTransferred == 0)
 		{
 			Close();
 			return;
