@@ -1182,8 +1182,8 @@ public class BattleModel : Model,INoticeResponder {
 	/// sent as 314, and -0.5 is sent as -50.
 	/// </summary>
 	public void DoMoveAsk(float tox, float toy){
-		int toX = (int)(Math.Round(tox,2) * 100);
-		int toY = (int)(Math.Round(toy,2) * 100);
+		int toX = (int)Math.Round(Math.Round(tox,2) * 100);
+		int toY = (int)Math.Round(Math.Round(toy,2) * 100);
 		C2GSMoveAsk vo = new C2GSMoveAsk(toX,toY);
 		Common.gServer.SendMsg(vo);
 	}

@@ -54,10 +54,9 @@ public class Common
 	public static int roomY = 4000;
 	
 	/* 获取当前服务器时间 miliseconds */
-	public static float getCurrentServerTime(){
+	public static long getCurrentServerTime(){
 		// Server time = elapsed local ms since the anchor plus the server's ms; e.g. now 15000,
-		// anchor 10000, server 1000000 gives 1005000. The float return loses millisecond precision
-		// at epoch-sized values.
+		// anchor 10000, server 1000000 gives 1005000.
 		return Convert.ToInt64(Time.realtimeSinceStartup * 1000) - lastClientTime + severTime;
 	}
 	

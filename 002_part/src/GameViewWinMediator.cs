@@ -1109,6 +1109,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 
 		msgItemList.Clear();
 
+		MyTools.DestroyChildren(m_team_layer);
 		mTeamDireItemDic.Clear();
 		//destory touch layer
 		MyTools.DestroyChildren(m_touch_layer);
@@ -1806,6 +1807,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 		}
 		
 		currenttick ++;
+		splittick ++;
 		
 		controlTouch(nextToTarget);
 	}	

@@ -338,8 +338,8 @@ public class InfoModel : Model, INoticeResponder
                 DiyChangeHeadVO diyvo = DiyChangeHeadVO.Parse(vo.cosPicList[i]);
                 this.mDiyHeadList.Add(diyvo);
             }
+            Common.facade.SendNotification("mv_get_replace_photo_wall_succ");
         }
-        Common.facade.SendNotification("mv_get_replace_photo_wall_succ");
     }
 
     public void DoGetReplacePhotoWallAsk()

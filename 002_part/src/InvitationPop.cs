@@ -38,6 +38,10 @@ public class InvitationPop : GWindow ,INoticeResponder
 
 	private void onrefuseClick(GameObject go)
 	{
+		if (!isback)
+		{
+			return;
+		}
 		handleMsg(0);
 		// Refusing loads the next queued invitation at once, without waiting for the server reply;
 		// an empty queue slides the popup out.

@@ -49,8 +49,8 @@ public class MailInfoPop : GWindow, INoticeResponder
     void onGetClick(GameObject go)
     {
         // Claims only when not yet claimed and there is at least one attachment; mvo is set only
-        // after the info reply, so clicks before it arrive would hit a null mail.
-        if (!mvo.isGet)
+        // after the info reply, so clicks before it arrive do nothing.
+        if (mvo != null && !mvo.isGet)
         {
             if (mvo.list_attachment.Count > 0)
             {
@@ -66,6 +66,10 @@ public class MailInfoPop : GWindow, INoticeResponder
 
     void onDelClick(GameObject go)
     {
+        if (mvo == null)
+        {
+            return;
+        }
         List<long> delIds = new List<long>();
         // Deletion goes through the same list-based request as multi-delete, with a single id.
         delIds.Add(mvo.id);
@@ -123,6 +127,7 @@ public class MailInfoPop : GWindow, INoticeResponder
         }
         // data must be a boxed long; another numeric type would fail this cast.
         long id = (long)data;
+        mvo = null;
         mMailModel.DoGetMailInfoAsk(id);
         m_info_scroll.ResetPos();
     }

@@ -100,11 +100,12 @@ public class MailModel : Model, INoticeResponder
 	}
 	
 	/// <summary>
-	/// Keeps the caller's list by reference as the pending delete set. Any later change the caller
-	/// makes to it changes what onDeleteMailBack removes.
+	/// Keeps a copy of the caller's list as the pending delete set, so a later change the caller
+	/// makes to it changes neither the request nor what onDeleteMailBack removes.
 	/// </summary>
 	public void DoDeleteMailAsk(System.Collections.Generic.List<long> ids)
 	{
+		ids = new List<long>(ids);
 		C2GSDeleteMailAsk msg = new C2GSDeleteMailAsk(ids);
 		Common.gServer.SendMsg(msg, false);
 		this.lastsendIds = ids;

@@ -157,7 +157,7 @@ public class MyTools
 			Vector3 center = componentsInChildren[i].center;
 			num = center.z + adjustment;
 			componentsInChildren[i].center = new Vector3(center.x, center.y, num);
-			if (num2 >= center.z)
+			if (num2 >= num)
 			{
 				num2 = num;
 			}

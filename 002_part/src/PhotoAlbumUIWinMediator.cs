@@ -149,14 +149,13 @@ public class PhotoAlbumUIWinMediator : GWindow, INoticeResponder
             JsonData jsonlocal = JsonMapper.ToObject(new JsonReader(jsondata));
             string download_url = jsonlocal["download_url"].ToString();
             string fileid = jsonlocal["fileid"].ToString();
-            // The file id is stored before the code is checked, so even a failed upload can become
-            // the selected photo when the grid is next rebuilt.
-            mInfoModel.uploadFileId = fileid;
             if (code != 0)
             {
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get("m_upload_img_fail") + ":" + message);
                 return;
             }
+            // Only a successful upload's file id becomes the selected photo when the grid is next rebuilt.
+            mInfoModel.uploadFileId = fileid;
 
             mInfoModel.DoUploadInfoSucc(fileid);
 

@@ -99,7 +99,7 @@ public class ShareTools : MonoBehaviour
         else if (state == ResponseState.Fail)
         {
 
-            if (error["error_code"] == (object)string.Empty)
+            if (object.Equals(error["error_code"], string.Empty))
             {
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get("m_share_err_tip", error["error_msg"]));
             }

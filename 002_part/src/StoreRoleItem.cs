@@ -43,11 +43,10 @@ public class StoreRoleItem : MonoBehaviour {
 			// days left.
 			if(mvo.lastDay == -1)
 			{
+				m_txt_last_day.gameObject.SetActive(true);
 				m_txt_last_day.text = Lang.Get("txt_day_already_forever");
 			}
 			else if(mvo.lastDay == 0){
-				// The -1 branch never reactivates the label, so a row reused after lastDay was 0
-				// stays hidden.
 				m_txt_last_day.gameObject.SetActive(false);
 			}
 			else

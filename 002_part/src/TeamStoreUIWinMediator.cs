@@ -96,6 +96,10 @@ public class TeamStoreUIWinMediator : GWindow, INoticeResponder {
 				// Timed avatars add their days, e.g. lastDay 3 plus time 7 gives 10.
 				refershVO.avatar.lastDay+=refershVO.local.time;
 			}
+			else
+			{
+				refershVO.avatar.lastDay=-1;
+			}
 			refershVO.avatar.isGet=true;
 			// Assigning vo again re-runs the setter, which redraws the row.
 			teamStoreDic[id].vo=refershVO;

@@ -133,7 +133,8 @@ public class TeamWinMediator : GWindow, INoticeResponder {
 	private void onApplySucc()
 	{
 		Common.ui.ShowTips("UI/Common/ShowInfoTip",Lang.Get("apply_team_tip"));
-		// The indexer throws if the list was rebuilt without this team before the reply arrived.
+		// The list may have been rebuilt without this team before the reply arrived.
+		if(!mTeamDic.ContainsKey(handleTeamId)) return;
 		TeamVO refershVO=mTeamDic[handleTeamId].vo;
 		refershVO.state=1;
 		mTeamDic[handleTeamId].vo=refershVO;
@@ -142,6 +143,7 @@ public class TeamWinMediator : GWindow, INoticeResponder {
 	private void onCancelApplySucc()
 	{
 		Common.ui.ShowTips("UI/Common/ShowInfoTip",Lang.Get("cancel_apply_team_tip"));
+		if(!mTeamDic.ContainsKey(handleTeamId)) return;
 		TeamVO refershVO=mTeamDic[handleTeamId].vo;
 		refershVO.state=0;
 		mTeamDic[handleTeamId].vo=refershVO;

@@ -182,6 +182,11 @@ namespace Game.Tests
 			string over = p.WaitFor("BattleOverWin", "m_self_rank", 75);
 			Assert.Contains("selfItem/m_txt_nick  label \"[00FF00][Red][-]Grouper\"", over);
 			Assert.Contains("BattleOverItem/m_txt_nick  label \"[00FF00][Blue][-]Big Bob\"", over);
+			p.Do("click BattleOverWin/m_btn_back");
+			p.WaitFor("MainUIWin", "m_txt_nick  label \"Grouper\"");
+			p.Do("click MainUIWin/m_btn_xsf");
+			p.WaitFor("GameViewWin/m_txt_weight", "label \"1");
+			Assert.DoesNotContain("TeamDireItem", p.Do("show GameViewWin/m_team_layer"));
 		}
 
 		[Fact]

@@ -175,9 +175,19 @@ namespace Game.Tests
 				p.Do("click MailWin/m_grid_list/0");
 				p.WaitFor("MailInfoPop", "m_s_isget");
 				Assert.DoesNotContain("m_btn_get", p.Do("show MailInfoPop"));
+				p.Do("click MailInfoPop/m_btn_close");
+				lock (w)
+				{
+					// Delete tapped on the next mail before its text came deletes nothing.
+					p.Do("click MailWin/m_grid_list/1");
+					p.Do("click MailInfoPop/m_btn_del");
+				}
+				p.WaitFor("MailInfoPop/m_txt_title", "Season");
+				p.Do("wait 0.5");
+				lock (w) Assert.Equal(2, me.mails.Count);
 				p.Do("click MailInfoPop/m_btn_del");
 				p.WaitFor("MailWin/m_txt_num", "1/50");
-				Assert.DoesNotContain("Welcome", p.Do("show MailWin"));
+				Assert.DoesNotContain("Season", p.Do("show MailWin"));
 			});
 		}
 

@@ -225,7 +225,12 @@ namespace Game.Tests
 				lock (W) Assert.Null(Me.group);
 				lock (W) Assert.Equal(0, W.InviteGroup(Seeded("Kiri"), new List<long> { Me.role.roleid }));
 				WaitFor("InvitationPop/m_txt_title", "Kiri invites you");
-				Do("click InvitationPop/m_btn_ok");
+				lock (W)
+				{
+					// A refuse tapped while the accept awaits its reply is not sent and leaves the accept's window open.
+					Do("click InvitationPop/m_btn_ok");
+					Do("click InvitationPop/m_btn_refuse");
+				}
 				WaitFor("TeamBattleWin/m_grid_group/0", "Kiri");
 				Assert.Contains("Captain", Do("show TeamBattleWin/m_grid_group/0"));
 				Assert.Contains(Nick, Do("show TeamBattleWin/m_grid_group/1"));
