@@ -50,6 +50,10 @@ public class InvitationPop : GWindow ,INoticeResponder
 
 	private void onOkClick(GameObject go)
 	{
+		if (!isback)
+		{
+			return;
+		}
 		if (Common.isInBattleWin)
 		{
 			mInfoModel.DoLinkLoginServer();
