@@ -227,7 +227,7 @@ namespace Game.Tests
 				WaitFor("InvitationPop/m_txt_title", "Kiri invites you");
 				lock (W)
 				{
-					// A refuse tapped while the accept awaits its reply is not sent and leaves the accept's window open.
+					// A refuse tapped while the accept awaits its reply sends nothing; the accept still opens the group.
 					Do("click InvitationPop/m_btn_ok");
 					Do("click InvitationPop/m_btn_refuse");
 				}
