@@ -121,23 +121,23 @@ namespace PokeSockets
 
         private void sendJsonData(string data)
         {
-            byte[] buff2;
-            buff2 = System.Text.Encoding.UTF8.GetBytes(data);
+            byte[] body;
+            body = System.Text.Encoding.UTF8.GetBytes(data);
 
-             int packLen = buff2.Length;
-             byte[] buff1 = new byte[packLen +4];
-             byte[] bt = BitConverter.GetBytes(packLen);
-             for (int i = 0; i < buff1.Length; i++)
+             int packLen = body.Length;
+             byte[] packet = new byte[packLen +4];
+             byte[] lengthBytes = BitConverter.GetBytes(packLen);
+             for (int i = 0; i < packet.Length; i++)
              {
                  if (i < 4)
-                     buff1[i] = bt[3 - i];
+                     packet[i] = lengthBytes[3 - i];
                  else
-                     buff1[i] = buff2[i - 4];
+                     packet[i] = body[i - 4];
              }
            
             try
             {
-                mSocket.Send(buff1 , buff1.Length);
+                mSocket.Send(packet , packet.Length);
             }
             catch (Exception e)
             {
@@ -312,7 +312,7 @@ namespace PokeSockets
 			int ret = 0;
 			for (int i = 0; i < 4; i++)
 			{
-				ret |= (int)(buff[i + offset] << ((8 * (4 - i - 1)) % 32));
+				ret |= buff[i + offset] << (8 * (4 - i - 1));
 			}
 			return ret;
 		}

@@ -22,7 +22,7 @@ public class PokeSocket : System.Net.Sockets.Socket
 	private int mBytsReceived;
 	private int mTempLen;
 	
-	private int ji = 0;
+	private int mSendDone = 0;
 	public PokeSocket(AddressFamily addressFamily, SocketType socketType, ProtocolType protocolType)
 		: base(addressFamily, socketType, protocolType)
 	{
@@ -92,7 +92,7 @@ public class PokeSocket : System.Net.Sockets.Socket
 
     private void onSended(object sender, SocketAsyncEventArgs e)
     {
-        ji = 1;
+        mSendDone = 1;
 
 
     }
