@@ -82,8 +82,7 @@ namespace WelteVex
         }
 
         /// <summary>
-        /// Starts false and nothing shown ever sets it, so it stays false unless code elsewhere
-        /// assigns it.
+        /// Starts false; nothing in the game sets it to true.
         /// </summary>
         public static bool isWchatShareSucc = false;
 
