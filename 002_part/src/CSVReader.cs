@@ -35,31 +35,30 @@ public class CSVReader
 		{
 			this.m_dictTable.Add(betterList[i], new List<string>());
 		}
-		string text = betterList[0];
+		string firstColumn = betterList[0];
 		betterList = byteReader.ReadCSV();
 		while (betterList != null)
 		{
-			string arg = betterList[0];
-			int num = 0;
+			int column = 0;
 			// Cells go to columns in dictionary enumeration order, which is relied on to match
 			// header order. Short rows get empty strings, and cells past the last header are
 			// dropped.
 			foreach (KeyValuePair<string, List<string>> current in this.m_dictTable)
 			{
 				string item = string.Empty;
-				if (num <= betterList.size - 1)
+				if (column <= betterList.size - 1)
 				{
-					item = betterList[num].Replace("\"\"", "\"");
+					item = betterList[column].Replace("\"\"", "\"");
 				}
 				current.Value.Add(item);
-				num++;
+				column++;
 			}
 			betterList = byteReader.ReadCSV();
 		}
 		byteReader.ReadLine();
 		// The row count is read from the first column. All columns have the same length, because
 		// each row adds to every column.
-		this.m_count = this.m_dictTable[text].Count;
+		this.m_count = this.m_dictTable[firstColumn].Count;
 	}
 
 	private void OnCSVLoad(object CSVOb)
@@ -70,26 +69,25 @@ public class CSVReader
 		{
 			this.m_dictTable.Add(betterList[i], new List<string>());
 		}
-		string text = betterList[0];
+		string firstColumn = betterList[0];
 		betterList = byteReader.ReadCSV();
 		while (betterList != null)
 		{
-			string arg = betterList[0];
-			int num = 0;
+			int column = 0;
 			foreach (KeyValuePair<string, List<string>> current in this.m_dictTable)
 			{
 				string item = string.Empty;
-				if (num <= betterList.size - 1)
+				if (column <= betterList.size - 1)
 				{
-					item = betterList[num].Replace("\"\"", "\"");
+					item = betterList[column].Replace("\"\"", "\"");
 				}
 				current.Value.Add(item);
-				num++;
+				column++;
 			}
 			betterList = byteReader.ReadCSV();
 		}
 		byteReader.ReadLine();
-		this.m_count = this.m_dictTable[text].Count;
+		this.m_count = this.m_dictTable[firstColumn].Count;
 	}
 
 	public int GetNum()
@@ -104,7 +102,7 @@ public class CSVReader
 	public string GetTableValue(int nID, string strColumnName)
 	{
 		string result = null;
-		List<string> list = new List<string>();
+		List<string> list;
 		if (this.m_dictTable.TryGetValue(strColumnName, out list))
 		{
 			result = list[nID - 1];
