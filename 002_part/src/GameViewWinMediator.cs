@@ -125,7 +125,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	//battle star trail
 	public ScrollTexture m_scrollStar;
 	
-	private MoveController item;
+	private MoveController moveController;
 
 	private int zdep = 1;
 
@@ -1113,7 +1113,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 		mTeamDireItemDic.Clear();
 		//destory touch layer
 		MyTools.DestroyChildren(m_touch_layer);
-		item = null;
+		moveController = null;
 		
 		
 		clearPos();
@@ -1223,7 +1223,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	{	
 		clearPos();
 		MyTools.DestroyChildren(m_touch_layer);
-		item = null;
+		moveController = null;
 		
 		// The stage is built only when none exists; walls sit at half the room size from the
 		// center and are 5 units thick.
@@ -1550,7 +1550,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 					if (Input.GetTouch(0).phase == TouchPhase.Ended) {
 						
 						MyTools.DestroyChildren(m_touch_layer);
-						item = null;
+						moveController = null;
 						
 					}
 					
@@ -1586,7 +1586,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 			}
 
 		} else {
-			if(item == null){
+			if(moveController == null){
 				return;
 			}
 			
@@ -1594,9 +1594,9 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 			
 			Vector3 localP = m_touch_layer.transform.InverseTransformPoint(p);
 			
-			Vector3 loalCircleP = item.transform.InverseTransformPoint(p); 
+			Vector3 loalCircleP = moveController.transform.InverseTransformPoint(p); 
 			
-			Vector2 v = new Vector2(localP.x - item.transform.localPosition.x,localP.y - item.transform.localPosition.y);
+			Vector2 v = new Vector2(localP.x - moveController.transform.localPosition.x,localP.y - moveController.transform.localPosition.y);
 			
 			v.Normalize();
 			
@@ -1609,15 +1609,15 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 			dx = v.x;
 			dy = v.y;		
 			
-			float dis = Vector2.Distance(localP,item.transform.localPosition);
+			float dis = Vector2.Distance(localP,moveController.transform.localPosition);
 			
 			// Beyond 70 units the thumb marker is clamped to radius 90 in the drag direction;
 			// within 70 it tracks the finger exactly.
 			if (dis >= 70f) {
 				loalCircleP = new Vector3 (90 * dx, 90 * dy, 0);
-				item.m_s_touch.transform.localPosition = loalCircleP;
+				moveController.m_s_touch.transform.localPosition = loalCircleP;
 			} else {
-				item.m_s_touch.transform.localPosition = loalCircleP;
+				moveController.m_s_touch.transform.localPosition = loalCircleP;
 			}
 			
 			Vector2 c = playerCenterVec;
@@ -1651,15 +1651,15 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	private void initTouch(Vector3 touchPos)
 	{
 		MyTools.DestroyChildren(m_touch_layer);
-		item = null;
+		moveController = null;
 		
 		Vector3 p = Common.ui.mCamera.ScreenToWorldPoint(touchPos);	
 		
 		Vector3 localP = m_touch_layer.transform.InverseTransformPoint(p);
 		
-		item = Common.res.AddChildLocal(m_touch_layer, "UI/Battle/MoveController").GetComponent<MoveController>();	
+		moveController = Common.res.AddChildLocal(m_touch_layer, "UI/Battle/MoveController").GetComponent<MoveController>();	
 		
-		item.transform.localPosition = localP;
+		moveController.transform.localPosition = localP;
 	}
 
 	private void checkNext()
