@@ -746,14 +746,14 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 			updateBulletItem(vo);
 		}
 		
-		foreach (var item in mBattleModel.hunterPlayers.Keys) {
-			if (mSporeDic.ContainsKey(item)) {
-				Vector2 p = mSporeDic[item].transform.localPosition;
-				for (int i = 0; i < mBattleModel.hunterPlayers[item].Count; i++) {
-					int id = mBattleModel.hunterPlayers[item][i];
+		foreach (var hunterId in mBattleModel.hunterPlayers.Keys) {
+			if (mSporeDic.ContainsKey(hunterId)) {
+				Vector2 p = mSporeDic[hunterId].transform.localPosition;
+				for (int i = 0; i < mBattleModel.hunterPlayers[hunterId].Count; i++) {
+					int id = mBattleModel.hunterPlayers[hunterId][i];
 					if (mSporeDic.ContainsKey(id)) {
-						SporeItem itemhunter = mSporeDic[id];
-						targetTweenTo(itemhunter.gameObject,p,fun_tween_pos_spore);
+						SporeItem eatenItem = mSporeDic[id];
+						targetTweenTo(eatenItem.gameObject,p,fun_tween_pos_spore);
 						// A ball being eaten leaves the own-ball set at once so the camera and
 						// steering ignore it during the eat tween.
 						if (mSporeSelfItemDic.ContainsKey(id)) {
@@ -765,37 +765,37 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 		}
 		
 		//bullets spore
-		foreach (var item in mBattleModel.feedBallsBullets.Keys) {
-			if (mSporeDic.ContainsKey(item)) {
-				Vector2 p = mSporeDic[item].transform.localPosition;
-				for (int i = 0; i < mBattleModel.feedBallsBullets[item].Count; i++) {
-					int bulletId = mBattleModel.feedBallsBullets[item][i];
+		foreach (var ballId in mBattleModel.feedBallsBullets.Keys) {
+			if (mSporeDic.ContainsKey(ballId)) {
+				Vector2 p = mSporeDic[ballId].transform.localPosition;
+				for (int i = 0; i < mBattleModel.feedBallsBullets[ballId].Count; i++) {
+					int bulletId = mBattleModel.feedBallsBullets[ballId][i];
 					if (mBulletDic.ContainsKey(bulletId)) {
-						BulletItem bitemhunter = mBulletDic[bulletId];
-						targetTweenTo(bitemhunter.gameObject,p,fun_tween_pos_bullet);
+						BulletItem bulletItem = mBulletDic[bulletId];
+						targetTweenTo(bulletItem.gameObject,p,fun_tween_pos_bullet);
 					}
 				}
 			}
 		}
 		
-		foreach (var lockId in mBattleModel.feedTrapsBullets.Keys) {
+		foreach (var thornId in mBattleModel.feedTrapsBullets.Keys) {
 			// Every key in feedTrapsBullets must be a thorn already in mThornDic; the indexer
 			// throws otherwise.
-			Vector2 p = mThornDic[lockId].transform.localPosition;
-			List<int> bullets = mBattleModel.feedTrapsBullets[lockId];
+			Vector2 p = mThornDic[thornId].transform.localPosition;
+			List<int> bullets = mBattleModel.feedTrapsBullets[thornId];
 			for (int i = 0; i < bullets.Count; i++) {
 				int bulletId = bullets[i];
 				if (mBulletDic.ContainsKey(bulletId)) {
-					BulletItem bitemhunter = mBulletDic[bulletId];
-					targetTweenTo(bitemhunter.gameObject,p,fun_tween_pos_bullet);
+					BulletItem bulletItem = mBulletDic[bulletId];
+					targetTweenTo(bulletItem.gameObject,p,fun_tween_pos_bullet);
 				}
 			}	
 		}
 		
-		foreach (var item in mBattleModel.hunterFoods.Keys) {
-			List<int> foodList = mBattleModel.hunterFoods[item];
-			if (mSporeDic.ContainsKey(item)) {
-				SporeItem spore = mSporeDic[item];
+		foreach (var hunterId in mBattleModel.hunterFoods.Keys) {
+			List<int> foodList = mBattleModel.hunterFoods[hunterId];
+			if (mSporeDic.ContainsKey(hunterId)) {
+				SporeItem spore = mSporeDic[hunterId];
 				Vector2 p = spore.transform.localPosition;
 				for (int i = 0; i < foodList.Count; i++) {
 					int foodId = foodList[i];
