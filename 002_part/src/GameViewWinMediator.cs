@@ -799,7 +799,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 				Vector2 p = spore.transform.localPosition;
 				for (int i = 0; i < foodList.Count; i++) {
 					int foodId = foodList[i];
-					FoodItem foodItem = null;
+					FoodItem foodItem;
 					if (mFoodDic.ContainsKey(foodId)) {
 						foodItem = mFoodDic[foodId];
 						targetTweenTo(foodItem.gameObject,p,fun_tween_pos_food);
@@ -809,7 +809,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 				//比较危险的行为因为食物超过一定距离（eatType == 4）的可能使直接删除所以先走一部分来确保安全
 				for (int i = 0; i < foodList.Count; i++) {
 					int foodId = foodList[i];
-					FoodItem foodItem = null;
+					FoodItem foodItem;
 					if (mFoodDic.ContainsKey(foodId)) {
 						foodItem = mFoodDic[foodId];
 						foodTweenBack(foodItem);
@@ -895,7 +895,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 		
 	private void updateTeamDirItem(TeamDireVO tvo)
 	{
-		TeamDireItem item = null;
+		TeamDireItem item;
 		if (mTeamDireItemDic.ContainsKey(tvo.roleId)) {
 			item = mTeamDireItemDic[tvo.roleId];	
 		} else {
@@ -917,8 +917,8 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	
 	private void updateSporeItem(SporeMoveVO vo,bool isAdd)
 	{
-		SporeItem item = null;
-		PlayerVO player = null;
+		SporeItem item;
+		PlayerVO player;
 		// Depth is by radius, so larger balls sit at more negative z; e.g. r = 20, id = 7 gives
 		// -200 - 0.0007.
 		float z = -vo.r * 10;
@@ -959,7 +959,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	
 	private void updateBulletItem(BulletVO vo)
 	{
-		BulletItem item = null;
+		BulletItem item;
 		if (mBulletDic.ContainsKey(vo.id)) {
 			item = mBulletDic[vo.id];
 		} else {
@@ -974,7 +974,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	
 	private void addFoodItem(FoodVO vo)
 	{
-		FoodItem item = null;
+		FoodItem item;
 		
 		if (mFoodDic.ContainsKey(vo.id)) {
 			item = mFoodDic[vo.id];
@@ -988,7 +988,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	
 	private void updateThornItem(ThornVO vo)
 	{
-		ThornItem item = null;
+		ThornItem item;
 		
 		if (mThornDic.ContainsKey(vo.id)) {
 			item = mThornDic[vo.id];
@@ -1240,8 +1240,8 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 			m_battle_controller.m_quad_go.transform.localScale = new Vector2(mBattleModel.roomX,mBattleModel.roomY);
 			// The floor texture repeats once per 60 units, e.g. a 6000-wide room gives 100 tiles
 			// across.
-			int x = (int)(mBattleModel.roomX*1f/60f);
-			int y = (int)(mBattleModel.roomY*1f/60f);
+			int x = (int)(mBattleModel.roomX/60f);
+			int y = (int)(mBattleModel.roomY/60f);
 			m_battle_controller.m_quad_go.GetComponent<MeshRenderer>().material.SetTextureScale("_MainTex",new Vector2(x,y));
 			m_battle_controller.m_quad_go.GetComponent<MeshRenderer>().material.SetTextureOffset("_MainTex",new Vector2(0,0));
 		}
@@ -1346,7 +1346,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	{
 		Vector2 maxDis = Vector2.zero;
 		
-		Vector3 p = Vector3.zero;
+		Vector3 p;
 
 		float maxX = int.MinValue;
 		float maxY = int.MinValue;
@@ -1401,7 +1401,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	
 	private float checkStateScale()
 	{
-		float scale = 1;
+		float scale;
 		// Shorter screen side scaled to a 640-high reference, e.g. 1136x640 gives 640 and
 		// 1920x1080 gives 1080*640/1080 = 640.
 		int standardLen = (int)(Mathf.Min(Screen.width,Screen.height) * (640.0f/Screen.height));
