@@ -87,7 +87,7 @@ public class RoleInfoVO
 		vo.city = st.city;
 		vo.country_id = st.country;
 		// Only roomType 5 sets isGuanZ.
-		vo.isGuanZ = st.roomType == 5 ? true : false;
+		vo.isGuanZ = st.roomType == RoomType.NEW_6 ? true : false;
 		vo.zannum = st.dianzanCount;
 		vo.zanstate = st.dianzanState;
 		vo.isPingbi = st.isBlackList;
@@ -95,8 +95,7 @@ public class RoleInfoVO
 		vo.photoLists.Clear();
 		for (int i = 0; i < st.diyPics.Count; i++)
 		{
-			PhotoVO p = PhotoVO.Parse(st.diyPics[i]);
-			vo.photoLists.Add(p);
+			vo.photoLists.Add(PhotoVO.Parse(st.diyPics[i]));
 		}
 		return vo;
 	}
