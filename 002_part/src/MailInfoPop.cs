@@ -138,9 +138,9 @@ public class MailInfoPop : GWindow, INoticeResponder
         m_fujian_scroll.ResetPos();
     }
 
-    void updateMailInfo(MailInfoVO mInfoVo)
+    void updateMailInfo(MailInfoVO infoVo)
     {
-        mvo = mInfoVo;
+        mvo = infoVo;
         m_txt_title.text = mvo.title;
         m_txt_info.text = mvo.content;
         m_s_isget.gameObject.SetActive(mvo.isGet);
@@ -157,13 +157,13 @@ public class MailInfoPop : GWindow, INoticeResponder
             m_fujin_go.SetActive(true);
             for (int i = 0; i < mvo.list_attachment.Count; i++)
             {
-                RewardDropVO raw = mvo.list_attachment[i];
+                RewardDropVO reward = mvo.list_attachment[i];
                 GameObject fuJinItem = Common.res.AddChildLocal(m_fujin_list.gameObject, "UI/Activity/SevenReward");
                 SevenReward rewardItem = fuJinItem.GetComponent<SevenReward>();
                 // Lets drags on an attachment scroll the attachment list instead of being
                 // swallowed by the item.
                 rewardItem.gameObject.AddComponent<UIDragScrollView>();
-                rewardItem.vo = raw;
+                rewardItem.vo = reward;
             }
             m_fujin_list.repositionNow = true;
         }
