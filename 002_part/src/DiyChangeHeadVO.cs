@@ -9,7 +9,6 @@ public class DiyChangeHeadVO
 	/// </summary>
 	public static DiyChangeHeadVO Parse(string fileId)
 	{
-		DiyChangeHeadVO vo = new DiyChangeHeadVO{fileId = fileId};
-		return vo;
+		return new DiyChangeHeadVO{fileId = fileId};
 	}
 }

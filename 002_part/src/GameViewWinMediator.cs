@@ -644,8 +644,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 	private void onQuitGameSucc()
 	{
 		mInfoModel.DoLinkLoginServer();
-		string targetView = "UI/Main/MainUIWin";
-		Common.ui.SwitchWin(targetView,null,true,false);
+		Common.ui.SwitchWin("UI/Main/MainUIWin",null,true,false);
 	}
 
 	private void onCastSkillSucc()

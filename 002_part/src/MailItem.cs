@@ -27,8 +27,7 @@ public class MailItem : MonoBehaviour
         {
             mvo = value;
             m_txt_title.text = mvo.title;
-            CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
-            m_txt_time.text = MyTools.ConvertIntToDatetime(mvo.time).ToString("yyyy/MM/dd", culture);
+            m_txt_time.text = MyTools.ConvertIntToDatetime(mvo.time).ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
             // The state value is appended to pick the sprite, so each possible state needs a
             // matching "mail_state_" sprite.
             m_s_state.spriteName = "mail_state_" + mvo.state;
