@@ -349,7 +349,6 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeCosDiyPicIdBack(RemoteMessageVO data)
     {
-        GS2CChangeCosDiyPicIdBack vo = data.MsgData as GS2CChangeCosDiyPicIdBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_cos_diy_head_change_succ");
@@ -363,7 +362,6 @@ public class InfoModel : Model, INoticeResponder
 
     private void onUploadSuccess(RemoteMessageVO data)
     {
-        GS2CUploadSuccess vo = data.MsgData as GS2CUploadSuccess;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_upload_success_succ");
@@ -438,7 +436,6 @@ public class InfoModel : Model, INoticeResponder
 
     private void onDeleteDiyPicIdBack(RemoteMessageVO data)
     {
-        GS2CDeleteDiyPicIdBack vo = data.MsgData as GS2CDeleteDiyPicIdBack;
         if (data.ErrorCode == 0)
         {
             for (int i = 0; i < roleInfoVOSelect.photoLists.Count; i++)
@@ -542,7 +539,6 @@ public class InfoModel : Model, INoticeResponder
     private int lastSaleNum = 0;
     private void onSellItemBack(RemoteMessageVO data)
     {
-        GS2CSellItemBack vo = data.MsgData as GS2CSellItemBack;
         if (data.ErrorCode == 0)
         {
             if (mItemDic.ContainsKey(lastSaleId))
@@ -588,7 +584,6 @@ public class InfoModel : Model, INoticeResponder
 
     private void onBindValidationBack(RemoteMessageVO data)
     {
-        GS2CBindValidationBack vo = data.MsgData as GS2CBindValidationBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_bind_validation_succ");
@@ -688,7 +683,6 @@ public class InfoModel : Model, INoticeResponder
 
     private void onBuyPowerBack(RemoteMessageVO data)
     {
-        GS2CBuyPowerBack vo = data.MsgData as GS2CBuyPowerBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_buy_power_succ");
@@ -744,7 +738,6 @@ public class InfoModel : Model, INoticeResponder
     int lastGetId = 0;
     private void onGetAchievementRewardBack(RemoteMessageVO data)
     {
-        GS2CGetAchievementRewardBack vo = data.MsgData as GS2CGetAchievementRewardBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_get_achievement_reward_succ", lastGetId);
@@ -763,7 +756,6 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeIpStateBack(RemoteMessageVO data)
     {
-        GS2CChangeIpStateBack vo = data.MsgData as GS2CChangeIpStateBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_ip_change_succ");
@@ -900,7 +892,6 @@ public class InfoModel : Model, INoticeResponder
     private string new_pwd = string.Empty;
     private void onChangePassword(RemoteMessageVO data)
     {
-        GS2CChangePassword vo = data.MsgData as GS2CChangePassword;
         if (data.ErrorCode == 0)
         {
             PlayerPrefs.SetString("pwd", new_pwd);
