@@ -543,15 +543,15 @@ public class InfoModel : Model, INoticeResponder
         {
             if (mItemDic.ContainsKey(lastSaleId))
             {
-                ItemVO vo1 = mItemDic[lastSaleId];
-                vo1.num = vo1.num - lastSaleNum;
-                if (vo1.num <= 0)
+                ItemVO vo = mItemDic[lastSaleId];
+                vo.num = vo.num - lastSaleNum;
+                if (vo.num <= 0)
                 {
                     mItemDic.Remove(lastSaleId);
                 }
                 else
                 {
-                    mItemDic[lastSaleId] = vo1 ;
+                    mItemDic[lastSaleId] = vo ;
                 }
             }
             Common.facade.SendNotification("mv_sale_item_succ",lastSaleId);
@@ -767,7 +767,7 @@ public class InfoModel : Model, INoticeResponder
         Common.gServer.SendMsg(new C2GSChangeIpStateAsk(ipstate), false);
     }
 
-    int maxConnect = 0;
+    int reconnectCount = 0;
     public bool IsGameEndLogin = false;
     private void onContention()
     {
@@ -775,15 +775,15 @@ public class InfoModel : Model, INoticeResponder
         {
             return;
         }
-        if (maxConnect >= 2 && Common.IsAutoReconnect)
+        if (reconnectCount >= 2 && Common.IsAutoReconnect)
         {
             Common.IsAutoReconnect = false;
             Confirm.ShowConfirm(onReConnect, Lang.Get("txt_loss_connect"), Lang.Get("txt_reconnect"));
         }
-        else if (maxConnect < 2 && !Common.isContentBattle)
+        else if (reconnectCount < 2 && !Common.isContentBattle)
         {
             checkLogin(true);
-            maxConnect++;
+            reconnectCount++;
         }
     }
 
@@ -910,8 +910,7 @@ public class InfoModel : Model, INoticeResponder
         GS2CGetOtherRoleBack vo = data.MsgData as GS2CGetOtherRoleBack;
         if (data.ErrorCode == 0)
         {
-            RoleInfoVO roleVO = RoleInfoVO.Parse(vo);
-            mRoleInfoVO = roleVO;
+            mRoleInfoVO = RoleInfoVO.Parse(vo);
             Common.facade.SendNotification("mv_get_other_role_succ");
         }
     }
@@ -939,7 +938,7 @@ public class InfoModel : Model, INoticeResponder
 
     public void DoCreateRoleAsk(string accId, string pwd, string nick, int type, string devId, string code = "")
     {
-        string pkg = "test";
+        string pkg;
         pkg = "android";
         Common.gServer.SendMsg(new C2GSCreateRoleAsk(accId, pwd, nick, type, devId,pkg,code), false);
     }
@@ -972,7 +971,7 @@ public class InfoModel : Model, INoticeResponder
     static Dictionary<string, int> ec;
     private void onLoginBack(RemoteMessageVO data)
     {
-        maxConnect = 0;
+        reconnectCount = 0;
         GS2CLoginBack vo = data.MsgData as GS2CLoginBack;
         if (data.ErrorCode == 0)
         {
@@ -995,8 +994,7 @@ public class InfoModel : Model, INoticeResponder
                 else
                 {
                     Common.facade.SendNotification("mv_login_succ");
-                    string firstWin = "UI/Main/MainUIWin";
-                    Common.ui.SwitchWin(firstWin, null, true,true);
+                    Common.ui.SwitchWin("UI/Main/MainUIWin", null, true,true);
                 }
             }
             else
@@ -1156,10 +1154,10 @@ public class InfoModel : Model, INoticeResponder
         int cur = 0;
         foreach (int key in vo.local.requireDic.Keys)
         {
-            int num = vo.local.requireDic[key];
+            int needNum = vo.local.requireDic[key];
             int mynum = getItemVO(key).num;
-            mynum = mynum > num ? num : mynum;
-            max += num;
+            mynum = mynum > needNum ? needNum : mynum;
+            max += needNum;
             cur += mynum;
         }
         float ratio = 0;
@@ -1177,9 +1175,9 @@ public class InfoModel : Model, INoticeResponder
         bool isHas = true;
         foreach (int key in a.local.requireDic.Keys)
         {
-            int num = a.local.requireDic[key];
+            int needNum = a.local.requireDic[key];
             int mynum = getItemVO(key).num;
-            if (mynum < num)
+            if (mynum < needNum)
             {
                 isHas = false;
                 return isHas;
@@ -1193,13 +1191,13 @@ public class InfoModel : Model, INoticeResponder
         bool getIt = true;
         foreach (int key in vo.localvo.heChengDic.Keys)
         {
-            int num = vo.localvo.heChengDic[key];
+            int needNum = vo.localvo.heChengDic[key];
             int outnum = 0;
             if (mItemDic.ContainsKey(key))
             {
                 outnum = mItemDic[key].num;
             }
-            if (outnum < num)
+            if (outnum < needNum)
             {
                 getIt = false;
                 break;
