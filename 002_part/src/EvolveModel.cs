@@ -48,8 +48,6 @@ public class EvolveModel : Model, INoticeResponder
 	/// <param name="data"></param>
 	private void onComposeSkinSucc(RemoteMessageVO data)
 	{
-		GS2CComposeSkin st = data.MsgData as GS2CComposeSkin;
-
 		// Only the error code decides; the message body is not read.
 		if (data.ErrorCode == 0)
 		{

@@ -308,7 +308,6 @@ public class FriendModel : Model , INoticeResponder
     /// </summary>
     private void onGuanzhuBack(RemoteMessageVO data)
     {
-        GS2CGuanzhuBack gsBack = data.MsgData as GS2CGuanzhuBack;
         if (data.ErrorCode == 0)
         {
 
