@@ -12,7 +12,7 @@ public class NoticePop : GWindow
     public override void OnShow(object data)
     {
         ClientSocketState.noticeNewState = 1;
-        string sUrl = "notice.html?";
+        string sUrl;
 
         sUrl = "adnotice.html?"; 
 	
@@ -21,7 +21,7 @@ public class NoticePop : GWindow
         float s = 1.0f;
         if (Screen.height != 640)
         {
-            s = Screen.height * 1f / 640f;
+            s = Screen.height / 640f;
         }
 
         webview = Common.res.AddChildLocal(web_layer, "UI/Common/WebViewObject").GetComponent<WebViewObject>();
