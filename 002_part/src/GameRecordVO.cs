@@ -22,7 +22,6 @@ public class GameRecordVO
 	/// </summary>
 	public static GameRecordVO Parse(StGameRecord st)
 	{
-		GameRecordVO vo = new GameRecordVO{roleId = st.roleId, picId = st.diyPicId, nickname = st.nickname, rank = st.rank, weight = st.weight, kill = st.devour, diyPicId = st.cosDiyPicId};
-		return vo;
+		return new GameRecordVO{roleId = st.roleId, picId = st.diyPicId, nickname = st.nickname, rank = st.rank, weight = st.weight, kill = st.devour, diyPicId = st.cosDiyPicId};
 	}
 }

@@ -11,7 +11,6 @@ public class RewardVO
     /// </summary>
     public static RewardVO Parse(StReward st)
     {
-        RewardVO vo = new RewardVO { id = st.id, type = st.type, num = st.num };
-        return vo;
+        return new RewardVO { id = st.id, type = st.type, num = st.num };
     }
 }
