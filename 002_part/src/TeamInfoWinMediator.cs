@@ -85,8 +85,7 @@ public class TeamInfoWinMediator : GWindow, INoticeResponder
 	
 	private void onBackClick(GameObject go)
 	{
-		string winPath = "UI/Main/MainUIWin";
-		Common.ui.SwitchWin(winPath);
+		Common.ui.SwitchWin("UI/Main/MainUIWin");
 	}
 	
 	private void onQuitClick(GameObject go)
