@@ -207,12 +207,12 @@ public class FriendUIWinMediator : GWindow, INoticeResponder
         MyTools.DestroyChildren(m_tab_grid.gameObject);
 
         // This array sets the on-screen tab order.
-        EFriendType[] friend_type = { EFriendType.hufen, EFriendType.follow, EFriendType.fans, EFriendType.enemy, EFriendType.pingbi };
+        EFriendType[] tabTypes = { EFriendType.hufen, EFriendType.follow, EFriendType.fans, EFriendType.enemy, EFriendType.pingbi };
 
-        for (int i = 0; i < friend_type.Length; i++)
+        for (int i = 0; i < tabTypes.Length; i++)
         {
             FriendTabItem it = Common.res.AddChildLocal(m_tab_grid.gameObject, "UI/Friend/FriendTabItem").GetComponent<FriendTabItem>();
-            it.friend_type = friend_type[i];
+            it.friend_type = tabTypes[i];
 
             // The tab matching the stored selection is highlighted, so reopening keeps the last
             // tab.

@@ -95,15 +95,15 @@ public class RankUIWinMediator : GWindow,INoticeResponder {
 	private void initTab(){
 		MyTools.DestroyChildren(m_tab_grid.gameObject);
 		// The tab order is fixed here; achievement has a title in RankTabItem but gets no tab.
-		rankType[] dd = new rankType[]{
+		rankType[] tabTypes = new rankType[]{
 			rankType.lv,
 			rankType.win,
 			rankType.weight,
 			rankType.kill
 		};
-		for(int i=0;i<dd.Length;i++){
+		for(int i=0;i<tabTypes.Length;i++){
 			RankTabItem item = Common.res.AddChildLocal(m_tab_grid.gameObject,"UI/Rank/RankTabItem").GetComponent<RankTabItem>();
-			item.rank_type = dd[i];
+			item.rank_type = tabTypes[i];
 			// Highlights the tab matching the current category, which persists between showings of
 			// the window.
 			if(item.rank_type == selectTabDef){

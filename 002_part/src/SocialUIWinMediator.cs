@@ -115,15 +115,15 @@ public class SocialUIWinMediator : GWindow, INoticeResponder
         clearSubWin();
         MyTools.DestroyChildren(m_tab_grid.gameObject);
         MyTools.DestroyChildren(m_win_panel);
-        ESocialType[] arr = new ESocialType[] { ESocialType.info, ESocialType.photo, ESocialType.season, ESocialType.record };
+        ESocialType[] tabTypes = new ESocialType[] { ESocialType.info, ESocialType.photo, ESocialType.season, ESocialType.record };
         listContentWin.Clear();
-        for (int i = 0; i < arr.Length; i++)
+        for (int i = 0; i < tabTypes.Length; i++)
         {
             GameObject tabGo = Common.res.AddChildLocal(m_tab_grid.gameObject, "UI/Social/SocialTabItem");
             SocialTabItem item = tabGo.GetComponent<SocialTabItem>();
-            item.social_type = arr[i];
+            item.social_type = tabTypes[i];
             GameObject contentGo = null;
-            switch (arr[i])
+            switch (tabTypes[i])
             {
                 case ESocialType.info:
                     contentGo = Common.res.popWinAddChildLocal(m_win_panel, "UI/Rank/RankRoleInfoPop");
