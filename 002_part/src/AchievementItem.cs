@@ -75,12 +75,12 @@ public class AchievementItem : UIScrollViewLooperElement
 
             for (int i = 0; i < mvo.localvo.rewardList.Count; i++)
             {
-                SevenReward na = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Activity/SevenReward").GetComponent<SevenReward>();
+                SevenReward reward = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Activity/SevenReward").GetComponent<SevenReward>();
 
-                na.vo = mvo.localvo.rewardList[i];
+                reward.vo = mvo.localvo.rewardList[i];
 
                 // Lets drags on reward icons scroll the list.
-                na.gameObject.AddComponent<UIDragScrollView>();
+                reward.gameObject.AddComponent<UIDragScrollView>();
 
             }
 
