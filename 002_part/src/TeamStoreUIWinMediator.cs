@@ -157,10 +157,10 @@ public class TeamStoreUIWinMediator : GWindow, INoticeResponder {
 	
 	private void onTabClick(GameObject go)
 	{
-		TeamStoreTabItem tabVO=go.GetComponent<TeamStoreTabItem>();
-		if(tabVO.info_type!=selectTabDef)
+		TeamStoreTabItem tabItem=go.GetComponent<TeamStoreTabItem>();
+		if(tabItem.info_type!=selectTabDef)
 		{
-			selectTabDef=tabVO.info_type;
+			selectTabDef=tabItem.info_type;
 			getStoreList();
 		}
 	}
