@@ -22,45 +22,45 @@ public class BattleOverVO
 
 	public static BattleOverVO Parse(StBattleEndInfo st, int sex, string teamname, string stcospic)
 	{
-		BattleOverVO tempValue = new BattleOverVO();
+		BattleOverVO vo = new BattleOverVO();
 
 		// A rank of -1 leaves every field at its default, so an empty row still renders.
 		if (st.rank != -1)
 		{
-			tempValue.rank = st.rank;
-			tempValue.roleId = st.roleId;
+			vo.rank = st.rank;
+			vo.roleId = st.roleId;
 			if (teamname == string.Empty)
 			{
-				tempValue.nick = st.nickname;
+				vo.nick = st.nickname;
 			}
 			else
 			{
 				// NGUI colour tags: the team name shows green in brackets, then the nickname, e.g.
 				// "[00FF00][Red][-]Tom".
-				tempValue.nick = "[00FF00][" + teamname + "][-]" + st.nickname;
+				vo.nick = "[00FF00][" + teamname + "][-]" + st.nickname;
 			}
 
-			tempValue.teamName = teamname;
-			tempValue.score = st.weightMax;
-			tempValue.killnum = st.eat;
-			tempValue.exp = st.exp;
-			tempValue.coin = st.coin;
-			tempValue.sex = sex;
+			vo.teamName = teamname;
+			vo.score = st.weightMax;
+			vo.killnum = st.eat;
+			vo.exp = st.exp;
+			vo.coin = st.coin;
+			vo.sex = sex;
 
 			//添加cos机制
 			if (st.picId == -1)
 			{
-				tempValue.picId = st.picId;
+				vo.picId = st.picId;
 			}
 			else
 			{
 				// Any picId other than -1 must be a key of mStaticBallDic or the lookup throws; -1
 				// is kept as-is for the custom avatar.
-				tempValue.picId = StaticDataModel.mStaticBallDic[st.picId].picId;
+				vo.picId = StaticDataModel.mStaticBallDic[st.picId].picId;
 			}
-			tempValue.diyPicId = stcospic;
+			vo.diyPicId = stcospic;
 		}
 
-		return tempValue;
+		return vo;
 	}
 }
