@@ -63,27 +63,27 @@ public class BattleModel : Model,INoticeResponder {
 	/// entry with the same id, or appends mvo when none matches. type 1 removes the matching entry.
 	/// </summary>
 	private void updateSelfList(SporeMoveVO mvo,int type = 0){
-		//flag 记录是否有匹配的对象
-		bool flag = false;
-		SporeMoveVO tmp = null;
+		//isFound 记录是否有匹配的对象
+		bool isFound = false;
+		SporeMoveVO toRemove = null;
 		for (int i = 0; i < mSelfSporeList.Count; i ++) {
 			if(mvo.id == mSelfSporeList[i].id){
-				flag = true;
+				isFound = true;
 				if(type == 0){//type 为0时 更新 type为1时删除
 					mSelfSporeList[i] = mvo;
 				}else if(type == 1){
-					tmp = mSelfSporeList[i];
+					toRemove = mSelfSporeList[i];
 				}
 				break;
 			}
 		}
 		//没找到匹配对象则新加入
-		if(!flag){
+		if(!isFound){
 			mSelfSporeList.Add(mvo);
 		}
 		//存在则删除
-		if(type == 1 && tmp != null){
-			mSelfSporeList.Remove(tmp);
+		if(type == 1 && toRemove != null){
+			mSelfSporeList.Remove(toRemove);
 		}
 	}
 
@@ -744,21 +744,21 @@ public class BattleModel : Model,INoticeResponder {
 		if(data.ErrorCode == 0){
 			mSelfBattleOverVO = BattleOverVO.Parse(vo.roleRank,vo.my,vo.myteamname,vo.cosDiyPicId);
 			mBattleOverList.Clear();
-			string tempStr = string.Empty;
+			string lastTeamName = string.Empty;
 			int bgId = -1;
 			for (int i = 0; i < vo.ranks.Count; i ++) {
-				string tStr = string.Empty;
+				string teamName = string.Empty;
 				if(vo.teamname.Count > 0){
-					tStr = vo.teamname[i];
+					teamName = vo.teamname[i];
 				}
-				BattleOverVO over = BattleOverVO.Parse(vo.ranks[i],vo.sex[i],tStr,vo.cosDiyPicList[i]);
+				BattleOverVO over = BattleOverVO.Parse(vo.ranks[i],vo.sex[i],teamName,vo.cosDiyPicList[i]);
 				// Rows that have a team get a background id that flips sign each time the team
 				// name changes. bgId starts at -1, so the first team gets 1, the next -1, then 1
 				// again. Rows of one team must come next to each other to share a colour. Rows
 				// with no team keep the default bgId.
 				if(over.teamName != string.Empty){
-					if(over.teamName != tempStr){
-						tempStr = over.teamName;
+					if(over.teamName != lastTeamName){
+						lastTeamName = over.teamName;
 						bgId = -bgId;
 					}
 					over.bgId = bgId;
@@ -1213,10 +1213,10 @@ public class BattleModel : Model,INoticeResponder {
 	/// it belongs to the local player, from mSelfSporeList too.
 	/// </summary>
 	private void updatePlayer(long roleId,int ballId){
-		SporeMoveVO mvo = mSporeVODic [ballId];
+		SporeMoveVO spore = mSporeVODic [ballId];
 		mSporeVODic.Remove (ballId);
 		if(roleId == mSelfRoleId){
-			updateSelfList(mvo,1);
+			updateSelfList(spore,1);
 		}
 	}
 
