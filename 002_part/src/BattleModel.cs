@@ -385,7 +385,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// Error codes 304 and 605 mean the room is over. Any other result is ignored here.
 	/// </summary>
 	private void onEnterRoomBack(RemoteMessageVO data){
-		if(data.ErrorCode == 304 || data.ErrorCode == 605){
+		if(data.ErrorCode == ErrorCode.ROOM_HAS_END || data.ErrorCode == ErrorCode.TARGET_HAS_NO_ROOM){
 			Common.facade.SendNotification("mv_room_has_end");
 		}
 
