@@ -347,7 +347,7 @@ public class BattleModel : Model,INoticeResponder {
 		if(data.ErrorCode == 0){
 			Dictionary<long,VHGameRankInfoVO> tmpkillDic = new Dictionary<long, VHGameRankInfoVO>();
 			for (int i = 0; i < vo.killInfos.Count; i ++) {
-				VHGameRankInfoVO rankvo = new VHGameRankInfoVO();
+				VHGameRankInfoVO rankvo;
 				StVHGameRankInfo info = vo.killInfos[i];
 				if(!mVhRankKillDic.ContainsKey(info.id)){
 					rankvo = VHGameRankInfoVO.Parse(info);
@@ -532,7 +532,7 @@ public class BattleModel : Model,INoticeResponder {
 		GS2CTeamInfoList vo = data.MsgData as GS2CTeamInfoList;
 		Dictionary<int, TeamGameRankVO> tmpteamdic = new Dictionary<int, TeamGameRankVO> ();
 		for (int i = 0; i < vo.teamInfo.Count; i ++) {
-			TeamGameRankVO rankvo = new TeamGameRankVO();
+			TeamGameRankVO rankvo;
 			StGameRankInfo info = vo.teamInfo[i];
 			if(!mTeamInfoDic.ContainsKey((int)info.id)){
 				rankvo = TeamGameRankVO.Parse(info);
@@ -583,7 +583,6 @@ public class BattleModel : Model,INoticeResponder {
 	}
 
 	private void onExitGroupBack(RemoteMessageVO data){
-		GS2CExitGroupBack vo = data.MsgData as GS2CExitGroupBack;
 		if(data.ErrorCode == 0){
 			clearTeamInfo();
 			Common.facade.SendNotification("mv_exit_group_succ");
@@ -661,7 +660,6 @@ public class BattleModel : Model,INoticeResponder {
 	}
 
 	private void onAcceptGroupBack(RemoteMessageVO data){
-		GS2CAcceptGroupBack vo = data.MsgData as GS2CAcceptGroupBack;
 		if(data.ErrorCode == 0){
 			Common.facade.SendNotification("mv_accept_group_succ");
 		}else{
@@ -690,7 +688,6 @@ public class BattleModel : Model,INoticeResponder {
 		}
 	}
 	private void onInviteGroupBack(RemoteMessageVO data){
-		GS2CInviteGroupBack vo = data.MsgData as GS2CInviteGroupBack;
 		if(data.ErrorCode == 0){
 			Common.facade.SendNotification("mv_invite_group_succ");
 		}
@@ -828,7 +825,6 @@ public class BattleModel : Model,INoticeResponder {
 	private void onShotBack(RemoteMessageVO data){
 		GS2CShotBack vo = data.MsgData as GS2CShotBack;
 		if(data.ErrorCode == 0){
-			Hashtable tmpTable = new Hashtable();
 			//吐出来的phy
 			List<SporeMoveVO> changeShotSpore = new List<SporeMoveVO>();
 			for (int i = 0; i < vo.splitBalls.Count; i ++) {
@@ -1015,7 +1011,7 @@ public class BattleModel : Model,INoticeResponder {
 			mChangeSporeList.Clear();
 			for (int i = 0; i < vo.changeBall.Count; i ++) {
 				StChangeBall ball = vo.changeBall [i];
-				SporeMoveVO tmpsvo = new SporeMoveVO();
+				SporeMoveVO tmpsvo;
 				// Changes for ids not in mSporeVODic are dropped, since there is no prior state to
 				// apply them to.
 				if(mSporeVODic.ContainsKey(ball.id)){
@@ -1193,7 +1189,6 @@ public class BattleModel : Model,INoticeResponder {
 	private float _clientTime;
 
 	private void onPingBack(RemoteMessageVO data){
-		GS2CPingBack vo = data.MsgData as GS2CPingBack;
 		if(data.ErrorCode == 0){
 			Common.facade.SendNotification("gm_ping_succ");
 		}
