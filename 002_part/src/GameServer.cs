@@ -108,7 +108,7 @@ public class GameServer : PokeSockets.Socket
 		// waits for the next SendMsg or connect.
 		if(MyTools.BitFieldValue(bigFlag,0) == 1)//出现系统错误
 		{
-			Common.ui.ShowTips("UI/Common/ShowInfoTip",StaticDataModel.errorCodeVODic[1]);
+			Common.ui.ShowTips("UI/Common/ShowInfoTip",StaticDataModel.errorCodeVODic[ErrorCode.SYSTEM_ERROR]);
 			Common.facade.SendNotification("game_server_recive");
 			return;
 		}
