@@ -83,7 +83,6 @@ public class GameServer : PokeSockets.Socket
 	private float preFrameUpdateTime;
 	private void decodeRemoteMessage(byte[] buff) 
     {
-		float timeEscaped = (Time.realtimeSinceStartup-preFrameUpdateTime)*1000;
 		preFrameUpdateTime = Time.realtimeSinceStartup;
 
     	if(msgPack==null)
@@ -118,9 +117,7 @@ public class GameServer : PokeSockets.Socket
 		lastSenderCache = null;
         int sizeCode = msgPack.ReadInt32();
         
-		float decodeStart = Time.realtimeSinceStartup;
         RemoteMessageVO RemoteData = BinaryProtocol.DecodeRemoteMessage(msgPack, sizeCode, isStarted);
-		float decodeTime = (Time.realtimeSinceStartup-decodeStart)*1000;
         
 		if(RemoteData.ErrorCode !=0)
 		{
