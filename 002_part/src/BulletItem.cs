@@ -52,11 +52,11 @@ public class BulletItem : MonoBehaviour
 
         // Frame-rate based easing at rate 7 per second toward the latest position.
         transform.localPosition = Vector3.Lerp(transform.localPosition, nextVector, Time.deltaTime * 7f);
-        float x1 = targetScale;
-        float x2 = m_scale_layer.transform.localScale.x;
+        float newScale = targetScale;
+        float curScale = m_scale_layer.transform.localScale.x;
         // Closes 10% of the gap each frame, e.g. from 0 to 78.4 the first frame gives 7.84.
-        x1 = x2 + (x1 - x2) * 0.1f;
-        m_scale_layer.transform.localScale = new Vector3(x1, x1, x1);
+        newScale = curScale + (newScale - curScale) * 0.1f;
+        m_scale_layer.transform.localScale = new Vector3(newScale, newScale, newScale);
     }
 
     public void setShotHead()
