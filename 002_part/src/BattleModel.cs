@@ -526,7 +526,7 @@ public class BattleModel : Model,INoticeResponder {
 	}
 	/// <summary>
 	/// Same merge as the kill ranking. Existing teams keep their object and only their size is
-	/// refreshed. Ids are narrowed to int for the key. No ErrorCode check happens here.
+	/// refreshed. No ErrorCode check happens here.
 	/// </summary>
 	private void onTeamInfoList(RemoteMessageVO data){
 		GS2CTeamInfoList vo = data.MsgData as GS2CTeamInfoList;
@@ -534,14 +534,14 @@ public class BattleModel : Model,INoticeResponder {
 		for (int i = 0; i < vo.teamInfo.Count; i ++) {
 			TeamGameRankVO rankvo;
 			StGameRankInfo info = vo.teamInfo[i];
-			if(!mTeamInfoDic.ContainsKey((int)info.id)){
+			if(!mTeamInfoDic.ContainsKey(info.id)){
 				rankvo = TeamGameRankVO.Parse(info);
 			}else{
-				rankvo = mTeamInfoDic[(int)info.id];
+				rankvo = mTeamInfoDic[info.id];
 				rankvo.size = info.size;
 			}
-			mTeamInfoDic[(int)info.id] = rankvo;
-			tmpteamdic[(int)info.id] = rankvo;
+			mTeamInfoDic[info.id] = rankvo;
+			tmpteamdic[info.id] = rankvo;
 		}
 		Common.facade.SendNotification("mv_team_info_succ",tmpteamdic);
 	}
