@@ -48,28 +48,27 @@ public class BattleOverWinMediator : GWindow, INoticeResponder
 
     void onStartClick(GameObject go)
     {
-        string window = "UI/Main/MainUIWin";
-        Common.ui.SwitchWin(window, null, true, false);
+        Common.ui.SwitchWin("UI/Main/MainUIWin", null, true, false);
     }
 
     public UILabel m_self_rank;
 
     void onShareClick(GameObject go)
     {
-        string text = string.Empty;
+        string shareText;
         // The share text differs by room type: the tz room shares only rank, others share
         // formatted score and rank.
         if (mBattleModel.lastRoomType == ERoomType.tz)
         {
-            text = string.Format(StaticDataModel.mStaticShareDescDic[3], mBattleModel.selfBattleOverVO.rank);
+            shareText = string.Format(StaticDataModel.mStaticShareDescDic[3], mBattleModel.selfBattleOverVO.rank);
         }
         else
         {
-            string text2 = MyTools.WeightFormat( (int)mBattleModel.selfBattleOverVO.score);
-            text = string.Format(StaticDataModel.mStaticShareDescDic[2], text2, mBattleModel.selfBattleOverVO.rank);
+            string weightText = MyTools.WeightFormat( (int)mBattleModel.selfBattleOverVO.score);
+            shareText = string.Format(StaticDataModel.mStaticShareDescDic[2], weightText, mBattleModel.selfBattleOverVO.rank);
         }
 
-        Common.shareTools.ShareAPI(text, string.Empty);
+        Common.shareTools.ShareAPI(shareText, string.Empty);
     }
     public IList<string> NotificationList()
     {
