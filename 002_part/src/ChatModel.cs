@@ -195,14 +195,14 @@ public class ChatModel : Model, INoticeResponder
 			for (int i = 0; i < st.radioInfo.Count; i++)
 			{
 				ChatVO cva = ChatVO.Parse(st.radioInfo[i], st.cosDiyPicList[i]);	// 创建角色头像
-				string aaa = string.Empty;
+				string battleText;
 				if (cva.tunnel == 3)
 				{
 					// Appended with no cap, unlike the horn and world lists.
 					mSysOnceChatList.Add(cva);
 					mSysOnceNum++;
-					aaa = l_color + Lang.Get("m_sys_tip") + ": " + h_color + cva.content;
-					mSysOnceShowInBattle.Add(aaa);
+					battleText = l_color + Lang.Get("m_sys_tip") + ": " + h_color + cva.content;
+					mSysOnceShowInBattle.Add(battleText);
 				}
 			}
 			Common.facade.SendNotification("mv_send_radio_info_succ");
@@ -233,14 +233,14 @@ public class ChatModel : Model, INoticeResponder
 			for (int i = 0; i < st.radioInfo.Count; i++)
 			{
 				ChatVO cva = ChatVO.Parse(st.radioInfo[i], st.cosDiyPicList[i]);	// 创建角色头像
-				string aaa = string.Empty;
+				string battleText;
 				if (cva.tunnel == 3)
 				{
 					mSysLoopList.Add(cva);
 					if (!tempTime.Contains(cva.time))
 						mSysLoopNum++;
-					aaa = l_color + Lang.Get("m_sys_tip") + ": " + h_color + cva.content;
-					mSysLoopShowInBattle.Add(aaa);
+					battleText = l_color + Lang.Get("m_sys_tip") + ": " + h_color + cva.content;
+					mSysLoopShowInBattle.Add(battleText);
 				}
 			}
 			Common.facade.SendNotification("mv_send_radio_info_succ");
@@ -261,7 +261,7 @@ public class ChatModel : Model, INoticeResponder
 			for (int i = 0; i < st.radioInfo.Count; i++)
 			{
 				ChatVO cva = ChatVO.Parse(st.radioInfo[i], st.cosDiyPicList[i]);	// 创建角色头像
-				string aaa = string.Empty;
+				string battleText;
 				if (cva.tunnel == 4)
 				{
 					if (mHornChatList.Count >= magHornNumMax)
@@ -270,8 +270,8 @@ public class ChatModel : Model, INoticeResponder
 					}
 					mHornChatList.Add(cva);
 					mHornNum++;
-					aaa = l_color + cva.speaker + ": " + h_color + cva.content;
-					mHornShowInBattle.Add(aaa);
+					battleText = l_color + cva.speaker + ": " + h_color + cva.content;
+					mHornShowInBattle.Add(battleText);
 				}
 			}
 			Common.facade.SendNotification("mv_send_radio_info_succ");
@@ -284,7 +284,6 @@ public class ChatModel : Model, INoticeResponder
 	/// <param name="data"></param>
 	private void onBuyRadioBack(RemoteMessageVO data)
 	{
-		GS2CBuyRadioBack st = data.MsgData as GS2CBuyRadioBack;
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_buy_radio_succ");
@@ -436,7 +435,6 @@ public class ChatModel : Model, INoticeResponder
 	/// <param name="data"></param>
 	private void onSendPrivateChatBack(RemoteMessageVO data)
 	{
-		GS2CSendPrivateChatBack st = data.MsgData as GS2CSendPrivateChatBack;
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_send_private_chat_succ");
@@ -459,7 +457,6 @@ public class ChatModel : Model, INoticeResponder
 
 	private void onChatback(RemoteMessageVO data)
 	{
-		GS2CChatBack st = data.MsgData as GS2CChatBack;
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_chat_back_succ");
