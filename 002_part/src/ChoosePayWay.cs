@@ -49,11 +49,11 @@ public class ChoosePayWay : GWindow , INoticeResponder
 	}
 	
 	private void onAliClick(GameObject go){
-		string temp = string.Empty;
-		temp = "android";
+		string client;
+		client = "android";
 		// Checkout URL built from the product opened in OnShow; payvo is null after OnHide, so it
 		// is valid only while shown.
-		string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + payvo.alipayId + "&serverId=1&fee="+ payvo.rmb + "&client="+temp;
+		string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + payvo.alipayId + "&serverId=1&fee="+ payvo.rmb + "&client="+client;
 		Common.ui.OpenPopUpWindow("UI/Pay/PayPop", url);
 		Common.ui.ClosePopUpWinByName("UI/Pay/ChoosePayWay");
 	}
