@@ -52,7 +52,7 @@ public class FriendItem : UIScrollViewLooperElement
 
                     string stateStr = Lang.Get("role_state_" + mvo.state);
                     // Room type 5 always shows the state 2 text, whatever state the server sent.
-                    if (mvo.roomType == 5)
+                    if (mvo.roomType == RoomType.NEW_6)
                     {
                         stateStr = Lang.Get("role_state_2");
                     }
