@@ -40,7 +40,7 @@ public class GameInit : MonoBehaviour{
 		Common.isCreateRole = false;
 		Common.isLoginSucc = false;
 		Application.targetFrameRate = 60;
-		string channelId = ""; 
+		string channelId; 
 		
 		//TalkingDataGA
 		AndroidJavaClass jc = new AndroidJavaClass ("com.tendcloud.tenddata.TalkingDataGA");
