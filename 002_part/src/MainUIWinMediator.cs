@@ -674,16 +674,16 @@ public class MainUIWinMediator : GWindow, INoticeResponder {
                     isSet = false;
                     float pic_layer_scale = picLayer.localScale.x;
                     SkeletonAnimation skeAnim = picLayer.Find("SkeAnim").gameObject.AddComponent<SkeletonAnimation>();
-                    Common.res.GetSpineAtals(picId, delegate(UnityEngine.Object aaspine)
+                    Common.res.GetSpineAtals(picId, delegate(UnityEngine.Object atlasAsset)
                     {
-                        TextAsset aa = aaspine as TextAsset;
-                        Common.res.GetSpineJson(picId, delegate(UnityEngine.Object ttspine)
+                        TextAsset atlas = atlasAsset as TextAsset;
+                        Common.res.GetSpineJson(picId, delegate(UnityEngine.Object jsonAsset)
                         {
-                            TextAsset tt = ttspine as TextAsset;
-                            Common.res.GetSpineMaterial(picId, delegate(UnityEngine.Object mlspine)
+                            TextAsset json = jsonAsset as TextAsset;
+                            Common.res.GetSpineMaterial(picId, delegate(UnityEngine.Object materialAsset)
                             {
-                                Material ml = mlspine as Material;
-                                skeAnim.skeletonDataAsset = MyTools.initSkeletonDataAsset(ml, aa, tt);
+                                Material material = materialAsset as Material;
+                                skeAnim.skeletonDataAsset = MyTools.initSkeletonDataAsset(material, atlas, json);
                                 skeAnim.Reset();
                                 skeAnim.loop = true;
                                 skeAnim.AnimationName = "idle";
