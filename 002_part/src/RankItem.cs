@@ -30,15 +30,14 @@ public class RankItem : MonoBehaviour {
 			m_s_room.spriteName = "MS_"+mvo.roomType;
 			m_s_sex.spriteName = "sex_"+mvo.sex;
 			
-			string temp = "role_state_"+mvo.state;
-			string ss = Lang.Get(temp);
+			string stateStr = Lang.Get("role_state_"+mvo.state);
 
 			// Rows in NEW_6 rooms always show role state 2, whatever the reported state.
 			if( mvo.roomType == RoomType.NEW_6 ){
-				ss = Lang.Get("role_state_2");
+				stateStr = Lang.Get("role_state_2");
 			}
 
-			m_txt_state.text = ss;
+			m_txt_state.text = stateStr;
 			// Ranks 1 to 3 use their own sprite with no number; every lower rank shows "four" plus
 			// the number.
 			if( mvo.rank <= 3 ){
