@@ -53,24 +53,24 @@ public class RewardPopWin : GWindow {
     private void showRewardItem()
     {
         // Precondition: the list is non-empty; an empty list throws here.
-        RewardDropVO tmpVO = list[0];
-        itemreward.vo = tmpVO;
+        RewardDropVO rewardVO = list[0];
+        itemreward.vo = rewardVO;
         list.RemoveAt(0);
 
-        if(tmpVO.type==0)
+        if(rewardVO.type==0)
         {
-            BallSaticVO b = StaticDataModel.mStaticBallDic[tmpVO.id];
+            BallSaticVO ballVO = StaticDataModel.mStaticBallDic[rewardVO.id];
             m_txt_title.text = Lang.Get("m_tip_get_role");
-            m_txt_get_name.text = b.name;
+            m_txt_get_name.text = ballVO.name;
 
         }
-        else if(tmpVO.type==1)
+        else if(rewardVO.type==1)
         {
-            ItemStaticVO c = StaticDataModel.mStaticItemDic[tmpVO.id];
+            ItemStaticVO itemVO = StaticDataModel.mStaticItemDic[rewardVO.id];
             m_txt_title.text = Lang.Get("m_tip_get_item");
-            m_txt_get_name.text = c.name;
+            m_txt_get_name.text = itemVO.name;
         }
 
-        itemreward.vo = tmpVO;
+        itemreward.vo = rewardVO;
     }
 }
