@@ -61,8 +61,6 @@ public class MsgModel : Model, INoticeResponder
 	/// </summary>
 	private void onDeletMessageBack(RemoteMessageVO data)
 	{
-		GS2CDeletMessageBack _msg;
-		_msg = (data.MsgData as GS2CDeletMessageBack);
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_delete_message_succ");
