@@ -19,7 +19,7 @@ public class MailWinMediator : GWindow, INoticeResponder
     public UIScrollView m_scroll_list;
     public UIGrid m_grid_list;
 
-    private MailModel mHeroDungeonModel;
+    private MailModel mMailModel;
     /// <summary>
     /// Maps mail id to its row so notifications can update one row without rebuilding the list;
     /// rebuilt on every list refresh.
@@ -43,7 +43,7 @@ public class MailWinMediator : GWindow, INoticeResponder
 
     void Awake()
     {
-        mHeroDungeonModel = Common.facade.RetrieveModel("MailModel") as MailModel;
+        mMailModel = Common.facade.RetrieveModel("MailModel") as MailModel;
         UIEventListener.Get(m_btn_back).onClick = onBackClick;
         UIEventListener.Get(m_btn_del).onClick = onDelClick;
     }
@@ -60,7 +60,7 @@ public class MailWinMediator : GWindow, INoticeResponder
             }
             if (mailSelectIds.Count > 0)
             {
-                mHeroDungeonModel.DoDeleteMailAsk(mailSelectIds);
+                mMailModel.DoDeleteMailAsk(mailSelectIds);
                 isdeling = true;
             }
             else
@@ -114,14 +114,14 @@ public class MailWinMediator : GWindow, INoticeResponder
         }
     }
 
-    void ongetAttachmentsucc(long lastid)
+    void ongetAttachmentsucc(long mailId)
     {
-        if (mailDic.ContainsKey(lastid))
+        if (mailDic.ContainsKey(mailId))
         {
-            MailVO raw = mailDic[lastid].vo;
+            MailVO raw = mailDic[mailId].vo;
             // The row is reassigned its vo so the setter redraws the claimed mark.
             raw.isGet = true;
-            mailDic[lastid].vo = raw;
+            mailDic[mailId].vo = raw;
         }
         Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get("m_get_succ_tip"));
     }
@@ -163,7 +163,7 @@ public class MailWinMediator : GWindow, INoticeResponder
         isdeling = false;
         isShowDel = false;
         setBtn();
-        mHeroDungeonModel.DoGetMailListAsk();
+        mMailModel.DoGetMailListAsk();
     }
 
     public override void OnHide()
@@ -193,9 +193,9 @@ public class MailWinMediator : GWindow, INoticeResponder
         MyTools.DestroyChildren(m_grid_list.gameObject);
         m_scroll_list.ResetPos();
         mailDic.Clear();
-        for (int i = 0; i < mHeroDungeonModel.mailList.Count; i++)
+        for (int i = 0; i < mMailModel.mailList.Count; i++)
         {
-            MailVO vo = mHeroDungeonModel.mailList[i];
+            MailVO vo = mMailModel.mailList[i];
             GameObject go = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Mail/MailItem");
             MailItem item = go.GetComponent<MailItem>();
             // isShowDel is set before vo so the select button matches the current mode on
@@ -211,7 +211,7 @@ public class MailWinMediator : GWindow, INoticeResponder
         m_grid_list.needPlayAnim = true;
         m_grid_list.repositionNow = true;
         // Shows count and capacity, e.g. 12 mails with maxCount 50 gives "12/50".
-        m_txt_num.text = (mHeroDungeonModel.mailList.Count + "/" + mHeroDungeonModel.maxCount);
+        m_txt_num.text = (mMailModel.mailList.Count + "/" + mMailModel.maxCount);
     }
 
     void onSelectClick(GameObject go)
