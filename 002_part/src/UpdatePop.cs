@@ -81,9 +81,9 @@ public class UpdatePop : GWindow
         txt_content = ht["txt_content"].ToString();
         m_txt_content.text = txt_content;
 
-        string ss = ht["isShowUpdate"].ToString();
+        string isShowUpdate = ht["isShowUpdate"].ToString();
 
-        if (ss == "1")
+        if (isShowUpdate == "1")
         {
             m_btn_cancel.SetActive(false);
             m_btn_ok.SetActive(true);
