@@ -97,8 +97,8 @@ public class GameOverPop : GWindow, INoticeResponder
 
         // weight is the maxWeight text stored in OnShow; it must parse as int or sharing throws.
         string weights = MyTools.WeightFormat(int.Parse(weight));
-        string text = string.Format(StaticDataModel.mStaticShareDescDic[1], weights);
-        Common.shareTools.ShareAPI(text, string.Empty);
+        string shareText = string.Format(StaticDataModel.mStaticShareDescDic[1], weights);
+        Common.shareTools.ShareAPI(shareText, string.Empty);
     }
 
     void onStartClick(GameObject go)
