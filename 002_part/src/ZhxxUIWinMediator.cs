@@ -224,9 +224,9 @@ public class ZhxxUIWinMediator : GWindow, INoticeResponder
             m_go_diy.SetActive(false);
             m_go_sys.SetActive(true);
             Common.res.GetHeadIconPicId(mInfoModel.selfRoleVO.headId,
-                obj =>
+                asset =>
                 {
-                    m_t_avatar.GetComponent<UITexture>().mainTexture = obj as Texture;
+                    m_t_avatar.GetComponent<UITexture>().mainTexture = asset as Texture;
                     m_t_avatar.gameObject.SetActive(true);
                 }
                 );
