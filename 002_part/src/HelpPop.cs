@@ -40,12 +40,12 @@ public class HelpPop : GWindow
 		string strUrl = Common.resTxtHost + "help.html?" + MyTools.GMT();
 
 
-		float scale_x = 1;
+		float scale = 1;
 		//这样计算是因为缩放没有width，所以转换一下 宽刚好是高的0.8
 		if (Screen.height != 640){
 			// The UI is laid out for a 640 pixel height; e.g. at 1080 high the scale is 1.6875, so
 			// the page is about 979x675 pixels.
-			scale_x = (Screen.height * 1.0f) / 640;
+			scale = (Screen.height * 1.0f) / 640;
 		}
 
 		webview = Common.res.AddChildLocal(web_layer,"UI/Common/WebViewObject").GetComponent<WebViewObject>();
@@ -53,7 +53,7 @@ public class HelpPop : GWindow
 		webview.Init();
 		// Equal margins on both sides center the box; each margin is (screen size minus scaled
 		// box) halved.
-		webview.SetMargins((int)((Screen.width - 580 * scale_x)/2),(int)((Screen.height - 400 * scale_x)/2),(int)((Screen.width - 580 * scale_x)/2),(int)((Screen.height - 400 * scale_x)/2));
+		webview.SetMargins((int)((Screen.width - 580 * scale)/2),(int)((Screen.height - 400 * scale)/2),(int)((Screen.width - 580 * scale)/2),(int)((Screen.height - 400 * scale)/2));
 		webview.LoadURL(strUrl);
 		webview.SetVisibility(true);
 
