@@ -46,7 +46,7 @@ public class RoleVO
     public long teamId;
 
     public const int TEAM_UNINCLUDED = -1;
-    public int teamState = -1;
+    public int teamState = TEAM_UNINCLUDED;
 
     public string teamName = string.Empty;
 
@@ -155,12 +155,11 @@ public class RoleVO
         List<int> baseIds = new List<int>();
         for (int j = 0; j < headIds.Count; j++)
         {
-            int jj = headIds[j].id;
-            AvatarVO temp = AvatarVO.Parse(jj);
+            AvatarVO owned = AvatarVO.Parse(headIds[j].id);
 
-            if (!baseIds.Contains(temp.local.baseId))
+            if (!baseIds.Contains(owned.local.baseId))
             {
-                baseIds.Add(temp.local.baseId);
+                baseIds.Add(owned.local.baseId);
             }
         }
         vo.headAvatarList.Clear();
