@@ -407,23 +407,23 @@ public class RewardListPopWinMediator : GWindow ,INoticeResponder{
     /// </summary>
     private void playAgain()
     {
-        ParticleSystem[] tmpArr=null;
+        ParticleSystem[] particles;
         if(mvo.local.type==0)
         {
             m_baoxiang_coin_effect.SetActive(false);
             m_baoxiang_coin_effect.SetActive(true);
-            tmpArr = m_baoxiang_coin_effect.GetComponentsInChildren<ParticleSystem>();
+            particles = m_baoxiang_coin_effect.GetComponentsInChildren<ParticleSystem>();
         }
         else
         {
             m_baoxiang_rmb_effect.SetActive(false);
             m_baoxiang_rmb_effect.SetActive(true);
-            tmpArr = m_baoxiang_rmb_effect.GetComponentsInChildren<ParticleSystem>();
+            particles = m_baoxiang_rmb_effect.GetComponentsInChildren<ParticleSystem>();
         }
 
-        for (int i = 0; i < tmpArr.Length; i++)
+        for (int i = 0; i < particles.Length; i++)
         {
-            tmpArr[i].Play();
+            particles[i].Play();
         }
     }
 
