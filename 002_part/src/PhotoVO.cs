@@ -10,7 +10,6 @@ public class PhotoVO
 	/// </summary>
 	public static PhotoVO Parse(StPhotoWall st)
 	{
-		PhotoVO vo = new PhotoVO{diyPhotoId = st.fileId, state = st.state};
-		return vo;
+		return new PhotoVO{diyPhotoId = st.fileId, state = st.state};
 	}
 }
