@@ -183,7 +183,6 @@ public class TeamModel : Model, INoticeResponder
 	//改变战队公告
 	private void onChangeNoticeBack(RemoteMessageVO data)
 	{
-		GS2CChangeNoticeBack msg = data.MsgData as GS2CChangeNoticeBack;
         // Unlike most handlers, this one also notifies on failure, so the UI can react either way.
         if (data.ErrorCode == 0)
         	Common.facade.SendNotification("mv_change_notice_succ");
@@ -199,7 +198,6 @@ public class TeamModel : Model, INoticeResponder
     //获取战队约战队伍返回
     private void onGetTeamBattleGroupBack(RemoteMessageVO data)
     {
-        GS2CGetTeamBattleGroupBack msg = data.MsgData as GS2CGetTeamBattleGroupBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_get_team_battle_group_succ");
@@ -295,7 +293,6 @@ public class TeamModel : Model, INoticeResponder
     //战队邀请入队回应请求返回
     private void onInviteResultBack(RemoteMessageVO data)
     {
-        GS2CInviteResultBack msg = data.MsgData as GS2CInviteResultBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_invite_result_succ");
@@ -312,7 +309,6 @@ public class TeamModel : Model, INoticeResponder
     //战队邀请入队请求返回
     private void onInviteTeamBack(RemoteMessageVO data)
     {
-        GS2CInviteTeamBack msg = data.MsgData as GS2CInviteTeamBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_invite_team_succ");
@@ -372,7 +368,6 @@ public class TeamModel : Model, INoticeResponder
     //队长踢人请求返回
     private void onRemoveTeamBack(RemoteMessageVO data)
     {
-		GS2CRemoveTeamBack msg = data.MsgData as GS2CRemoveTeamBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_remote_team_succ");
@@ -391,7 +386,6 @@ public class TeamModel : Model, INoticeResponder
     //退出战队请求返回
     private void onExitTeamBack(RemoteMessageVO data)
     {
-        GS2CExitTeamBack msg = data.MsgData as GS2CExitTeamBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_exit_team_succ");
@@ -415,7 +409,6 @@ public class TeamModel : Model, INoticeResponder
     //取消入队请求返回
     private void onCancelApplyTeamBack(RemoteMessageVO data)
     {
-        GS2CCancelApplyTeamBack msg = data.MsgData as GS2CCancelApplyTeamBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_cancel_apply_team_succ");
@@ -433,7 +426,6 @@ public class TeamModel : Model, INoticeResponder
     //入队请求返回
     private void onApplyTeamBack(RemoteMessageVO data)
     {
-        GS2CApplyTeamBack msg = data.MsgData as GS2CApplyTeamBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_apply_team_back_succ");
@@ -451,7 +443,6 @@ public class TeamModel : Model, INoticeResponder
     //创建战队返回
     private void onCreateTeamBack(RemoteMessageVO data)
     {
-        GS2CCreateTeamBack msg = data.MsgData as GS2CCreateTeamBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification("mv_create_team_succ");
