@@ -78,14 +78,14 @@ public class MyTools
 
 	public static uint BPHash(byte[] bp)
 	{
-		uint num = 0u;
+		uint hash = 0u;
 		for (int i = 0; i < bp.Length; i++)
 		{
 			// Each step shifts by 7 within 32 bits, so only the last five bytes affect the result,
 			// and overflow wraps. Example: {1, 2} gives 130.
-			num = (num << 7 ^ (uint)bp[i]);
+			hash = (hash << 7 ^ (uint)bp[i]);
 		}
-		return num;
+		return hash;
 	}
 
 	public static int GMT()
@@ -99,70 +99,70 @@ public class MyTools
 	/// </summary>
 	public static int CalculateNextUIPanelDepth(GameObject go)
 	{
-		UIPanel[] componentsInChildren = go.GetComponentsInChildren<UIPanel>();
-		int num = 0;
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		UIPanel[] panels = go.GetComponentsInChildren<UIPanel>();
+		int maxDepth = 0;
+		for (int i = 0; i < panels.Length; i++)
 		{
-			if (num <= componentsInChildren[i].depth)
+			if (maxDepth <= panels[i].depth)
 			{
-				num = componentsInChildren[i].depth;
+				maxDepth = panels[i].depth;
 			}
 		}
-		return num + 5;
+		return maxDepth + 5;
 	}
 
 	public static int AdjustPanelsDepth(GameObject go, int adjustment)
 	{
-		UIPanel[] componentsInChildren = go.GetComponentsInChildren<UIPanel>();
-		int num = 0;
-		int num2 = 2147483647;
+		UIPanel[] panels = go.GetComponentsInChildren<UIPanel>();
+		int depth;
+		int minDepth = int.MaxValue;
 		// The loop starts at 1, so the first panel returned (go's own, if it has one) keeps its
 		// depth. Returns int.MaxValue when there is no other panel.
-		for (int i = 1; i < componentsInChildren.Length; i++)
+		for (int i = 1; i < panels.Length; i++)
 		{
-			num = componentsInChildren[i].depth + adjustment;
-			componentsInChildren[i].depth = componentsInChildren[i].depth + adjustment;
-			componentsInChildren[i].sortingOrder = componentsInChildren[i].depth;
-			if (num2 >= componentsInChildren[i].depth)
+			depth = panels[i].depth + adjustment;
+			panels[i].depth = panels[i].depth + adjustment;
+			panels[i].sortingOrder = panels[i].depth;
+			if (minDepth >= panels[i].depth)
 			{
-				num2 = num;
+				minDepth = depth;
 			}
 		}
-		return num2;
+		return minDepth;
 	}
 
 	public static float CalculateNextColliderDepth(GameObject go)
 	{
-		BoxCollider[] componentsInChildren = go.GetComponentsInChildren<BoxCollider>();
+		BoxCollider[] colliders = go.GetComponentsInChildren<BoxCollider>();
 		// Returns 1 below the smallest collider centre z, capped at 1000. Example: centres 0 and
 		// -3 give -4; no colliders give 999.
-		float num = 1000f;
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		float minZ = 1000f;
+		for (int i = 0; i < colliders.Length; i++)
 		{
-			if (num >= componentsInChildren[i].center.z)
+			if (minZ >= colliders[i].center.z)
 			{
-				num = componentsInChildren[i].center.z;
+				minZ = colliders[i].center.z;
 			}
 		}
-		return num - 1f;
+		return minZ - 1f;
 	}
 
 	public static float AdjustColliderDepth(GameObject go, float adjustment)
 	{
-		BoxCollider[] componentsInChildren = go.GetComponentsInChildren<BoxCollider>();
-		float num = 0f;
-		float num2 = 3.40282347E+38f;
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		BoxCollider[] colliders = go.GetComponentsInChildren<BoxCollider>();
+		float z;
+		float minZ = float.MaxValue;
+		for (int i = 0; i < colliders.Length; i++)
 		{
-			Vector3 center = componentsInChildren[i].center;
-			num = center.z + adjustment;
-			componentsInChildren[i].center = new Vector3(center.x, center.y, num);
-			if (num2 >= num)
+			Vector3 center = colliders[i].center;
+			z = center.z + adjustment;
+			colliders[i].center = new Vector3(center.x, center.y, z);
+			if (minZ >= z)
 			{
-				num2 = num;
+				minZ = z;
 			}
 		}
-		return num2;
+		return minZ;
 	}
 
 	public static string FormatGridIndex(uint nIndex, int nStrLength = 4)
@@ -194,15 +194,15 @@ public class MyTools
 	{
 		for (int i = 0; i < go.transform.childCount; i++)
 		{
-			GameObject gameObject = go.transform.GetChild(i).gameObject;
-			UIWidget component = gameObject.GetComponent<UIWidget>();
-			if (component != null)
+			GameObject child = go.transform.GetChild(i).gameObject;
+			UIWidget widget = child.GetComponent<UIWidget>();
+			if (widget != null)
 			{
-				component.depth += depth;
+				widget.depth += depth;
 			}
-			if (gameObject.transform.childCount > 0)
+			if (child.transform.childCount > 0)
 			{
-				MyTools.SetDepth(gameObject, depth);
+				MyTools.SetDepth(child, depth);
 			}
 		}
 	}
@@ -246,19 +246,19 @@ public class MyTools
 	public static int getStringLength(string str)
 	{
 		byte[] bytes = Encoding.Unicode.GetBytes(str);
-		int num = 0;
+		int length = 0;
 		for (int i = 0; i < bytes.GetLength(0); i++)
 		{
 			if (i % 2 == 0)
 			{
-				num++;
+				length++;
 			}
 			else if (bytes[i] > 0)
 			{
-				num++;
+				length++;
 			}
 		}
-		return num;
+		return length;
 	}
 
 	public static DateTime ConvertIntToDatetime(long time)
@@ -276,12 +276,12 @@ public class MyTools
 	{
 		string text = string.Empty;
 		TimeSpan timeSpan = new TimeSpan(0, 0, time);
-		int num = (int)timeSpan.TotalHours;
+		int hours = (int)timeSpan.TotalHours;
 		int minutes = timeSpan.Minutes;
 		int seconds = timeSpan.Seconds;
-		if (num > 0)
+		if (hours > 0)
 		{
-			text = text + ((num >= 10) ? num.ToString() : ("0" + num)) + ":";
+			text = text + ((hours >= 10) ? hours.ToString() : ("0" + hours)) + ":";
 		}
 		text = text + ((minutes >= 10) ? minutes.ToString() : ("0" + minutes)) + ":";
 		text += ((seconds >= 10) ? seconds.ToString() : ("0" + seconds));
@@ -297,11 +297,11 @@ public class MyTools
 		string text = num.ToString();
 		if (num > 999999f && num <= 1E+08f)
 		{
-			text = (num * 1f / 10000f).ToString("F0") + "万";
+			text = (num / 10000f).ToString("F0") + "万";
 		}
 		if (num > 1E+08f)
 		{
-			text = (num * 1f / 1E+08f).ToString("F0") + "亿";
+			text = (num / 1E+08f).ToString("F0") + "亿";
 		}
 		return text;
 	}
@@ -315,11 +315,11 @@ public class MyTools
 		string text = weight.ToString() + "克";
 		if (weight > 9999 && weight < 9999999)
 		{
-			text = ((float)weight * 1f / 1000f).ToString("F0") + "千克";
+			text = ((float)weight / 1000f).ToString("F0") + "千克";
 		}
 		if (weight >= 9999999)
 		{
-			text = ((float)weight * 1f / 1000000f).ToString("F0") + "吨";
+			text = ((float)weight / 1000000f).ToString("F0") + "吨";
 		}
 		return text;
 	}
@@ -328,19 +328,19 @@ public class MyTools
 	{
 		// go_head must have an effect_layer child, or this throws. Components are added only once,
 		// so renderqueue applies only on the first call; later calls change only the scale.
-		GameObject gameObject = go_head.transform.FindChild("effect_layer").gameObject;
-		Transform transform = gameObject.transform.FindChild("EffectScaler");
-		if (transform != null)
+		GameObject effectLayer = go_head.transform.FindChild("effect_layer").gameObject;
+		Transform effectScaler = effectLayer.transform.FindChild("EffectScaler");
+		if (effectScaler != null)
 		{
-			ParticleScaler component = transform.GetComponent<ParticleScaler>();
-			if (component == null)
+			ParticleScaler scaler = effectScaler.GetComponent<ParticleScaler>();
+			if (scaler == null)
 			{
-				component = transform.gameObject.AddComponent<ParticleScaler>();
-				transform.gameObject.AddComponent<SkillEffect>().renderQueue = renderqueue;
+				scaler = effectScaler.gameObject.AddComponent<ParticleScaler>();
+				effectScaler.gameObject.AddComponent<SkillEffect>().renderQueue = renderqueue;
 			}
-			component.particleScale = scale;
+			scaler.particleScale = scale;
 		}
-		gameObject.SetActive(true);
+		effectLayer.SetActive(true);
 	}
 
 	public static SkeletonDataAsset initSkeletonDataAsset(Material _ml, TextAsset _aa, TextAsset _tt)
