@@ -315,18 +315,17 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 
 			// roomType -1 means not in a room (state 0), any other is state 1, and 5 overrides
 			// with state 2; e.g. roomType 2 gives "role_state_1".
-			int statei = 0;
+			int state;
 			if(mvo.roomType == -1){
-				statei = 0;
+				state = 0;
 			}else{
-				statei = 1;
+				state = 1;
 			}
-			string ls = "role_state_"+statei;
-			string rone = Lang.Get(ls);
+			string stateText = Lang.Get("role_state_"+state);
 			if(mvo.roomType == 5){
-				rone = Lang.Get("role_state_2");
+				stateText = Lang.Get("role_state_2");
 			}
-			m_txt_state.text = rone;
+			m_txt_state.text = stateText;
 			m_s_room.spriteName = "MS_"+mvo.roomType;
 			// Join and watch are disabled when not in a room, in room types 1, 3 or 5, or when
 			// isLiXin is set.
@@ -347,9 +346,9 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 				if(mInfoModel.selfRoleVO.teamState != 1){
 					m_btn_team.SetActive(false);
 				}else{
-					bool tback = (mvo.teamId == mInfoModel.selfRoleVO.teamId)?true:false;
-					tback = (mvo.teamId != -1)?true:false;
-					m_btn_team.SetActive(!tback);
+					bool hasTeam;
+					hasTeam = (mvo.teamId != -1)?true:false;
+					m_btn_team.SetActive(!hasTeam);
 				}
 
 				m_btn_pm.GetComponent<UIButton>().isEnabled = true;
@@ -422,9 +421,9 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 			int pCount = mvo.photoLists.Count;
 			bool isself = (mvo.roleId == mInfoModel.selfRoleVO.roleId)?true:false;
 			bool isshowadd= false;
-			int num = mvo.photoLists.Count+1;
-			num = num>4?4:num;
-			for(int i=0;i<num;i++){
+			int slotCount = mvo.photoLists.Count+1;
+			slotCount = slotCount>4?4:slotCount;
+			for(int i=0;i<slotCount;i++){
 				PhotoItem item = Common.res.AddChildLocal(m_grid_photo.gameObject,"UI/Social/PhotoItem").GetComponent<PhotoItem>();
 				item.isShowKuang = false;
 				if(i < pCount){
