@@ -70,7 +70,6 @@ public class MailModel : Model, INoticeResponder
 	private void onDeleteMailBack(RemoteMessageVO data)
 	{
 		
-		GS2CDeleteMailBack msg = data.MsgData as GS2CDeleteMailBack;
 		if (data.ErrorCode == 0)
 		{
 			// Matches are gathered first, then removed, so mMailList is not changed while it is
@@ -117,7 +116,6 @@ public class MailModel : Model, INoticeResponder
 	/// </summary>
 	private void onGetAttachmentBack(RemoteMessageVO data)
 	{
-		GS2CGetAttachmentBack msg = data.MsgData as GS2CGetAttachmentBack;
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_get_attachment_succ", this.lastmailId);
