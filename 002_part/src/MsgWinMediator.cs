@@ -122,13 +122,13 @@ public class MsgWinMediator : GWindow , INoticeResponder
 
 	private void onMsgItemClick(GameObject go){
 		MsgItem item = go.GetComponent<MsgItem>();
-		MsgVO vo2 = item.msgVO;
-		if( vo2 != null){
+		MsgVO vo = item.msgVO;
+		if( vo != null){
 			// Marked read locally only; nothing is sent to the server here.
-			vo2.isNew = false;
+			vo.isNew = false;
 			item.setIsNew();
 			//打开对应界面
-			Common.ui.OpenPopUpWindow("UI/Msg/MsgAddTeamPop", vo2);
+			Common.ui.OpenPopUpWindow("UI/Msg/MsgAddTeamPop", vo);
 		}
 	}
 

@@ -98,8 +98,8 @@ public class RankSeasonWinMediator : GWindow, INoticeResponder
         for (int i = 0; i < mInfoModel.seasonRankList.Count;i++)
         {
             SeasonRankVO vo = mInfoModel.seasonRankList[i];
-            GameObject gz = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Social/SeasonRankItem");
-            SeasonRankItem item = gz.GetComponent<SeasonRankItem>();
+            GameObject go = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Social/SeasonRankItem");
+            SeasonRankItem item = go.GetComponent<SeasonRankItem>();
             item.vo = vo;
             UIEventListener.Get(item.gameObject).onClick = onViewRoleInfoClick;
         }
