@@ -16,7 +16,6 @@ public class BsxxVO
 	/// </summary>
 	public static BsxxVO Parse(StBattleInfo st)
 	{
-		BsxxVO vo = new BsxxVO{nick = st.nickname, roomType = st.battlestyle, rank = st.rank, tz = st.weightMax, eatedNum = st.killPlayerNum};
-		return vo;
+		return new BsxxVO{nick = st.nickname, roomType = st.battlestyle, rank = st.rank, tz = st.weightMax, eatedNum = st.killPlayerNum};
 	}
 }

@@ -65,8 +65,7 @@ public class TeamWinMediator : GWindow, INoticeResponder {
 	{
 		if(mInfoModel.selfRoleVO.teamId==-1L)
 		{
-			string winPath = "UI/Main/MainUIWin";
-			Common.ui.SwitchWin(winPath);
+			Common.ui.SwitchWin("UI/Main/MainUIWin");
 		}else{
 			Common.ui.SwitchWin("UI/Team/TeamInfoWin");
 		}
