@@ -49,8 +49,7 @@ public class ChoosePayWay : GWindow , INoticeResponder
 	}
 	
 	private void onAliClick(GameObject go){
-		string client;
-		client = "android";
+		string client = "android";
 		// Checkout URL built from the product opened in OnShow; payvo is null after OnHide, so it
 		// is valid only while shown.
 		string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + payvo.alipayId + "&serverId=1&fee="+ payvo.rmb + "&client="+client;

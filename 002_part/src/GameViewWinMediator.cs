@@ -466,7 +466,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 			onShareSucc();
 			break;
 		case InfoNote.MV_GET_SHARE_COIN_SUCC :
-			onGetShowCoinSucc((int)note.Body);
+			onGetShareCoinSucc((int)note.Body);
 			break;
 		case BattleNote.MV_WATCH_NUM_SUCC:
 			onWatchNumSucc(note.Body as string);
@@ -496,7 +496,7 @@ public class GameViewWinMediator : GWindow, INoticeResponder
 		mInfoModel.DoGetShareCoinAsk();
 	}
 
-	private void onGetShowCoinSucc(int count)
+	private void onGetShareCoinSucc(int count)
 	{
 		if (count == -1) {
 			Common.ui.ShowTips("UI/Common/ShowInfoTip",Lang.Get("m_share_succ_1"));	

@@ -938,8 +938,7 @@ public class InfoModel : Model, INoticeResponder
 
     public void DoCreateRoleAsk(string accId, string pwd, string nick, int type, string devId, string code = "")
     {
-        string pkg;
-        pkg = "android";
+        string pkg = "android";
         Common.gServer.SendMsg(new C2GSCreateRoleAsk(accId, pwd, nick, type, devId,pkg,code), false);
     }
 

@@ -174,7 +174,7 @@ public class NavigationWin : GWindow , INoticeResponder
             case "mv_buy_power_succ": onPowerSucc(); break;
 			
 			case "vv_share_succ": onShareSucc(); break;
-			case "mv_get_share_coin_succ": onGetShowCoinSucc((int)note.Body); break;
+			case "mv_get_share_coin_succ": onGetShareCoinSucc((int)note.Body); break;
 			
 			case "vv_open_chat_win": onOpenChatWin(note.Body); break;
         }    
@@ -195,7 +195,7 @@ public class NavigationWin : GWindow , INoticeResponder
 		mInfoModel.DoGetShareCoinAsk();
 	}
 	
-	void onGetShowCoinSucc(int count) {
+	void onGetShareCoinSucc(int count) {
 	    // A count of -1 uses the other share message, which has no amount.
 	    if(count == -1) {
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get("m_share_succ_1"));

@@ -12,9 +12,7 @@ public class NoticePop : GWindow
     public override void OnShow(object data)
     {
         ClientSocketState.noticeNewState = 1;
-        string sUrl;
-
-        sUrl = "adnotice.html?"; 
+        string sUrl = "adnotice.html?"; 
 	
         string webUrl = Common.resTxtHost + sUrl + MyTools.GMT().ToString();
 

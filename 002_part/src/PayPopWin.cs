@@ -81,8 +81,7 @@ public class PayPopWin : GWindow , INoticeResponder
 		
 		// With only Alipay on, checkout opens straight away without the chooser.
 		if( Common.isOpenALiPay && !Common.isOpenIOSIAP && !Common.isOpenWPIAP ){
-			string client;
-			client = "android";
+			string client = "android";
 			string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + vo.alipayId + "&serverId=1&fee="+ vo.rmb + "&client="+client;
 			Common.ui.OpenPopUpWindow("UI/Pay/PayPop", url);
 		}else if( !( Common.isOpenIOSIAP && !Common.isOpenALiPay && !Common.isOpenWPIAP ) ){

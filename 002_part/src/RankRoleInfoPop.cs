@@ -322,7 +322,7 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 				state = 1;
 			}
 			string stateText = Lang.Get("role_state_"+state);
-			if(mvo.roomType == 5){
+			if(mvo.roomType == RoomType.NEW_6){
 				stateText = Lang.Get("role_state_2");
 			}
 			m_txt_state.text = stateText;
@@ -346,8 +346,7 @@ public class RankRoleInfoPop : GWindow,INoticeResponder{
 				if(mInfoModel.selfRoleVO.teamState != 1){
 					m_btn_team.SetActive(false);
 				}else{
-					bool hasTeam;
-					hasTeam = (mvo.teamId != -1)?true:false;
+					bool hasTeam = (mvo.teamId != -1)?true:false;
 					m_btn_team.SetActive(!hasTeam);
 				}
 
