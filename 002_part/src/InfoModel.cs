@@ -702,7 +702,7 @@ public class InfoModel : Model, INoticeResponder
             mItemDic.Clear();
             for (int i = 0; i < vo.itemList.Count; i++)
             {
-                ItemVO itemVO = ItemVO.Parse(vo.itemList[i] as GItem);
+                ItemVO itemVO = ItemVO.Parse(vo.itemList[i]);
                 mItemDic[itemVO.id] = itemVO;
             }
             Common.facade.SendNotification("mv_get_item_pkg_succ");
@@ -1048,7 +1048,7 @@ public class InfoModel : Model, INoticeResponder
             mBsxxList.Clear();
             for (int i = 0; i < vo.battleInfo.Count; i++)
             {
-                BsxxVO b = BsxxVO.Parse(vo.battleInfo[i] as GBattleInfo);
+                BsxxVO b = BsxxVO.Parse(vo.battleInfo[i]);
                 mBsxxList.Add(b);
             }
             Common.facade.SendNotification("mv_battle_info_list_succ");
@@ -1064,7 +1064,7 @@ public class InfoModel : Model, INoticeResponder
         GS2CRoleInfoBack vo = data.MsgData as GS2CRoleInfoBack;
         if (data.ErrorCode == 0)
         {
-            mSelfRoleVO = RoleVO.Parse(vo.role as GRole);
+            mSelfRoleVO = RoleVO.Parse(vo.role);
             Common.AccessAppId = vo.appId;
             Common.AccessBucket = vo.bucketName;
             Common.facade.SendNotification("mv_role_info_succ");
