@@ -24,22 +24,22 @@ public class GameServer : PokeSockets.Socket
 	{
 		switch (e)
 		{
-			case GameServerEvent.DATA_RECEIVE:
+			case GameServerEvent.ReceiveMsg:
 				decodeRemoteMessage(data as byte[]);
 				break;
 			
-			case GameServerEvent.CONNECTD:
+			case GameServerEvent.GSConnected:
 				Debug.Log("connected..");
 				// Clearing isConnecting before sendNext lets the requests queued during the
 				// connect go out.
 				isConnecting = false;
 				sendNext();
 				break;
-			case GameServerEvent.NO_CONNECTION:
+			case GameServerEvent.NoConnection:
 				onNoConention();
 				break;
 			
-			case GameServerEvent.CONNECT_FAILED:
+			case GameServerEvent.ConnectedFail:
 				Debug.Log("ConnectedFail..");
 				onNoConention();//连接失败
 				break;
@@ -240,7 +240,7 @@ public class GameServer : PokeSockets.Socket
 			else
 			{
 				// The handler is re-registered before connecting so the new connection reports
-				// CONNECTD and failures back to this class.
+				// GSConnected and failures back to this class.
 				RegisterDecoder();
 				isConnecting = true;
 				this.Close();				
