@@ -3,9 +3,6 @@ using System.Collections;
 using Game.FrameWork.Interfaces;
 using System.Collections.Generic;
 using System;
-using Assets.Script.Common;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using Game.FrameWork;
 
 public class GameViewWinMediator : GWindow, INoticeResponder

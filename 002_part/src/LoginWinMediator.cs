@@ -2,12 +2,7 @@ using UnityEngine;
 using System.Collections;
 using Game.FrameWork.Interfaces;
 using System.Collections.Generic;
-using Wdj;
-using Ppx;
 using System;
-using Net;
-using Logic;
-using DG.Tweening;
 
 /// <summary>
 /// First-time entry window: fetches a suggested nickname and creates the role with the typed one.

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Game.FrameWork.Interfaces;
 using System.Collections.Generic;
-using Net;
-using Logic;
 /// <summary>
 /// Mail detail popup: requests the mail by id on show, lists its attachments and allows claiming or
 /// deleting it.

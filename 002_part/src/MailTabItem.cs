@@ -1,5 +1,4 @@
 using UnityEngine;
-using Logic;
 
 /// <summary>
 /// Tab for one mail category; only E_MY_MAIL sets a title, other types leave the label unchanged.

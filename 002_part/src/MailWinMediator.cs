@@ -2,9 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Game.FrameWork.Interfaces;
 using System.Collections.Generic;
-using Net;
-using Logic;
-using DG.Tweening;
 
 /// <summary>
 /// Mail list window: lists mails, opens details, and runs a two-step multi-delete (first click

@@ -3,7 +3,6 @@ using System.Collections;
 
 using System.Collections.Generic;
 
-using Game.UI;
 
 /// <summary>
 /// Network wait overlay; the spinner appears after 0.5 s, and a timeout notice is sent after 20 s

@@ -3,13 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Game.FrameWork.Interfaces;
 using System;
-using Assets.scripts.GameSystem.UI.Pane;
 using LitJson;
-using apcfg;
-using apdu;
-using aplogic;
-using messages;
-using message_help;
 
 /// <summary>
 /// Photo tab of the social window. It lists the selected role's photos, shows one large, and for

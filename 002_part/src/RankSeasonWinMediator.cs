@@ -3,13 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Game.FrameWork.Interfaces;
 using System;
-using Assets.scripts.GameSystem.UI.Pane;
 using LitJson;
-using apcfg;
-using apdu;
-using aplogic;
-using messages;
-using message_help;
 
 /// <summary>
 /// Season leaderboard window. Each OnShow asks for the rank list, and the rank notice fills the

@@ -1,12 +1,6 @@
 using UnityEngine;
 using Game.FrameWork.Interfaces;
-using Assets.scripts.GameSystem.UI.Pane;
 using LitJson;
-using apcfg;
-using apdu;
-using aplogic;
-using messages;
-using message_help;
 
 /// <summary>
 /// Popup showing the season rules prefab, which is loaded asynchronously and added under

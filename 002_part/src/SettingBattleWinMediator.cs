@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.FrameWork.Bases;
 
 public class SettingBattleWinMediator : GWindow
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.FrameWork.Bases;
 using Game.FrameWork.Interfaces;
 
 public class SkillItem : MonoBehaviour

@@ -3,13 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Game.FrameWork.Interfaces;
 using System;
-using Assets.scripts.GameSystem.UI.Pane;
 using LitJson;
-using apcfg;
-using apdu;
-using aplogic;
-using messages;
-using message_help;
 
 /// <summary>
 /// Social window that hosts the info, photo, season and record sub-windows as tabs. It handles

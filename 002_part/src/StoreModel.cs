@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Game.FrameWork.Core;
-using AppDto;
 using Game.FrameWork.Interfaces;
 
 /// <summary>

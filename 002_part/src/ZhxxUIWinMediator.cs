@@ -2,9 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Game.FrameWork.Interfaces;
 using System.Collections.Generic;
-using Net;
-using Logic;
-using DG.Tweening;
 /// <summary>
 /// Account details window: shows the role, binds it to an account via verification code and
 /// password, changes the password and offers device login once bound.
