@@ -77,8 +77,6 @@ public class EvolveModel : Model, INoticeResponder
 	/// <param name="data"></param>
 	private void onEvoLutionBack(RemoteMessageVO data)
 	{
-		// The cast body is not used; the reply's error code alone picks success or failure.
-		GS2CEvoLutionBack st = data.MsgData as GS2CEvoLutionBack;
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_evolution_succ");

@@ -82,7 +82,7 @@ public class MyTools
 		{
 			// Each step shifts by 7 within 32 bits, so only the last five bytes affect the result,
 			// and overflow wraps. Example: {1, 2} gives 130.
-			hash = (hash << 7 ^ (uint)bp[i]);
+			hash = (hash << 7 ^ bp[i]);
 		}
 		return hash;
 	}
@@ -264,7 +264,7 @@ public class MyTools
 	{
 		// The parsed date has Unspecified kind, which ToLocalTime treats as UTC, so time is Unix
 		// seconds shown in local time.
-		return DateTime.Parse("1970-1-1").AddSeconds((double)time).ToLocalTime();
+		return DateTime.Parse("1970-1-1").AddSeconds(time).ToLocalTime();
 	}
 
 	/// <summary>
@@ -314,11 +314,11 @@ public class MyTools
 		string text = weight.ToString() + "克";
 		if (weight > 9999 && weight < 9999999)
 		{
-			text = ((float)weight / 1000f).ToString("F0") + "千克";
+			text = (weight / 1000f).ToString("F0") + "千克";
 		}
 		if (weight >= 9999999)
 		{
-			text = ((float)weight / 1000000f).ToString("F0") + "吨";
+			text = (weight / 1000000f).ToString("F0") + "吨";
 		}
 		return text;
 	}
