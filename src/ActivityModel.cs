@@ -61,7 +61,7 @@ public class ActivityModel : Model, INoticeResponder
 	private void onGetSignBack(RemoteMessageVO data)
 	{
 		GS2CGetSignBack msg = data.MsgData as GS2CGetSignBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			sevenList.Clear();
 			scrollDay = 0;
@@ -82,7 +82,7 @@ public class ActivityModel : Model, INoticeResponder
 	/// </summary>
 	private void onGetSignRewardBack(RemoteMessageVO data)
 	{
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			for (int i = 0; i < sevenList.Count; i++)
 			{
@@ -98,7 +98,7 @@ public class ActivityModel : Model, INoticeResponder
 	private void onGetMagicBoxBack(RemoteMessageVO data)
 	{
 		GS2CGetMagicBoxBack msg = data.MsgData as GS2CGetMagicBoxBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			chestList.Clear();
 			for (int i = 0; i < msg.magicBoxList.Count; i++)

@@ -286,14 +286,14 @@ public class BattleModel : Model,INoticeResponder {
 
 	private void onRefreshRoleInfoBack(RemoteMessageVO data){
 		GS2CRefreshRoleInfoBack vo = data.MsgData as GS2CRefreshRoleInfoBack;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			selfGameId = vo.roleInfo.roleid;
 		}
 	}
 
 	private void onWatcherNum(RemoteMessageVO data){
 		GS2CWatcherNum vo = data.MsgData as GS2CWatcherNum;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Common.facade.SendNotification("mv_watch_num_succ" ,vo.watcherBum.ToString());
 		}
 	}
@@ -304,7 +304,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onWatchGameBack(RemoteMessageVO data){
 		GS2CWatchGame vo = data.MsgData as GS2CWatchGame;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			isWatchGame = true;
 			mSelfRoleId = vo.roleId;
 			sendToGS.roleId = selfGameId;
@@ -326,7 +326,7 @@ public class BattleModel : Model,INoticeResponder {
 
 	private void onRoleInfoBack(RemoteMessageVO data){
 		GS2CRoleInfoBack vo = data.MsgData as GS2CRoleInfoBack;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			selfGameId = vo.role.roleid;
 		}
 	}
@@ -344,7 +344,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onKillNumBroadCast(RemoteMessageVO data){
 		GS2CKillNumBroadCast vo = data.MsgData as GS2CKillNumBroadCast;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Dictionary<long,VHGameRankInfoVO> tmpkillDic = new Dictionary<long, VHGameRankInfoVO>();
 			for (int i = 0; i < vo.killInfos.Count; i ++) {
 				VHGameRankInfoVO rankvo;
@@ -363,7 +363,7 @@ public class BattleModel : Model,INoticeResponder {
 	}
 	private void onPlayerKillNum(RemoteMessageVO data){
 		GS2CPlayerKillNum vo = data.MsgData as GS2CPlayerKillNum;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Common.facade.SendNotification("mv_player_kill_num",vo.killNum.ToString());
 		}
 	}
@@ -372,7 +372,7 @@ public class BattleModel : Model,INoticeResponder {
 	private List<KillInfoMsgVO> killList = new List<KillInfoMsgVO>();
 	private void onKillInfoBroadCast(RemoteMessageVO data){
 		GS2CKillInfoBroadCast vo = data.MsgData as GS2CKillInfoBroadCast;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			killList.Clear();
 			for (int i = 0; i < vo.killInfos.Count; i ++) {
 				killList.Add(KillInfoMsgVO.Parse(vo.killInfos[i]));
@@ -404,7 +404,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onVHModeReward(RemoteMessageVO data){
 		GS2CVHModeReward vo = data.MsgData as GS2CVHModeReward;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			mRewardItems.Clear();
 			for (int i = 0; i < vo.item.Count; i ++) {
 				RewardDropVO dropvo = RewardDropVO.Parse(vo.item[i]);
@@ -433,7 +433,7 @@ public class BattleModel : Model,INoticeResponder {
 	}
 	private void onVHModeLifeInfo(RemoteMessageVO data){
 		GS2CVHModeLifeInfo vo = data.MsgData as GS2CVHModeLifeInfo;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			mGsLife = vo.life;
 			Common.facade.SendNotification("mv_vh_mode_life_info_succ",vo.life.ToString());
 		}
@@ -464,7 +464,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onResendEnterRoom(RemoteMessageVO data){
 		GS2CResendEnterRoom vo = data.MsgData as GS2CResendEnterRoom;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			sendToGS.roomId = vo.roomId;
 			sendToGS.roleId = selfGameId;
 			DoEnterRoomAsk();
@@ -481,7 +481,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onPushRoomInfo(RemoteMessageVO data){
 		GS2CPushRoomInfo vo = data.MsgData as GS2CPushRoomInfo;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			isWatchGame = false;
 			mSelfRoleId = vo.roleId;
 			sendToGS.roleId = selfGameId;
@@ -551,7 +551,7 @@ public class BattleModel : Model,INoticeResponder {
 	}
 
 	private void onQuitGameBack(RemoteMessageVO data){
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			mIsInBattle = false;
 			Common.facade.SendNotification("mv_quit_game_succ");
 		}
@@ -564,7 +564,7 @@ public class BattleModel : Model,INoticeResponder {
 
 
 	private void onGroupTeamDissolution(RemoteMessageVO data){
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			clearTeamInfo();
 			string winPath = "UI/Main/MainUIWin";
 			Common.ui.SwitchWin(winPath,null,true);
@@ -583,7 +583,7 @@ public class BattleModel : Model,INoticeResponder {
 	}
 
 	private void onExitGroupBack(RemoteMessageVO data){
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			clearTeamInfo();
 			Common.facade.SendNotification("mv_exit_group_succ");
 		}
@@ -601,7 +601,7 @@ public class BattleModel : Model,INoticeResponder {
 
 	private void onSendCaptian(RemoteMessageVO data){
 		GS2CSendCaptain vo = data.MsgData as GS2CSendCaptain;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			string state = vo.state == 0?Lang.Get("msg_handle_state_0"):Lang.Get("msg_handle_state_1");
 			Common.ui.ShowTips("UI/Common/ShowInfoTip",Lang.Get("msg_handle_tip",new object[]{vo.nickname,state}));
 		}
@@ -613,7 +613,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onGetAllowGroupBack(RemoteMessageVO data){
 		GS2CGetAllowGroupBack vo = data.MsgData as GS2CGetAllowGroupBack;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			mTeamBattleMumberList.Clear();
 			for (int i = 0; i < vo.allowList.Count; i ++) {
 				TeamBattleMumberVO mumbervo = TeamBattleMumberVO.Parse(vo.allowList[i],vo.cosDiyPicList[i]);
@@ -645,7 +645,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onCompleteGroup(RemoteMessageVO data){
 		GS2CCompleteGroup vo = data.MsgData as GS2CCompleteGroup;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			lastRoomType = ERoomType.tz;
 			clearTeamInfo();
 			for (int i = 0; i < vo.roleIdList.Count; i ++) {
@@ -660,7 +660,7 @@ public class BattleModel : Model,INoticeResponder {
 	}
 
 	private void onAcceptGroupBack(RemoteMessageVO data){
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Common.facade.SendNotification("mv_accept_group_succ");
 		}else{
 			Common.facade.SendNotification("mv_accept_group_fall");
@@ -679,7 +679,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onBeInvitedPush(RemoteMessageVO data){
 		GS2CBeInvite vo = data.MsgData as GS2CBeInvite;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			InviteVO tmpvo = new InviteVO();
 			tmpvo.teamId = vo.teamId;
 			tmpvo.nick = vo.nickname;
@@ -688,7 +688,7 @@ public class BattleModel : Model,INoticeResponder {
 		}
 	}
 	private void onInviteGroupBack(RemoteMessageVO data){
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Common.facade.SendNotification("mv_invite_group_succ");
 		}
 	}
@@ -713,7 +713,7 @@ public class BattleModel : Model,INoticeResponder {
 
 	private void onPlayerDead(RemoteMessageVO data){
 		GS2CPlayerDead vo = data.MsgData as GS2CPlayerDead;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Hashtable tmpTable = new Hashtable();
 			tmpTable["eatPlayerNum"] = vo.eatPlayerNum;
 			tmpTable["maxWeight"] = vo.maxWeight;
@@ -738,7 +738,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onGameEnd(RemoteMessageVO data){
 		GS2CGameEnd vo = data.MsgData as GS2CGameEnd;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			mSelfBattleOverVO = BattleOverVO.Parse(vo.roleRank,vo.my,vo.myteamname,vo.cosDiyPicId);
 			mBattleOverList.Clear();
 			string lastTeamName = string.Empty;
@@ -772,7 +772,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onCastSkillBack(RemoteMessageVO data){
 		GS2CCastSkillBack vo = data.MsgData as GS2CCastSkillBack;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			mSkillCd = vo.cd;
 			mSkillCdTick = Time.realtimeSinceStartup;
 			Common.facade.SendNotification("mv_cast_skill_succ");
@@ -794,7 +794,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onBeginPlayBack(RemoteMessageVO data){
 		GS2CBeginPlayBack vo = data.MsgData as GS2CBeginPlayBack;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			clearTeamInfo();
 			roomX = vo.bord_x;
 			roomY = vo.bord_y;
@@ -824,7 +824,7 @@ public class BattleModel : Model,INoticeResponder {
 	#region Shot_26
 	private void onShotBack(RemoteMessageVO data){
 		GS2CShotBack vo = data.MsgData as GS2CShotBack;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			//吐出来的phy
 			List<SporeMoveVO> changeShotSpore = new List<SporeMoveVO>();
 			for (int i = 0; i < vo.splitBalls.Count; i ++) {
@@ -851,7 +851,7 @@ public class BattleModel : Model,INoticeResponder {
 	#region NewUser_29
 	private void onNewUserPush(RemoteMessageVO data){
 		GS2CNewUserPush vo = data.MsgData as GS2CNewUserPush;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			for (int i = 0; i < vo.players.Count; i ++){
 				PlayerVO player = PlayerVO.Parse(vo.players[i]);
 				mPlayerDic[player.playerId] = player;
@@ -868,7 +868,7 @@ public class BattleModel : Model,INoticeResponder {
 	#region Split_30
 	private void onSplitBack(RemoteMessageVO data){
 		GS2CSplitBack vo = data.MsgData as GS2CSplitBack;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Hashtable tmpTable = new Hashtable();
 			//分裂出来的phy
 			List<SporeMoveVO> changeSporeList = new List<SporeMoveVO>();
@@ -995,7 +995,7 @@ public class BattleModel : Model,INoticeResponder {
 	/// </summary>
 	private void onFrameInfoPush(RemoteMessageVO data){
 		GS2CFrameInfoPush vo = data.MsgData as GS2CFrameInfoPush;
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			//服务器推送过来的当前可视范围内的新增信息
 			mAddInSightSporeList.Clear();
 			// Spores newly in view always start from a fresh SporeMoveVO, which replaces any entry
@@ -1189,7 +1189,7 @@ public class BattleModel : Model,INoticeResponder {
 	private float _clientTime;
 
 	private void onPingBack(RemoteMessageVO data){
-		if(data.ErrorCode == 0){
+		if(data.ErrorCode == ErrorCode.SUCCESS){
 			Common.facade.SendNotification("gm_ping_succ");
 		}
 	}

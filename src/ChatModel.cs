@@ -185,7 +185,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendPicRadioInfo(RemoteMessageVO data)
 	{
 		GS2CSendPicRadioInfo st = data.MsgData as GS2CSendPicRadioInfo;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			mSysOnceShowInBattle.Clear();
 			mSysOnceNum = 0;
@@ -215,7 +215,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendSystemRadioInfo(RemoteMessageVO data)
 	{
 		GS2CSendSystemRadioInfo st = data.MsgData as GS2CSendSystemRadioInfo;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			mSysLoopShowInBattle.Clear();
 			// Times of the old entries, kept so that only broadcasts not seen before raise the
@@ -253,7 +253,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendRadioInfo(RemoteMessageVO data)
 	{
 		GS2CSendSmallRadioInfo st = data.MsgData as GS2CSendSmallRadioInfo;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			mHornShowInBattle.Clear();
 			mHornNum = 0;
@@ -306,7 +306,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onGetChatCountBack(RemoteMessageVO data)
 	{
 		GS2CGetChatCountBack st = data.MsgData as GS2CGetChatCountBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// Assumes the reply answers the latest request; with two requests in flight both
 			// counts go to the second type.
@@ -344,7 +344,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onChatListBack(RemoteMessageVO data)
 	{
 		GS2CChatListBack st = data.MsgData as GS2CChatListBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// Counters count only this reply; the world, guild, private and horn lists keep older
 			// entries up to their caps.
@@ -434,7 +434,7 @@ public class ChatModel : Model, INoticeResponder
 	/// <param name="data"></param>
 	private void onSendPrivateChatBack(RemoteMessageVO data)
 	{
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_send_private_chat_succ");
 		}
@@ -456,7 +456,7 @@ public class ChatModel : Model, INoticeResponder
 
 	private void onChatback(RemoteMessageVO data)
 	{
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_chat_back_succ");
 		}

@@ -49,7 +49,7 @@ public class EvolveModel : Model, INoticeResponder
 	private void onComposeSkinSucc(RemoteMessageVO data)
 	{
 		// Only the error code decides; the message body is not read.
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_compose_succ");
 		}
@@ -77,7 +77,7 @@ public class EvolveModel : Model, INoticeResponder
 	/// <param name="data"></param>
 	private void onEvoLutionBack(RemoteMessageVO data)
 	{
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_evolution_succ");
 		}
@@ -104,7 +104,7 @@ public class EvolveModel : Model, INoticeResponder
 	private void onGetHechengItemBack(RemoteMessageVO data)
 	{
 		// This handler does not read the message body at all.
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_get_hecheng_item_succ");
 		}

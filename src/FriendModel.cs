@@ -116,7 +116,7 @@ public class FriendModel : Model , INoticeResponder
     private void onPingbiListOptionBack(RemoteMessageVO data)
     {
         GS2CPingbiListOptionBack gsBack = data.MsgData as GS2CPingbiListOptionBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             showFriendList.Clear();
 
@@ -154,7 +154,7 @@ public class FriendModel : Model , INoticeResponder
     {
         GS2CGetPingbiListBack gsBack = data.MsgData as GS2CGetPingbiListBack;
         // Unlike the option reply, a non-zero error code here sends no notification at all.
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             showFriendList.Clear();
 
@@ -177,7 +177,7 @@ public class FriendModel : Model , INoticeResponder
     private void onGetDoubleFriendBack(RemoteMessageVO data)
     {
         GS2CGetDoubleFriendABack gsBack = data.MsgData as GS2CGetDoubleFriendABack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mShowFriendList.Clear();
 
@@ -204,7 +204,7 @@ public class FriendModel : Model , INoticeResponder
     private void onSelectRoleBack(RemoteMessageVO data)
     {
         GS2CSelectRoleBack gsBack = data.MsgData as GS2CSelectRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // Results replace the previous search entirely; an empty roleList leaves the search
             // list empty.
@@ -229,7 +229,7 @@ public class FriendModel : Model , INoticeResponder
     private void onGetChourenBack(RemoteMessageVO data)
     {
         GS2CGetChourenBack gsBack = data.MsgData as GS2CGetChourenBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mShowFriendList.Clear();
 
@@ -255,7 +255,7 @@ public class FriendModel : Model , INoticeResponder
     private void onGetFansBack(RemoteMessageVO data)
     {
         GS2CGetFansBack gsBack = data.MsgData as GS2CGetFansBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 
             mShowFriendList.Clear();
@@ -280,7 +280,7 @@ public class FriendModel : Model , INoticeResponder
     private void onGetFriendBack(RemoteMessageVO data)
     {
         GS2CGetFriendBack gsBack = data.MsgData as GS2CGetFriendBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 
             mShowFriendList.Clear();
@@ -308,7 +308,7 @@ public class FriendModel : Model , INoticeResponder
     /// </summary>
     private void onGuanzhuBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 
             Common.facade.SendNotification("mv_follow_change_succ");

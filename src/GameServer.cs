@@ -119,7 +119,7 @@ public class GameServer : PokeSockets.Socket
         
         RemoteMessageVO RemoteData = BinaryProtocol.DecodeRemoteMessage(msgPack, sizeCode, isStarted);
         
-		if(RemoteData.ErrorCode !=0)
+		if(RemoteData.ErrorCode !=ErrorCode.SUCCESS)
 		{
 			// Error codes missing from errorCodeVODic throw here, which stops dispatch and
 			// sendNext for this packet.

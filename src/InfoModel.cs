@@ -308,7 +308,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetSeasonRankBack(RemoteMessageVO data)
     {
         GS2CGetSeasonRankBack vo = data.MsgData as GS2CGetSeasonRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSelfSeasonRank = SeasonRankVO.Parse(vo.mySeasonInfo);
 
@@ -330,7 +330,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetReplacePhotoWallBack(RemoteMessageVO data)
     {
         GS2CGetReplacePhotoWallBack vo = data.MsgData as GS2CGetReplacePhotoWallBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mDiyHeadList.Clear();
             for (int i = 0; i < vo.cosPicList.Count; i++)
@@ -349,7 +349,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeCosDiyPicIdBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_cos_diy_head_change_succ");
         }
@@ -362,7 +362,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onUploadSuccess(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_upload_success_succ");
         }
@@ -376,7 +376,7 @@ public class InfoModel : Model, INoticeResponder
     private void onSeasonInfoBack(RemoteMessageVO data)
     {
         GS2CGetSeasonInfoBack vo = data.MsgData as GS2CGetSeasonInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mSeasonList.Clear();
             for (int i = 0; i < vo.seasonInfo.Count; i++)
@@ -395,7 +395,7 @@ public class InfoModel : Model, INoticeResponder
     private void onDianzanBack(RemoteMessageVO data)
     {
         GS2CDianzanBack vo = data.MsgData as GS2CDianzanBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             roleInfoVOSelect.zanstate = vo.state;
             roleInfoVOSelect.zannum = vo.count;
@@ -415,7 +415,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetGameRecord(RemoteMessageVO data)
     {
         GS2CGetGameRecord vo = data.MsgData as GS2CGetGameRecord;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mGameRecordList.Clear();
             for (int i = 0; i < vo.gameRecord.Count; i++)
@@ -436,7 +436,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onDeleteDiyPicIdBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             for (int i = 0; i < roleInfoVOSelect.photoLists.Count; i++)
             {
@@ -467,7 +467,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetTSTCode(RemoteMessageVO data)
     {
         GS2CGetTSTCode vo = data.MsgData as GS2CGetTSTCode;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.AccessAppId = vo.appId;
             Common.AccessKeySign = vo.sign;
@@ -482,7 +482,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeNickNameBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_change_nick_succ");
         }
@@ -496,7 +496,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetPowerTimeBack(RemoteMessageVO data)
     {
         GS2CGetPowerTimeBack vo = data.MsgData as GS2CGetPowerTimeBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mLeftTime = vo.time;
             leftTimeTick = Time.realtimeSinceStartup;
@@ -511,7 +511,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeDiyPicIdBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_diy_head_change_succ");
         }
@@ -524,7 +524,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeSexBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_sex_change_succ");
         }
@@ -539,7 +539,7 @@ public class InfoModel : Model, INoticeResponder
     private int lastSaleNum = 0;
     private void onSellItemBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             if (mItemDic.ContainsKey(lastSaleId))
             {
@@ -571,7 +571,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onRegisterValidationBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_register_validation_succ");
         }
@@ -584,7 +584,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onBindValidationBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_bind_validation_succ");
         }
@@ -598,7 +598,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetShareCoinBack(RemoteMessageVO data)
     {
         GS2CGetShareCoinBack vo = data.MsgData as GS2CGetShareCoinBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             int oldNum = mSelfRoleVO.shareCoin;
             mSelfRoleVO.shareCoin = vo.count;
@@ -613,7 +613,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onSubmitPasswordBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             if (PlayerPrefs.HasKey("accId") && PlayerPrefs.GetString("accId") == resetAccId)
             {
@@ -633,7 +633,7 @@ public class InfoModel : Model, INoticeResponder
     private void onSubmitValidationBack(RemoteMessageVO data)
     {
         GS2CSubmitValidationBack vo = data.MsgData as GS2CSubmitValidationBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             code = vo.code;
             resetAccId = vo.username;
@@ -654,7 +654,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onGetValidationBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_get_code_succ");
         }
@@ -671,7 +671,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetServerIdBack(RemoteMessageVO data)
     {
         GS2CGetServerIdBack vo = data.MsgData as GS2CGetServerIdBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.serverId = vo.serverId;
         }
@@ -697,7 +697,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetItemPkgSucc(RemoteMessageVO data)
     {
         GS2CGetItemPackageBack vo = data.MsgData as GS2CGetItemPackageBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mItemDic.Clear();
             for (int i = 0; i < vo.itemList.Count; i++)
@@ -717,7 +717,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetAchievementBack(RemoteMessageVO data)
     {
         GS2CGetAchievementBack vo = data.MsgData as GS2CGetAchievementBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mAchievementList.Clear();
             for (int i = 0; i < vo.achievementInfo.Count; i++)
@@ -738,7 +738,7 @@ public class InfoModel : Model, INoticeResponder
     int lastGetId = 0;
     private void onGetAchievementRewardBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_get_achievement_reward_succ", lastGetId);
         }
@@ -756,7 +756,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeIpStateBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_ip_change_succ");
         }
@@ -790,7 +790,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRefreshCharacterBack(RemoteMessageVO data)
     {
         GS2CRefreshCharacterBack vo = data.MsgData as GS2CRefreshCharacterBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSelfRoleVO = RoleVO.ParseHead(mSelfRoleVO, vo.headIds);
             Common.facade.SendNotification("mv_refresh_character_succ");
@@ -805,7 +805,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRefreshEquipsBack(RemoteMessageVO data)
     {
         GS2CRefreshEquipsBack vo = data.MsgData as GS2CRefreshEquipsBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSelfRoleVO = RoleVO.EquipParse(mSelfRoleVO, vo.equips);
             Common.facade.SendNotification("mv_refresh_equips_succ");
@@ -820,7 +820,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRefreshRoleInfoBack(RemoteMessageVO data)
     {
         GS2CRefreshRoleInfoBack vo = data.MsgData as GS2CRefreshRoleInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             int newLv = 0;
             if(vo.roleInfo.roleid == mSelfRoleVO.roleId && vo.roleInfo.lv > mSelfRoleVO.lv && mSelfRoleVO.lv != 0)
@@ -877,7 +877,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangeEquipBack(RemoteMessageVO data)
     {
         GS2CChangeEquipBack vo = data.MsgData as GS2CChangeEquipBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSelfRoleVO.equipId = vo.equipId;
             Common.facade.SendNotification("mv_change_equip_succ",vo.equipId);
@@ -892,7 +892,7 @@ public class InfoModel : Model, INoticeResponder
     private string new_pwd = string.Empty;
     private void onChangePassword(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             PlayerPrefs.SetString("pwd", new_pwd);
             Common.facade.SendNotification("mv_change_pwd_succ");
@@ -908,7 +908,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetOtherRoleBack(RemoteMessageVO data)
     {
         GS2CGetOtherRoleBack vo = data.MsgData as GS2CGetOtherRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mRoleInfoVO = RoleInfoVO.Parse(vo);
             Common.facade.SendNotification("mv_get_other_role_succ");
@@ -923,7 +923,7 @@ public class InfoModel : Model, INoticeResponder
     private void onCreateRoleBack(RemoteMessageVO data)
     {
         GS2CCreateRoleBack vo = data.MsgData as GS2CCreateRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             DoGetServerIdAsk();
             Common.isCreateRole = true;
@@ -945,7 +945,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetNicknameBack(RemoteMessageVO data)
     {
         GS2CGetNicknameBack vo = data.MsgData as GS2CGetNicknameBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_get_nickname_succ", vo.nickname);
         }
@@ -972,7 +972,7 @@ public class InfoModel : Model, INoticeResponder
     {
         reconnectCount = 0;
         GS2CLoginBack vo = data.MsgData as GS2CLoginBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 			Common.isLoginSucc = true;
             if (Common.ios_data_list != null)
@@ -1029,7 +1029,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangePicBack(RemoteMessageVO data)
     {
         GS2CChangePicBack vo = data.MsgData as GS2CChangePicBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_change_picid_succ", vo.picId);
         }
@@ -1043,7 +1043,7 @@ public class InfoModel : Model, INoticeResponder
     private void onBattleInfoBack(RemoteMessageVO data)
     {
         GS2CBattleInfoBack vo = data.MsgData as GS2CBattleInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mBsxxList.Clear();
             for (int i = 0; i < vo.battleInfo.Count; i++)
@@ -1062,7 +1062,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRoleInfoBack(RemoteMessageVO data)
     {
         GS2CRoleInfoBack vo = data.MsgData as GS2CRoleInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSelfRoleVO = RoleVO.Parse(vo.role);
             Common.AccessAppId = vo.appId;
@@ -1074,7 +1074,7 @@ public class InfoModel : Model, INoticeResponder
     private void onBindRoleBack(RemoteMessageVO data)
     {
         GS2CBindRoleBack vo = data.MsgData as GS2CBindRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             PlayerPrefs.SetString("accId", vo.accountId);
             PlayerPrefs.SetString("pwd", vo.password);

@@ -70,7 +70,7 @@ public class MailModel : Model, INoticeResponder
 	private void onDeleteMailBack(RemoteMessageVO data)
 	{
 		
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// Matches are gathered first, then removed, so mMailList is not changed while it is
 			// being indexed.
@@ -116,7 +116,7 @@ public class MailModel : Model, INoticeResponder
 	/// </summary>
 	private void onGetAttachmentBack(RemoteMessageVO data)
 	{
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_get_attachment_succ", this.lastmailId);
 		}
@@ -132,7 +132,7 @@ public class MailModel : Model, INoticeResponder
 	private void onGetMailInfoBack(RemoteMessageVO data)
 	{
 		GS2CGetMailInfoBack msg = data.MsgData as GS2CGetMailInfoBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// Marks the local copy as opened (state 1) so the list view updates without reloading.
 			for (int i = 0; i < mMailList.Count; i++)
@@ -161,7 +161,7 @@ public class MailModel : Model, INoticeResponder
 	private void onGetMailListBack(RemoteMessageVO data)
 	{
 		GS2CGetMailListBack msg = data.MsgData as GS2CGetMailListBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			this.mMaxCount = msg.mailState;
 			this.mMailList.Clear();

@@ -61,7 +61,7 @@ public class MsgModel : Model, INoticeResponder
 	/// </summary>
 	private void onDeletMessageBack(RemoteMessageVO data)
 	{
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_delete_message_succ");
 		}
@@ -86,7 +86,7 @@ public class MsgModel : Model, INoticeResponder
 		GS2CGetMessageBack _msg;
 		_msg = (data.MsgData as GS2CGetMessageBack);
 		
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			mMsgList.Clear();
 			for (int i = 0; i < _msg.stMessageInfos.Count; i++)

@@ -41,7 +41,7 @@ public class RankModel : Model, INoticeResponder
 	private void onGetRankBack(RemoteMessageVO data)
 	{
 		GS2CGetRankBack msg = data.MsgData as GS2CGetRankBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			mRankList.Clear();
 			for (int i = 0; i < msg.rankList.Count; i++)

@@ -55,7 +55,7 @@ public class StoreModel : Model, INoticeResponder
 		// The cast runs before the error check. On a failed reply msg may be null, and it is only
 		// read inside the success branch.
 		GS2CGetShareBack msg = data.MsgData as GS2CGetShareBack;
-		if(data.ErrorCode == 0)
+		if(data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// The Hashtable keys are the contract with whoever listens for "mv_get_share_succ", so
 			// renaming one breaks the listener.

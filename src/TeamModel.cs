@@ -171,7 +171,7 @@ public class TeamModel : Model, INoticeResponder
 	private void onPushTeamMessageResult(RemoteMessageVO data)
 	{
 		GS2CPushTeamMessageResult msg = data.MsgData as GS2CPushTeamMessageResult;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 			// Passes msg.result through without reading it, so its meaning is left to the
 			// listener.
@@ -183,7 +183,7 @@ public class TeamModel : Model, INoticeResponder
 	private void onChangeNoticeBack(RemoteMessageVO data)
 	{
         // Unlike most handlers, this one also notifies on failure, so the UI can react either way.
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         	Common.facade.SendNotification("mv_change_notice_succ");
 		else 
 			Common.facade.SendNotification("mv_change_notice_fail");
@@ -197,7 +197,7 @@ public class TeamModel : Model, INoticeResponder
     //获取战队约战队伍返回
     private void onGetTeamBattleGroupBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_get_team_battle_group_succ");
         }
@@ -238,7 +238,7 @@ public class TeamModel : Model, INoticeResponder
 	private void onGetTeamShopBack(RemoteMessageVO data)
 	{
 		GS2CGetTeamShopBack msg = data.MsgData as GS2CGetTeamShopBack;
-		if(data.ErrorCode == 0)
+		if(data.ErrorCode == ErrorCode.SUCCESS)
 		{
 		    // teamExp from this reply is the only source for the teamExp property.
 		    mTeamExp = msg.teamExp;
@@ -258,7 +258,7 @@ public class TeamModel : Model, INoticeResponder
     private void onGetTeamInterfaceBack(RemoteMessageVO data)
     {
         GS2CGetTeamInterfaceBack msg = data.MsgData as GS2CGetTeamInterfaceBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // Replaces the object rather than updating it, so references taken earlier keep the
             // old values.
@@ -280,7 +280,7 @@ public class TeamModel : Model, INoticeResponder
     private void onSendInviteResult(RemoteMessageVO data)
     {
         GS2CSendInviteResult msg = data.MsgData as GS2CSendInviteResult;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // Only state 0 maps to the first text; any other value falls to "msg_handle_state_1".
             string result = msg.state == 0 ? Lang.Get("msg_handle_state_0") : Lang.Get("msg_handle_state_1");
@@ -292,7 +292,7 @@ public class TeamModel : Model, INoticeResponder
     //战队邀请入队回应请求返回
     private void onInviteResultBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_invite_result_succ");
         }
@@ -308,7 +308,7 @@ public class TeamModel : Model, INoticeResponder
     //战队邀请入队请求返回
     private void onInviteTeamBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_invite_team_succ");
         }
@@ -326,7 +326,7 @@ public class TeamModel : Model, INoticeResponder
     private void onGetTeamInfoBack(RemoteMessageVO data)
     {
         GS2CGetTeamInfoBack msg = data.MsgData as GS2CGetTeamInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 			// A fresh object per reply keeps fields from an earlier team from surviving. The
 			// member list is cleared and refilled in place instead, so its reference stays the
@@ -367,7 +367,7 @@ public class TeamModel : Model, INoticeResponder
     //队长踢人请求返回
     private void onRemoveTeamBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_remote_team_succ");
         }
@@ -385,7 +385,7 @@ public class TeamModel : Model, INoticeResponder
     //退出战队请求返回
     private void onExitTeamBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_exit_team_succ");
         }
@@ -408,7 +408,7 @@ public class TeamModel : Model, INoticeResponder
     //取消入队请求返回
     private void onCancelApplyTeamBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_cancel_apply_team_succ");
         }
@@ -425,7 +425,7 @@ public class TeamModel : Model, INoticeResponder
     //入队请求返回
     private void onApplyTeamBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_apply_team_back_succ");
         }
@@ -442,7 +442,7 @@ public class TeamModel : Model, INoticeResponder
     //创建战队返回
     private void onCreateTeamBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_create_team_succ");
         }
@@ -460,7 +460,7 @@ public class TeamModel : Model, INoticeResponder
     private void onGetTeamListBack(RemoteMessageVO data)
     {
         GS2CGetTeamListBack msg = data.MsgData as GS2CGetTeamListBack;
-        if(data.ErrorCode == 0)
+        if(data.ErrorCode == ErrorCode.SUCCESS)
         {
 			// A full replace: an empty teamList from the server leaves the list empty rather than
 			// keeping old entries.
