@@ -22,45 +22,45 @@ public class BattleOverVO
 
 	public static BattleOverVO Parse(StBattleEndInfo st, int sex, string teamname, string stcospic)
 	{
-		BattleOverVO vo = new BattleOverVO();
+		BattleOverVO tempValue = new BattleOverVO();
 
 		// A rank of -1 leaves every field at its default, so an empty row still renders.
 		if (st.rank != -1)
 		{
-			vo.rank = st.rank;
-			vo.roleId = st.roleId;
+			tempValue.rank = st.rank;
+			tempValue.roleId = st.roleId;
 			if (teamname == string.Empty)
 			{
-				vo.nick = st.nickname;
+				tempValue.nick = st.nickname;
 			}
 			else
 			{
 				// NGUI colour tags: the team name shows green in brackets, then the nickname, e.g.
 				// "[00FF00][Red][-]Tom".
-				vo.nick = "[00FF00][" + teamname + "][-]" + st.nickname;
+				tempValue.nick = "[00FF00][" + teamname + "][-]" + st.nickname;
 			}
 
-			vo.teamName = teamname;
-			vo.score = st.weightMax;
-			vo.killnum = st.eat;
-			vo.exp = st.exp;
-			vo.coin = st.coin;
-			vo.sex = sex;
+			tempValue.teamName = teamname;
+			tempValue.score = st.weightMax;
+			tempValue.killnum = st.eat;
+			tempValue.exp = st.exp;
+			tempValue.coin = st.coin;
+			tempValue.sex = sex;
 
 			//添加cos机制
 			if (st.picId == -1)
 			{
-				vo.picId = st.picId;
+				tempValue.picId = st.picId;
 			}
 			else
 			{
 				// Any picId other than -1 must be a key of mStaticBallDic or the lookup throws; -1
 				// is kept as-is for the custom avatar.
-				vo.picId = StaticDataModel.mStaticBallDic[st.picId].picId;
+				tempValue.picId = StaticDataModel.mStaticBallDic[st.picId].picId;
 			}
-			vo.diyPicId = stcospic;
+			tempValue.diyPicId = stcospic;
 		}
 
-		return vo;
+		return tempValue;
 	}
 }
