@@ -53,24 +53,24 @@ public class RewardPopWin : GWindow {
     private void showRewardItem()
     {
         // Precondition: the list is non-empty; an empty list throws here.
-        RewardDropVO rewardVO = list[0];
-        itemreward.vo = rewardVO;
+        RewardDropVO tmpVO = list[0];
+        itemreward.vo = tmpVO;
         list.RemoveAt(0);
 
-        if(rewardVO.type==0)
+        if(tmpVO.type==0)
         {
-            BallSaticVO ballVO = StaticDataModel.mStaticBallDic[rewardVO.id];
+            BallSaticVO ballVO = StaticDataModel.mStaticBallDic[tmpVO.id];
             m_txt_title.text = Lang.Get("m_tip_get_role");
             m_txt_get_name.text = ballVO.name;
 
         }
-        else if(rewardVO.type==1)
+        else if(tmpVO.type==1)
         {
-            ItemStaticVO itemVO = StaticDataModel.mStaticItemDic[rewardVO.id];
+            ItemStaticVO itemVO = StaticDataModel.mStaticItemDic[tmpVO.id];
             m_txt_title.text = Lang.Get("m_tip_get_item");
             m_txt_get_name.text = itemVO.name;
         }
 
-        itemreward.vo = rewardVO;
+        itemreward.vo = tmpVO;
     }
 }

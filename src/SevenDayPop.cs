@@ -87,12 +87,12 @@ public class  SevenDayPop : GWindow ,INoticeResponder {
         float y = 0;
         for (int i = 0; i < mActivityModel.sevenList.Count; i++)
         {
-            SevenItem item = Common.res.AddChildLocal(m_list_day.gameObject, "UI/Activity/SevenItem").GetComponent<SevenItem>();
-            item.vo = mActivityModel.sevenList[i];
-            UIEventListener.Get(item.m_btn_state).onClick = onGetClick;
+            SevenItem tmpItem = Common.res.AddChildLocal(m_list_day.gameObject, "UI/Activity/SevenItem").GetComponent<SevenItem>();
+            tmpItem.vo = mActivityModel.sevenList[i];
+            UIEventListener.Get(tmpItem.m_btn_state).onClick = onGetClick;
             // Rows are placed by hand at multiples of cellHeight, e.g. row 3 sits at -3 *
             // cellHeight, rather than through grid repositioning.
-            item.transform.localPosition = new Vector3(0, y,0);
+            tmpItem.transform.localPosition = new Vector3(0, y,0);
 
             y -= m_list_day.cellHeight;
         }
@@ -114,12 +114,12 @@ public class  SevenDayPop : GWindow ,INoticeResponder {
     {
         // The click target is a child of the item, so the SevenItem is found on the button's
         // parent.
-        SevenVO vo = go.transform.parent.GetComponent<SevenItem>().vo;
+        SevenVO tmpVO = go.transform.parent.GetComponent<SevenItem>().vo;
 
-        if(vo!=null)
+        if(tmpVO!=null)
         {
             // Only state 0 (claimable) sends the claim request.
-            if(vo.state==0)
+            if(tmpVO.state==0)
             {
                 mActivityModel.DoGetSignRewardAsk();
 

@@ -47,8 +47,8 @@ public class SevenItem : MonoBehaviour {
             MyTools.DestroyChildren(m_grid_list.gameObject);
             for (int i = 0; i < mvo.local.rewardList.Count; i++)
             {
-                SevenReward reward = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Activity/SevenReward").GetComponent<SevenReward>();
-                reward.vo = mvo.local.rewardList[i];
+                SevenReward tmpReward = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Activity/SevenReward").GetComponent<SevenReward>();
+                tmpReward.vo = mvo.local.rewardList[i];
             }
 
             // First-time rewards are appended after the regular rewards in the same grid.
@@ -57,8 +57,8 @@ public class SevenItem : MonoBehaviour {
 
             for (int i = 0; i < mvo.local.firstRewardList.Count; i++)
             {
-                SevenReward reward = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Activity/SevenReward").GetComponent<SevenReward>();
-                reward.vo = mvo.local.firstRewardList[i];
+                SevenReward tmpReward = Common.res.AddChildLocal(m_grid_list.gameObject, "UI/Activity/SevenReward").GetComponent<SevenReward>();
+                tmpReward.vo = mvo.local.firstRewardList[i];
             }
             }
             m_grid_list.repositionNow = true;
