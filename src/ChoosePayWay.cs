@@ -49,10 +49,11 @@ public class ChoosePayWay : GWindow , INoticeResponder
 	}
 	
 	private void onAliClick(GameObject go){
-		string client = "android";
+		string temp = string.Empty;
+		temp = "android";
 		// Checkout URL built from the product opened in OnShow; payvo is null after OnHide, so it
 		// is valid only while shown.
-		string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + payvo.alipayId + "&serverId=1&fee="+ payvo.rmb + "&client="+client;
+		string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + payvo.alipayId + "&serverId=1&fee="+ payvo.rmb + "&client="+temp;
 		Common.ui.OpenPopUpWindow("UI/Pay/PayPop", url);
 		Common.ui.ClosePopUpWinByName("UI/Pay/ChoosePayWay");
 	}

@@ -81,8 +81,9 @@ public class PayPopWin : GWindow , INoticeResponder
 		
 		// With only Alipay on, checkout opens straight away without the chooser.
 		if( Common.isOpenALiPay && !Common.isOpenIOSIAP && !Common.isOpenWPIAP ){
-			string client = "android";
-			string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + vo.alipayId + "&serverId=1&fee="+ vo.rmb + "&client="+client;
+			string temp = string.Empty;
+			temp = "android";
+			string url = Common.alipayHost + "roleId=" + mInfoModel.selfRoleVO.roleId + "&appId=ballcraft" + "&productId=" + vo.alipayId + "&serverId=1&fee="+ vo.rmb + "&client="+temp;
 			Common.ui.OpenPopUpWindow("UI/Pay/PayPop", url);
 		}else if( !( Common.isOpenIOSIAP && !Common.isOpenALiPay && !Common.isOpenWPIAP ) ){
 			Common.ui.OpenPopUpWindow("UI/Pay/ChoosePayWay", vo);

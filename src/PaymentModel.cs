@@ -179,8 +179,8 @@ public class PaymentModel : Model, INoticeResponder
 	{
 		int i;
 		string receipt;
-		int count = receipts.Count;
-		for(i = 0; i < count; i++)
+		int num2 = receipts.Count;
+		for(i = 0; i < num2; i++)
 		{
 			receipt = receipts[i];
 			Common.gServer.SendMsg(new C2GSIAPVerifyOrderAsk(receipt, string.Empty,"wp"), false);
